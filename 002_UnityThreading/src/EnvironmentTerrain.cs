@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Terrain component for environments.
+/// </summary>
+[AddComponentMenu("Scripts/Environment/EnvironmentTerrain")]
+public class EnvironmentTerrain : MonoBehaviour
+{
+	/// <summary>
+	/// Start this instance.
+	/// </summary>
+	private void Awake()
+	{
+	}
+}

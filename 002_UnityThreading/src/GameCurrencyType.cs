@@ -1,0 +1,7 @@
+public enum GameCurrencyType
+{
+	/// <summary>
+	/// Zero is the default value, and Invalid is last and marks an unusable currency.
+	/// </summary>
+	Zero, Soft, Hard, Mixed, Invalid
+}

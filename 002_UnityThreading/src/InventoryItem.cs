@@ -1,0 +1,90 @@
+using System.Text;
+
+/// <summary>
+/// One inventory entry. uniqueId tells apart copies that share an itemId. equippedToUniqueId and
+/// equippedIndex record the item or player slot this entry is equipped onto.
+/// </summary>
+public class InventoryItem
+{
+	private string itemId;
+
+	private int uniqueId;
+
+	public int quantity;
+
+	public int level;
+
+	public int xp;
+
+	private int equippedToUniqueId;
+
+	private int equippedIndex;
+
+	public bool isNew;
+
+	private ItemDataManager itemDataManager;
+
+	private InventoryManager parentInventory;
+
+	private ItemData itemData;
+
+	private static readonly string ATTR_ITEM_NAME;
+
+	private static readonly string META_ATTR_UNIQUE_ID;
+
+	private static readonly string META_ATTR_QUANTITY;
+
+	private static readonly string META_ATTR_LEVEL;
+
+	private static readonly string META_ATTR_XP;
+
+	private static readonly string META_ATTR_EQUIPPED_TO_UNIQUE_ID;
+
+	private static readonly string META_ATTR_EQUIPPED_INDEX;
+
+	private static readonly string META_ATTR_NEW;
+
+	private static readonly string META_ATTR_SHIELD_COLOR;
+
+	public int shieldColor;
+
+	private InventoryItem(ItemDataManager itemDataManager, InventoryManager parentInventory)
+	{
+	}
+
+	/// <summary>
+	/// Only this public constructor takes the item id, unique id and quantity. The private one
+	/// receives just the two managers.
+	/// </summary>
+	public InventoryItem(ItemDataManager itemDataManager, InventoryManager parentInventory, string itemId, int uniqueId, int quantity)
+	{
+	}
+
+	public void Unequip()
+	{
+	}
+
+	public void EquipOntoItem(InventoryItem equipOntoItem, int index)
+	{
+	}
+
+	public void EquipOntoPlayer(string category, int index)
+	{
+	}
+
+	public void UnequipAttachments()
+	{
+	}
+
+	private void UnequipItemIndex(InventoryItem baseItem, int index)
+	{
+	}
+
+	private void UnequipCategoryIndex(string category, int index)
+	{
+	}
+
+	public void Print(StringBuilder sb, int depth)
+	{
+	}
+}

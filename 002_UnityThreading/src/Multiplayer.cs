@@ -1,0 +1,383 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Multiplayer
+/// </summary>
+public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
+	/// <summary>
+	/// The thresholds below are multiples of timeSkew: slow 1.5x (0.975), pause 2x, resume 1x and
+	/// slowdown 0.5x.
+	/// </summary>
+	private const float timeSkew = 0.65f;
+	private const float slowThreshold = 0.97499996f;
+	private const float pauseThreshold = 1.3f;
+	private const float resumeThreshold = 0.65f;
+	private const float slowdownThreshold = 0.325f;
+	private const float slowdownDuration = 2f;
+
+	private const float findingMatchDuration = 5f;
+	private const float matchingDuration = 15f;
+	private const float pendingInviteTimeout = 1f;
+
+	public float heartBeatPeriod;
+	public static readonly int maximumPlayers = 4;
+
+	public static byte instantiateOnAccess = 1;
+
+	/// PacketChannel
+	public enum PacketChannel {
+		/// <summary>
+		/// Game channels span 1..127 and admin is 255, so every channel fits in one byte.
+		/// </summary>
+		NONE = 0,
+		GAME_FIRST = 1,
+		GAME_LIMIT = 127,
+		ADMIN = 255
+	};
+
+	/// PacketType
+	public enum PacketType {
+		PLAYER_PROFILE = 0,
+		LOAD_COMPLETE = 1,
+		HEART_BEAT = 2,
+		PLAYER_DISCONNECT = 3,
+		DISCONNECT_RECONFIGURE = 4,
+		TEST_DATA = 5
+	}
+
+	/// MultiplayerState
+	public enum MultiplayerState {
+		/// <summary>
+		/// Order matters. Update tests state &lt; GAMEPLAY, and FinishedLoading advances with
+		/// ++state.
+		/// </summary>
+		IDLE,
+		LOST_CONNECTION,
+		FINDING_MATCH,
+		MATCHED,
+		GET_PLAYER_IDS,
+		INVITED_SET_PROFILE,
+		SEND_PLAYER_PROFILE,
+		RECEIVE_PLAYER_PROFILES,
+		READY_TO_LOAD,
+		LOADING,
+		WAITING_FOR_REMOTE_TO_LOAD,
+		GAMEPLAY
+	}
+
+	private MultiplayerState state;
+	private bool isVOIPAllowed;
+	private bool voiceChat;
+
+	// gamecenter
+	private static GameObject gameCenterManager;
+
+    // multiplayer
+	private static GameObject gameCenterMultiplayerManager;
+
+	/// MultiplayerPlayerInfo
+	private class MultiplayerPlayerInfo {
+		public byte[] playerProfile;
+		public string playerId;
+		public string alias;
+		public bool isFriend;
+		public int hashId;
+		public int hashIndex;
+		public bool disconnected;
+		public bool loaded;
+		public bool speaking;
+		public float lastReceivedHeartBeat;
+	}
+
+	private MultiplayerPlayerInfo[] playerInfo;
+
+	private List<byte[]> receivedPackets;
+
+	private bool voiceChatOnStartup;
+
+	private byte[] localPlayerProfile;
+
+	private List<ActivityInfo> activityInfo;
+	private class ActivityInfo {
+		public int playerGroup;
+		public int count;
+		public bool submitted;
+		public bool pending;
+	}
+
+	private float heartBeatTimer;
+	private float timeStamp;
+	private float oldestHeartBeat;
+	private float timeSinceLastHeartBeat;
+
+    private bool isGameRunning;
+    private float slowTimer;
+	private float findingMatchTimer;
+	private float matchingTimer;
+	private float timeStart;
+	private float timeDelta;
+	private float timeDeltaRatio;
+	private bool firstFrameAfterResume;
+
+    private int hostIndex;
+
+	private float pendingInviteTimer;
+
+	/// OnReceivedPacket
+	public delegate void OnReceivedPacket(byte[] bytes);
+	public event OnReceivedPacket PacketEvent;
+
+	void Awake() {
+		Authenticate();
+	}
+
+	void OnApplicationPause(bool pause) {
+	}
+
+	void OnDestroy() {
+	}
+
+	void Update() {
+		if (state == MultiplayerState.FINDING_MATCH) {
+			// handle timeout of FindMultiplayerMatch()
+			findingMatchTimer += RealTime.deltaTime;
+			if (findingMatchTimer > findingMatchDuration) {
+				// Called by name after 0.1 s, so renaming the parameterless overload breaks it
+				// without an error. Update keeps returning here until the state leaves
+				// FINDING_MATCH.
+				Invoke("DisconnectMultiplayerMatch", 0.1f);
+				return;
+			}
+		} else if (state == MultiplayerState.MATCHED) {
+			// handle timeout after Match is found, but game isn't created
+			matchingTimer += RealTime.deltaTime;
+			if (matchingTimer > matchingDuration) {
+				Invoke("DisconnectMultiplayerMatch", 0.1f);
+				return;
+			}
+		}
+
+		// Heart beats and pause checks run only in GAMEPLAY, the last state.
+		if (state < MultiplayerState.GAMEPLAY) {
+			return;
+		}
+
+		heartBeatTimer += RealTime.deltaTime;
+
+        if (!isGameRunning) {
+            return;
+        }
+
+		timeStamp = (float)RealTime.time;
+		for (int i = 0; i < playerInfo.Length; i++) {
+			// Disconnected players are left out of the oldest heart beat search.
+			if (!playerInfo[i].disconnected && playerInfo[i].lastReceivedHeartBeat < oldestHeartBeat) {
+				oldestHeartBeat = playerInfo[i].lastReceivedHeartBeat;
+			}
+		}
+
+		timeSinceLastHeartBeat = timeStamp - oldestHeartBeat;
+
+        // More than 1.3 s since the oldest heart beat stops the game.
+        if (timeSinceLastHeartBeat > pauseThreshold) {
+            isGameRunning = false;
+            slowTimer = 0f;
+        }
+	}
+
+	public void Authenticate() {
+    }
+
+	public void FindMultiplayerMatch(byte[] playerProfile, uint playerGroup, bool voiceChatOnStartup) {
+		// Defaults to a minimum of 1 and a maximum of 3 players.
+		FindMultiplayerMatch(playerProfile, 1, 3, playerGroup, voiceChatOnStartup);
+	}
+
+	public void FindMultiplayerMatch(byte[] playerProfile, int minPlayers, int maxPlayers, uint playerGroup, bool voiceChatOnStartup) {
+	}
+
+	public void SetPlayerProfile(byte[] playerProfile, bool voiceChatOnStartup) {
+		CreatePlayerInfo("0", 1);
+		RoutePackets();
+	}
+
+	public void DisconnectMultiplayerMatch() {
+		DisconnectMultiplayerMatch(true);
+	}
+
+	public void DisconnectMultiplayerMatch(bool discardInvite) {
+		// A running invite timer blocks the default disconnect. Pass false to disconnect anyway.
+		if (discardInvite && pendingInviteTimer > 0f) {
+			return;
+		}
+
+		// An idle state has nothing to tear down.
+		if (state == MultiplayerState.IDLE) {
+			return;
+		}
+
+		HandleDisconnects(false);
+
+		state = MultiplayerState.IDLE;
+	}
+
+	public void DisconnectMultiplayerMatchAndContinueGameplay() {
+		state = MultiplayerState.LOST_CONNECTION;
+	}
+
+	public void Loading() {
+		state = MultiplayerState.LOADING;
+
+		SendPacket(0, (uint)PacketType.PLAYER_PROFILE, 0f, localPlayerProfile, true);
+	}
+
+	public void ClearLoadedFlags() {
+		for (int i = 0; i < playerInfo.Length; i++) {
+			playerInfo[i].loaded = false;
+		}
+	}
+
+	public void FinishedLoading() {
+        // The local player is id "0", the same id SetPlayerProfile and MatchmakerFoundMatch pass
+        // to CreatePlayerInfo.
+        string playerId = ("0");
+		for (int i = 0; i < playerInfo.Length; i++) {
+			if (playerInfo[i].playerId == playerId) {
+				playerInfo[i].loaded = true;
+				break;
+			}
+		}
+
+		SendPacket(0, (uint)PacketType.LOAD_COMPLETE, null, true);
+		// Moves LOADING to WAITING_FOR_REMOTE_TO_LOAD, so this is called from LOADING only.
+		++state;
+	}
+
+	public void SendPacket(uint channel, uint type, float time, byte[] data, bool reliable) {
+
+	}
+
+	public void SendPacket(uint channel, uint type, byte[] data, bool reliable) {
+
+	}
+
+	public void enableVoiceChat(bool isEnabled) {
+
+	}
+
+	private void CreatePlayerInfo(string localPlayerId, int count) {
+		// Only slot 0 is created, with the given id. The other slots stay null until filled, while
+		// the loops over playerInfo dereference every slot.
+		playerInfo = new MultiplayerPlayerInfo[count];
+		playerInfo[0] = new MultiplayerPlayerInfo();
+		playerInfo[0].playerId = localPlayerId;
+	}
+
+	private void AddPlayerInfo(string playerId) {
+
+	}
+
+	private void HandleDisconnects(bool sendDisconnectPacket) {
+	}
+
+	private void DetermineHost() {
+	}
+
+	private void RoutePackets() {
+	}
+
+	// admin packets
+	private void ProcessAdminPacket(byte[] packet) {
+	}
+
+	private void Matched(int count) {
+
+	}
+
+	private void Activity(int count) {
+
+	}
+
+	private void MatchmakerFoundMatch(int count) {
+		// Results arriving after a cancel or timeout are ignored.
+		if (state != MultiplayerState.FINDING_MATCH) {
+			return;
+		}
+
+		// Player info must exist before packets are routed and the host is chosen.
+		CreatePlayerInfo("0", count);
+
+		RoutePackets();
+		DetermineHost();
+
+		Matched(count);
+	}
+
+	private void MatchmakerCancelled() {
+	}
+
+	private void FindMatchFailed(string error) {
+	}
+
+	private void FindMatchFinished(int count) {
+	}
+
+	private void PlayerConnected(string playerId) {
+		// Connections outside matchmaking are ignored.
+		if (state == MultiplayerState.FINDING_MATCH || state == MultiplayerState.MATCHED) {
+			AddPlayerInfo(playerId);
+			state = MultiplayerState.GET_PLAYER_IDS;
+		}
+	}
+
+	private void PlayerDisconnected(string playerId) {
+        // server should automatically remove all connections when they go down
+	}
+
+	private void InviteRequestWasReceived() {
+	}
+
+	private void PlayerBeganSpeaking(string playerId) {
+        for (int i = 0; i < playerInfo.Length; i++) {
+			if (playerInfo[i].playerId == playerId) {
+				playerInfo[i].speaking = true;
+				break;
+			}
+		}
+	}
+
+	private void PlayerStoppedSpeaking(string playerId) {
+        for (int i = 0; i < playerInfo.Length; i++) {
+			if (playerInfo[i].playerId == playerId) {
+				playerInfo[i].speaking = false;
+				break;
+			}
+		}
+	}
+
+	// activity
+	private void FindActivityForGroupFailed(string error) {
+	}
+
+	private void FindActivityForGroupFinished(int count) {
+	}
+
+	private void PlayerAuthenticated() {
+	}
+
+	private void PlayerFailedToAuthenticate(string error) {
+	}
+
+	private void PlayerDataLoaded(List<GameCenterPlayer> players) {
+	}
+
+	private void LoadPlayerDataFailed(string error) {
+	}
+
+	private static void ReceivePacket(byte[] packet) {
+	}
+
+	private void AdjustTimeStep(float time, ref float delta) {
+	}
+}

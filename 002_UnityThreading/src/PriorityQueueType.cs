@@ -1,0 +1,9 @@
+public enum PriorityQueueType
+{
+	/// <summary>
+	/// The default value is Highest, since it is first.
+	/// </summary>
+	Highest,
+	Middle,
+	Lowest
+}

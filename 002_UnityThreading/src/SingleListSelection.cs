@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Single selection: only one selectedIndex is kept, so interval calls reduce to one index.
+/// </summary>
+public class SingleListSelection : ListSelection {
+
+    private int selectedIndex;
+
+    /// <summary>
+    /// Listeners are held in a List, so the same listener can be added twice and then gets
+    /// duplicate calls.
+    /// </summary>
+    private List< ListSelectionListener > listeners;
+
+    public void AddListSelectionListener( ListSelectionListener l ) {
+    }
+
+    public void AddSelectionInterval( int index0 , int index1 ) {
+    }
+
+    public void ClearSelection() {
+    }
+
+    public void InsertIndexInterval( int index , int length , bool before ) {
+    }
+
+    public void RemoveIndexInterval( int index0 , int index1 ) {
+    }
+
+    public void RemoveListSelectionListener( ListSelectionListener l ) {
+    }
+
+    public void RemoveSelectionInterval( int index0 , int index1 ) {
+    }
+
+    public void SetAnchorSelectionIndex( int index ) {
+    }
+
+    public void SetLeadSelectionIndex( int index ) {
+    }
+
+    public void SetSelectionInterval( int index0 , int index1 ) {
+    }
+
+    public void SetSelectionMode( ListSelectionMode selectionMode ) {
+    }
+
+    private void FireValueChanged( int firstIndex , int lastIndex ) {
+    }
+}

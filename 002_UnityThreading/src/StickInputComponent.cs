@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// A base class for individual InputComponents.
+/// </summary>
+[AddComponentMenu("Scripts/Input/StickInputComponent")]
+public class StickInputComponent:MonoBehaviour
+{
+	public StickInput.InputEvent eventType;
+	/// <summary>
+	/// Events can be raised only inside their declaring class, so subclasses report press changes
+	/// through OnStateChange instead of invoking this directly.
+	/// </summary>
+	public event StickInput.OnStateChange StateChangeEvent;
+	
+	public StickInput Owner { set {} }
+	
+	protected StickInput owner;
+	protected bool      touchActive;
+
+	//------------------------------------------------------------------------------
+	public virtual void Init()
+	{
+	}
+	//------------------------------------------------------------------------------	
+	public virtual void Reset()
+	{
+	}
+	//------------------------------------------------------------------------------
+	protected void OnStateChange( bool isPressed )
+	{
+	}
+}

@@ -1,0 +1,19 @@
+#define UNITY_BUILD
+
+using System;
+using Object = System.Object;
+
+using UnityEngine;
+
+/// <summary>
+/// Placeholder test case whose Run body does nothing, so it always passes.
+/// </summary>
+public class TestItemData: TestCase {
+
+    public TestItemData() {
+    }
+
+    override public void Run() {
+
+    }
+}
