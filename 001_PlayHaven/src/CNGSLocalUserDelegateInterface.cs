@@ -1,4 +1,3 @@
-using LitJSON;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LitJSON;
 using System;
 using System.Runtime.InteropServices;
 

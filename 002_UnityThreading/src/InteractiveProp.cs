@@ -6,7 +6,6 @@
  * white and re-enables attacks. A destructable prop hit through a trigger is destroyed at once: it
  * sends destroyEvent, stops its attacks and raises the destruction effect's emission rate.
  */
-using MonobitEngine;
 using UnityEngine;
 
 /// <summary>

@@ -7,7 +7,6 @@
  * sets the collider mask to 0. A multiplayerExclusive pickup is tested only during a multiplayer
  * game.
  */
-using MonobitEngine;
 using UnityEngine;
 
 /// <summary>

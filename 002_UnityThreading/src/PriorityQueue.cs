@@ -23,19 +23,19 @@ public class PriorityQueue<T>
 	
 	public void Enqueue(T element)
 	{
-		Enqueue (element, PriorityQueueType.Last);
+		Enqueue (element, PriorityQueueType.Lowest);
 	}
 	
 	public void Enqueue(T element, PriorityQueueType pt)
 	{
 		switch(pt)
 		{
-		// First goes above every priority seen so far. From a fresh queue it uses 1001, and the
-		// next First uses 1002. Last goes below in the same way.
-		case PriorityQueueType.First:
+		// Highest goes above every priority seen so far. From a fresh queue it uses 1001, and the
+		// next Highest uses 1002. Lowest goes below in the same way.
+		case PriorityQueueType.Highest:
 			this.Enqueue(element, this.HighestPriority + 1);
 			break;
-		case PriorityQueueType.Last:
+		case PriorityQueueType.Lowest:
 			this.Enqueue(element, this.LowestPriority - 1);
 			break;
 		}

@@ -1,8 +1,6 @@
 using Zenmetor.Localization;
 using Zenmetor.RuntimeDataProtection;
 using UnityEngine;
-using ICD;
-using Boomlagoon.JSON;
 
 public class ProfileManager {
 

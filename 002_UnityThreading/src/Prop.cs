@@ -1,4 +1,3 @@
-using MonobitEngine;
 using UnityEngine;
 
 /// <summary>

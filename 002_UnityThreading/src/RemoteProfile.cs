@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Boomlagoon.JSON;
 using Zenmetor.Localization;
 using Zenmetor.RuntimeDataProtection;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TapjoyPluginExample;
 public class TapjoyEventHandler : MonoBehaviour {
 
 	public	const	string	HANDLER_OBJECT_NAME = "TapjoyEventHandlerObject";

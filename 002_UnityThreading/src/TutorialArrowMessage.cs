@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using SmoothMoves;
 
 /// <summary>
 /// Attached to tutorial arrow components, this class handles the initializing and maintaining a particular tutorial arrow state.

@@ -2,7 +2,6 @@
  * Button component that holds a target object, a function name and an object parameter, sent
  * either on click or on press according to trigger, with a start flag and a drag threshold.
  */
-using Scaleform.Constants;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@
  * Button component that exposes a C# event taking an object userData, and handles NGUI's OnPress.
  * Because userData is typed object, the inspector cannot set it.
  */
-using Scaleform.Constants;
 using UnityEngine;
 
 /// <summary>

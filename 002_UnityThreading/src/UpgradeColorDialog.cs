@@ -5,7 +5,6 @@
  * itemUpgraded event holds listeners of that same delegate type. Tween groups for a fanfare and a
  * before-upgrade sequence run through a ControlStateController.
  */
-using AgeOfPirates.UIEvents;
 using UnityEngine;
 
 [AddComponentMenu("")]

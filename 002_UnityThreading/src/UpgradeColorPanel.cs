@@ -3,7 +3,6 @@
  * ControlStateController. Set takes the item and UpdateItem is public, while BringIn and Dismiss
  * are private.
  */
-using AgeOfPirates.UIEvents;
 using UnityEngine;
 
 /// <summary>

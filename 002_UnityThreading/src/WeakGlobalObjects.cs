@@ -31,6 +31,10 @@ public class Weakable : IWeakable
 	
     public WeakReference weakSelfReference
     {
+        get
+        {
+            return fw;
+        }
         set
         {
             fw = value;

@@ -1,0 +1,54 @@
+// The host's part: builds one scene as the engine would load it, with the game's scene components
+// joined so far, runs the player loop for a fixed number of frames and prints what the game logs.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+static class Program
+{
+	static T Place<T>(string name, Action<T> setFields) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		T component = go.AddComponent<T>();
+		setFields(component);
+		go.SetActive(true);
+		return component;
+	}
+
+	static int Main()
+	{
+		EngineHost.DataFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-example");
+		EngineHost.Reset();
+
+		GameObject prefab = new GameObject("EnemyPrefab");
+		GameObject effect = new GameObject("ExplosionPrefab");
+		Place<AssetCacheList>("AssetCacheList", list => list.assetsToCache = new List<UnityEngine.Object> { prefab, effect });
+
+		DisplayHUDMessage message = new GameObject("HUDMessage").AddComponent<DisplayHUDMessage>();
+		LevelController levels = Place<LevelController>("LevelController", c => c.levelItem = new[]
+		{
+			new LevelController.LevelItem { subject = message.gameObject, componentName = "DisplayHUDMessage", fieldName = "messageText", fieldValue = new[] { "Easy", "Normal", "Hard" } }
+		});
+
+		new GameObject("Flurry").AddComponent<FlurryBehaviourScript>();
+		new GameObject("Flurry").AddComponent<FlurryBehaviourScript>();
+
+		TapjoyEventHandler.Init();
+
+		for (int frame = 1; frame <= 60; frame++)
+		{
+			if (frame == 30)
+			{
+				levels.level = 2;
+				GameObject.Find(TapjoyEventHandler.HANDLER_OBJECT_NAME).SendMessage("OnVideoStateChanged", "ONLINE");
+			}
+			EngineHost.Step(1f / 30f);
+		}
+
+		Console.WriteLine("Frames: " + Time.frameCount + ", time: " + Time.time.ToString("F2") + "s");
+		Console.WriteLine("Flurry objects: " + UnityEngine.Object.FindObjectsOfType(typeof(FlurryBehaviourScript)).Length);
+		Console.WriteLine("HUD message at level " + levels.level + ": " + message.messageText);
+		return 0;
+	}
+}

@@ -1,0 +1,171 @@
+// Stand-in for the Unity engine's vector types, with their real maths. Not the engine.
+using System;
+
+namespace UnityEngine
+{
+	public struct Vector3
+	{
+		public const float kEpsilon = 1E-05f;
+
+		public float x;
+		public float y;
+		public float z;
+
+		public Vector3(float x, float y, float z)
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
+
+		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
+		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
+		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
+		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
+		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
+
+		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
+		public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
+
+		public Vector3 normalized
+		{
+			get
+			{
+				float m = magnitude;
+				return m > kEpsilon ? this / m : zero;
+			}
+		}
+
+		public void Normalize()
+		{
+			this = normalized;
+		}
+
+		public static float Dot(Vector3 a, Vector3 b)
+		{
+			return a.x * b.x + a.y * b.y + a.z * b.z;
+		}
+
+		public static Vector3 Cross(Vector3 a, Vector3 b)
+		{
+			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
+		}
+
+		public static float Distance(Vector3 a, Vector3 b)
+		{
+			return (a - b).magnitude;
+		}
+
+		public static Vector3 Scale(Vector3 a, Vector3 b)
+		{
+			return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
+		}
+
+		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			return a + (b - a) * t;
+		}
+
+		public static Vector3 Project(Vector3 vector, Vector3 onNormal)
+		{
+			float sqr = Dot(onNormal, onNormal);
+			return sqr < Mathf.Epsilon ? zero : onNormal * Dot(vector, onNormal) / sqr;
+		}
+
+		/// <summary>
+		/// The unsigned angle in degrees between two vectors.
+		/// </summary>
+		public static float Angle(Vector3 from, Vector3 to)
+		{
+			float denominator = (float)Math.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
+			if (denominator < 1E-15f)
+				return 0f;
+			float dot = Mathf.Clamp(Dot(from, to) / denominator, -1f, 1f);
+			return (float)Math.Acos(dot) * Mathf.Rad2Deg;
+		}
+
+		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
+		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
+		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
+		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+		public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+
+		/// <summary>
+		/// Equal when closer than 1e-5, as the engine compares.
+		/// </summary>
+		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
+		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
+
+		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
+		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
+
+		public override bool Equals(object other)
+		{
+			if (!(other is Vector3))
+				return false;
+			Vector3 o = (Vector3)other;
+			return x.Equals(o.x) && y.Equals(o.y) && z.Equals(o.z);
+		}
+
+		public override int GetHashCode()
+		{
+			return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2);
+		}
+
+		public override string ToString()
+		{
+			return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
+		}
+	}
+
+	public struct Vector2
+	{
+		public float x;
+		public float y;
+
+		public Vector2(float x, float y)
+		{
+			this.x = x;
+			this.y = y;
+		}
+
+		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
+
+		public float sqrMagnitude { get { return x * x + y * y; } }
+		public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
+
+		public static float Distance(Vector2 a, Vector2 b)
+		{
+			return (a - b).magnitude;
+		}
+
+		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
+		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
+		public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
+		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
+		public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
+		public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
+		public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
+		public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
+
+		public override bool Equals(object other)
+		{
+			if (!(other is Vector2))
+				return false;
+			Vector2 o = (Vector2)other;
+			return x.Equals(o.x) && y.Equals(o.y);
+		}
+
+		public override int GetHashCode()
+		{
+			return x.GetHashCode() ^ (y.GetHashCode() << 2);
+		}
+
+		public override string ToString()
+		{
+			return string.Format("({0:F1}, {1:F1})", x, y);
+		}
+	}
+}
