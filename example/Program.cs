@@ -35,6 +35,7 @@ static class Program
 		new GameObject("Flurry").AddComponent<FlurryBehaviourScript>();
 
 		TapjoyEventHandler.Init();
+		new GameObject("TestManager").AddComponent<TestManager>();
 
 		for (int frame = 1; frame <= 60; frame++)
 		{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class LevelData : Singleton<LevelData>
+public class LevelData : SingletonClass<LevelData>
 {
 	private int countXP;
 

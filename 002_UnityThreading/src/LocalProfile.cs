@@ -62,7 +62,7 @@ public class LocalProfile : Profile
 		this.profileManager = profileManager;
 		// LevelData is a process-wide singleton, so every profile shares the same XP tables.
 		// LoadXP runs again each time a profile is constructed.
-		playerData.levelData = Singleton<LevelData>.Instance;
+		playerData.levelData = SingletonClass<LevelData>.Instance;
 		playerData.levelData.LoadXP();
 	}
 

@@ -1,5 +1,5 @@
 /*
- * Single-instance main menu driver built on SingletonMonoBehaviour. It holds the shell cameras,
+ * Single-instance main menu driver built on SingletonMonoBehavior. It holds the shell cameras,
  * the two bro state machines, every ShellMenu screen, the bank, options and specials popups and a
  * PopupsQueueManager. It keeps one active menu, one active bro and a list of earlier menus for the
  * back button, along with flags for loading, transitions, invites and the multiplayer cancel
@@ -13,7 +13,7 @@ using System.Collections.Generic;
 /// The main menu driver.
 /// </summary>
 [AddComponentMenu("")]
-public class ShellManager : SingletonMonoBehaviour<ShellManager> {
+public class ShellManager : SingletonMonoBehavior<ShellManager> {
   /// <summary>
   /// By default numbering Main is 0, Store 1, WrapUp 2 and MultiplayerNextMission 3; SetupState
   /// takes one of these as its entry state.

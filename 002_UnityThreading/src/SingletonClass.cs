@@ -14,9 +14,24 @@ public class SingletonClass<classType> : IDisposable where classType : class , I
     protected SingletonClass() {
     }
 
+    /// <summary>
+    /// Created on first access.
+    /// </summary>
+    public static classType Instance {
+        get {
+            if (instance == null)
+                instance = new classType();
+            return instance;
+        }
+    }
+
     public virtual void Dispose() {
     }
 
     public static void ResetInstance() {
+        if (instance != null) {
+            instance.Dispose();
+            instance = null;
+        }
     }
 }

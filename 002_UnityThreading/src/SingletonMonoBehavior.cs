@@ -25,15 +25,58 @@ public class SingletonMonoBehavior<classType> : MonoBehaviour where classType : 
     /// </summary>
     protected static bool appTerminated;
 
-    private void Awake() {
-       
+    static SingletonMonoBehavior() {
+        behaviorName = typeof(classType).Name;
     }
 
-    private void OnDestroy() {        
+    /// <summary>
+    /// The one instance: the object that awoke, else one found in the scene, else a new object
+    /// when classType's instantiateOnAccess marker is nonzero and the application has not quit.
+    /// </summary>
+    public static classType Instance {
+        get {
+            if (behaviorInstance == null) {
+                behaviorInstance = (classType)FindObjectOfType(typeof(classType));
+                if (behaviorInstance == null && !appTerminated && InstantiateOnAccess()) {
+                    objectInstance = new GameObject(behaviorName);
+                    behaviorInstance = objectInstance.AddComponent<classType>();
+                }
+                if (behaviorInstance != null)
+                    objectInstance = behaviorInstance.gameObject;
+            }
+            return behaviorInstance;
+        }
+    }
+
+    public static classType GetInstance() {
+        return Instance;
+    }
+
+    private static bool InstantiateOnAccess() {
+        if (instantiationMode == InstantiationMode.Uninitialized) {
+            System.Reflection.FieldInfo marker = typeof(classType).GetField("instantiateOnAccess");
+            bool onAccess = marker != null && marker.IsStatic && (byte)marker.GetValue(null) != 0;
+            instantiationMode = onAccess ? InstantiationMode.InstantiateOnAccess : InstantiationMode.DoNotInstantiateOnAccess;
+        }
+        return instantiationMode == InstantiationMode.InstantiateOnAccess;
+    }
+
+    public virtual void Awake() {
+        if (behaviorInstance == null) {
+            behaviorInstance = this as classType;
+            objectInstance = gameObject;
+        }
+    }
+
+    public virtual void OnDestroy() {
+        if (behaviorInstance == this) {
+            behaviorInstance = null;
+            objectInstance = null;
+        }
     }
 
     private void OnApplicationQuit() {
-        // set AFTER OnDestroy is called
+        appTerminated = true;
     }
 
     protected void ResetInstance() {        

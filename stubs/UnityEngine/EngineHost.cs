@@ -119,6 +119,15 @@ namespace UnityEngine
 				CallMessage(b, "OnLevelWasLoaded", level);
 		}
 
+		/// <summary>
+		/// Quits as the player does: OnApplicationQuit reaches every running script.
+		/// </summary>
+		public static void Quit()
+		{
+			foreach (MonoBehaviour b in RunningBehaviours())
+				CallMessage(b, "OnApplicationQuit", null);
+		}
+
 		// ---- Input ----
 
 		/// <summary>

@@ -21,7 +21,7 @@ public class ComponentTests
 
 		var assets = (IDictionary)Scene.Field(typeof(AssetCache), "assets");
 		Assert.Equal(2, ((ICollection)assets[typeof(GameObject)]).Count);
-		Assert.Equal(1, ((ICollection)assets[typeof(Transform)]).Count);
+		Assert.Single((ICollection)assets[typeof(Transform)]);
 	}
 
 	class Counter : SafeEnable_Monobehaviour
@@ -99,5 +99,56 @@ public class ComponentTests
 		EngineHost.Step(0.02f);
 		Assert.Equal("hard", message.messageText);
 		Assert.Equal(2, controller.level);
+	}
+}
+
+public class SingletonTests
+{
+	public SingletonTests()
+	{
+		EngineHost.Reset();
+	}
+
+	class OnAccess : SingletonMonoBehavior<OnAccess>
+	{
+		public static byte instantiateOnAccess = 1;
+	}
+
+	class GoneAfterQuit : SingletonMonoBehavior<GoneAfterQuit>
+	{
+		public static byte instantiateOnAccess = 1;
+	}
+
+	class PlacedInScene : SingletonMonoBehavior<PlacedInScene>
+	{
+		private void Awake()
+		{
+		}
+	}
+
+	[Fact]
+	public void InstanceIsCreatedOnAccessWhenMarkedAndIsTheSameUntilDestroyed()
+	{
+		OnAccess created = OnAccess.Instance;
+		Assert.True(created);
+		Assert.Equal("OnAccess", created.name);
+		Assert.Same(created, OnAccess.GetInstance());
+
+		UnityEngine.Object.Destroy(created.gameObject);
+		EngineHost.Step(0.02f);
+		Assert.NotSame(created, OnAccess.Instance);
+	}
+
+	[Fact]
+	public void AnUnmarkedSingletonIsFoundButNotCreatedAndNothingIsCreatedAfterQuit()
+	{
+		Assert.Null(PlacedInScene.Instance);
+		PlacedInScene placed = new GameObject("Placed").AddComponent<PlacedInScene>();
+		Assert.Same(placed, PlacedInScene.Instance);
+
+		UnityEngine.Object.Destroy(GoneAfterQuit.Instance.gameObject);
+		EngineHost.Quit();
+		EngineHost.Step(0.02f);
+		Assert.Null(GoneAfterQuit.Instance);
 	}
 }
