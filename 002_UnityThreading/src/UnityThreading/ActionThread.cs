@@ -13,9 +13,12 @@ namespace UnityThreading
         {
         }
 
-        public ActionThread(Action<ActionThread> action, bool autoStartThread) : base(autoStartThread)
+        public ActionThread(Action<ActionThread> action, bool autoStartThread) : base(false)
         {
+            // Started only once the action is set, so that Do never sees it unset.
             this.action = action;
+            if (autoStartThread)
+                Start();
         }
 
         protected override void Do()

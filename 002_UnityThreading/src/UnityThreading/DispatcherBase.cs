@@ -23,6 +23,15 @@ namespace UnityThreading
 
         protected abstract void CheckAccessLimitation();
 
+        public int TaskCount
+        {
+            get
+            {
+                lock (taskQueue)
+                    return taskQueue.Count;
+            }
+        }
+
         internal void AddTask(TaskBase task)
         {
             lock (taskQueue)

@@ -13,6 +13,11 @@ namespace UnityThreading
             Name = "UnityThreading Worker";
         }
 
+        protected override bool Loops
+        {
+            get { return true; }
+        }
+
         /// <summary>
         /// Each pass runs this worker's own tasks first. Only when its queue is empty does it take
         /// the distributor's entire backlog at once.
