@@ -34,6 +34,19 @@ static class Program
 		new GameObject("Flurry").AddComponent<FlurryBehaviourScript>();
 		new GameObject("Flurry").AddComponent<FlurryBehaviourScript>();
 
+		Prop crate = new GameObject("SupplyCrate").AddComponent<Prop>();
+		AirDrop drop = Place<AirDrop>("AirDrop", d =>
+		{
+			d.transform.position = new Vector3(10f, 15f, 0f);
+			d.speedScale = AnimationCurve.Linear(0f, 1f, 100f, 0.9f);
+			d.entityToSpawn = crate;
+			d.instantiateEntityToSpawn = true;
+			d.maxLifeTime = 20f;
+			d.SetStateVariable((int)StateMachine.StateMachineStateVaribles.DropZone, new Vector3(10f, 0f, 0f));
+			d.SetStateVariable((int)StateMachine.StateMachineStateVaribles.Direction, Vector3.forward);
+			d.SetStateVariable((int)StateMachine.StateMachineStateVaribles.Velocity, new Vector3(0f, -12f, 0f));
+		});
+
 		TapjoyEventHandler.Init();
 		new GameObject("TestManager").AddComponent<TestManager>();
 
@@ -45,10 +58,17 @@ static class Program
 				GameObject.Find(TapjoyEventHandler.HANDLER_OBJECT_NAME).SendMessage("OnVideoStateChanged", "ONLINE");
 			}
 			EngineHost.Step(1f / 30f);
+			if (!ReferenceEquals(drop, null) && !drop)
+			{
+				Console.WriteLine("Frame " + frame + ": the air drop landed");
+				drop = null;
+			}
 		}
 
 		Console.WriteLine("Frames: " + Time.frameCount + ", time: " + Time.time.ToString("F2") + "s");
 		Console.WriteLine("Flurry objects: " + UnityEngine.Object.FindObjectsOfType(typeof(FlurryBehaviourScript)).Length);
+		foreach (Prop prop in UnityEngine.Object.FindObjectsOfType(typeof(Prop)))
+			Console.WriteLine(prop.name + " at " + prop.transform.position);
 		Console.WriteLine("HUD message at level " + levels.level + ": " + message.messageText);
 		return 0;
 	}

@@ -3,7 +3,7 @@
  * off to a spawned entity. Update reads the position, drop zone, direction and target velocity
  * from state variables, scales the vertical speed by the speedScale curve at the current distance,
  * and writes the distance and velocity back. LateUpdate then applies that velocity to the
- * transform. When the drop's y reaches the zone's y, it clamps to the zone, sets ReachedDropZone,
+ * transform. When the drop's y reaches the zone's y, it stops at the zone, sets ReachedDropZone,
  * creates or reuses the entity, places it and registers for its destruction, then destroys itself
  * with a fade.
  */
@@ -87,12 +87,14 @@ public class AirDrop : Entity
 		// reached drop zone?
 		if ( dropPos.y <= dropZone.y && !reachedDropZone )
 		{
-			// finish drop
+			// finish drop: it stays at the zone
 			dropPos.y = dropZone.y;
+			transform.position = dropPos;
 			
 			// Setting ReachedDropZone before spawning keeps a later frame from spawning a second
 			// entity for this drop.
 			SetStateVariable((int)StateMachineStateVaribles.DropPosition, dropPos);
+			SetStateVariable((int)StateMachineStateVaribles.Velocity, velocity);
 			SetStateVariable((int)AirDropStateVariables.ReachedDropZone, true);
 			
 			// spawn entity

@@ -27,9 +27,9 @@ public class ColliderListener : MonoBehaviour {
     }
 
     public void OnEnter(GameObject triggerObject) {
-        // Object lists toggle only when the collider's triggerEnter is set. State changes do not
+        // Object lists toggle only when the collider's triggerOnEnter is set. State changes do not
         // depend on it.
-        if (triggerCollider.triggerEnter) {
+        if (triggerCollider.triggerOnEnter) {
             SetActiveOnObjects(true, enterActivateObject);
             SetActiveOnObjects(false, enterDeactivateObject);
         }
@@ -42,7 +42,7 @@ public class ColliderListener : MonoBehaviour {
     }
 
     public void OnExit(GameObject triggerObject) {
-        if (triggerCollider.triggerEnter) {
+        if (triggerCollider.triggerOnExit) {
             SetActiveOnObjects(true, exitActivateObject);
             SetActiveOnObjects(false, exitDeactivateObject);
         }

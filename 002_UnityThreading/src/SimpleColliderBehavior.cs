@@ -88,8 +88,8 @@ public abstract class SimpleColliderBehavior : StateBehavior {
     protected int collisionCountPrev;
     protected int collisionCount;
 
-    protected bool triggerOnEnter;
-    protected bool triggerOnExit;
+    public bool triggerOnEnter;
+    public bool triggerOnExit;
 
     protected bool activated;
     protected bool visible;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Color, Rect, Ray and LayerMask, with their real maths.
+// Stand-in for the Unity engine's Color, Rect, Bounds, Ray and LayerMask, with their real maths.
 // Not the engine.
 namespace UnityEngine
 {
@@ -53,6 +53,10 @@ namespace UnityEngine
 			this.width = width;
 			this.height = height;
 		}
+	}
+
+	public struct Bounds
+	{
 	}
 
 	public struct Ray
