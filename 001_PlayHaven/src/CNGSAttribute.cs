@@ -110,6 +110,19 @@ public class CNGSAttribute
 	{
 	}
 
+	/// <summary>
+	/// The attribute's first value as a float; it is kept as text.
+	/// </summary>
+	public float GetFloat()
+	{
+		return float.Parse(CNGSAttribute_getVal_string(m_ptr, 0), System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	public void SetFloat(float value)
+	{
+		CNGSAttribute_UpdateString(m_ptr, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture), 0);
+	}
+
 	public CNGSAttribute()
 	{
 	}

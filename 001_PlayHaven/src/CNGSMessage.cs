@@ -64,6 +64,13 @@ public class CNGSMessage
 	}	
 
 	/// <summary>
+	/// A message not yet bound to a native one.
+	/// </summary>
+	public CNGSMessage() : this( IntPtr.Zero )
+	{
+	}
+
+	/// <summary>
 	/// Acknowledges on the native side only; this wrapper keeps no acked flag of its own.
 	/// </summary>
 	public void Ack()

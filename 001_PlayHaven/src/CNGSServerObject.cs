@@ -88,6 +88,26 @@ public class CNGSServerObject
 	private static extern DelegateErrorCode CNGSServerObject_UnregisterDelegate(IntPtr obj, string delegateObjectName);
 
 	/// <summary>
+	/// Looks up the native object that reports the given delegate events for obj (NullPtr for the
+	/// service itself).
+	/// </summary>
+	[DllImport(m_ExternalFileName)]
+	protected static extern CNGSErrorCode CNGSGetObjectPtrForDelegate(IntPtr obj, DelegateObjects delegateObject, ref IntPtr objPtr);
+
+	/// <summary>
+	/// The native null pointer.
+	/// </summary>
+	public static readonly IntPtr NullPtr = IntPtr.Zero;
+
+	/// <summary>
+	/// The native object this wraps.
+	/// </summary>
+	public IntPtr NativeObjPtr
+	{
+		get { return m_ptr; }
+	}
+
+	/// <summary>
 	/// Creates the instance by putting an existing pointer from the native world.
 	/// </summary>
 	/// <param name='ptr'>
@@ -96,6 +116,13 @@ public class CNGSServerObject
 	public CNGSServerObject( IntPtr ptr )
 	{
 		m_ptr = ptr;
+	}
+
+	/// <summary>
+	/// A wrapper not yet bound to a native object.
+	/// </summary>
+	public CNGSServerObject() : this( IntPtr.Zero )
+	{
 	}
 	
 	

@@ -133,7 +133,7 @@ public class AchievementManager : MonoBehaviour
 	void Awake () 
 	{
 		// get the managers
-		profileManager = (ProfileManager)FindObjectOfType(typeof(ProfileManager));
+		profileManager = ProfileManager.Instance;
 		
 		Debug.Log("AchievementManager Created");
 	}

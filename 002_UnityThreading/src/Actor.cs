@@ -28,7 +28,7 @@ public class Actor:Entity
 	public float flashFlickerRate;
 	protected float flashTimer;	// Temp used...till Stuns make more sense...
 
-	protected float stunTimer;		// Temp used...till Stuns make more sense...
+	public float stunTimer;		// Temp used...till Stuns make more sense...
 
 	public ParticleSystem criticalHitEffect;
 	
@@ -114,7 +114,7 @@ public class Actor:Entity
 	protected bool pendingDestroy;
 	protected int lastEventType;
 
-	protected float knockBackSpeed;
+	public float knockBackSpeed;
 	protected static readonly float KnockBackDeceleration = 0;// If we want deceleration we need to friggin clamp the velocity.  
 	public float knockBackDamping;
 
@@ -311,6 +311,198 @@ public class Actor:Entity
 	protected ShieldRing shieldRing;
 	public void SwitchState(string stateName)
 	{
+	}
+
+	// ---- Members the game's other classes use ----
+
+	/// <summary>
+	/// What kind of unit this actor is.
+	/// </summary>
+	public enum Type
+	{
+		ENEMY,
+		PLAYER
+	}
+
+	/// <summary>
+	/// How the actor is moving across the ground.
+	/// </summary>
+	public enum MovementState
+	{
+		Idle,
+		Entering,
+		Onboard,
+		Exiting
+	}
+
+	/// <summary>
+	/// The actor's motion settings and state.
+	/// </summary>
+	public class Motion
+	{
+		public float deceleration;
+		public bool HighSpeedMoving;
+	}
+
+	/// <summary>
+	/// Effects the actor carries, such as the wind behind a turret it mans.
+	/// </summary>
+	public class CharacterEffects
+	{
+		public ParticleSystem WindFX;
+	}
+
+	public Type type;
+	public Actor owner;
+	public bool isPuppet;
+	public bool harmless;
+	public bool repairable;
+	public bool structureSpawnerDisabled;
+	public Alignment AttackAlignment = Alignment.Enemy;
+	public int ShooterIndex;
+	public SpecialOwner SpecialOwnerType;
+	public int personalPossessionType;
+	public Vector3 knockBackDirection;
+	public Motion motion = new Motion();
+	public CharacterEffects characterEffects;
+	public PlayerSendMultiplayerStats gunStat;
+	public TargetingBehaviorInterface TargetingBehavior;
+	public GunManager WeaponManager;
+	public InventoryManager Gear;
+	public GameObject healthBarHUD;
+
+	public int team;
+	public Team.Enum allegiance;
+	public float moveSpeed;
+	public float moveSpeedMax;
+	public float movePower = 1.0f;
+	public bool collectable;
+	public int scoreValue;
+	public bool operableByOperator;
+	public bool operableByPlayer;
+	public bool containList;
+	public AttackBehaviorInterface[] weapons = new AttackBehaviorInterface[0];
+	public int UID;
+	public int netID;
+	public bool isRemote;
+	public bool gameOverWaitingForRep;
+
+	protected MovementState movementState;
+	protected NavMeshAgent navAgent;
+	protected MeshRenderer[] meshRenderers = new MeshRenderer[0];
+	protected SkinnedMeshRenderer[] skinnedMeshRenderers = new SkinnedMeshRenderer[0];
+	protected System.Collections.Generic.List<Material> materialList = new System.Collections.Generic.List<Material>();
+	protected Material material;
+
+	/// <summary>
+	/// The multiplayer id: multiplayerHashId.
+	/// </summary>
+	public int HashId
+	{
+		get { return multiplayerHashId; }
+	}
+
+	public bool isAlive
+	{
+		get { return health > 0.0f; }
+	}
+
+	public bool IsVisible { get; set; } = true;
+
+	public bool IsMultiplayer
+	{
+		get { return Multiplayer.IsMultiplayerGame(); }
+	}
+
+	public bool IsRemote
+	{
+		get { return isRemote; }
+	}
+
+	public NavMeshAgent myAgent
+	{
+		get { return navAgent; }
+	}
+
+	/// <summary>
+	/// The Stunned state variable.
+	/// </summary>
+	public bool stunned
+	{
+		get { return (bool)GetStateVariable((int)ActorStateVariables.Stunned, typeof(bool)); }
+		set { SetStateVariable((int)ActorStateVariables.Stunned, value); }
+	}
+
+	public void PlayAudio(string audioName)
+	{
+	}
+
+	public void SetTotemTarget(TargetingBehaviorInterface targeting)
+	{
+		TargetingBehavior = targeting;
+	}
+
+	public void Kill()
+	{
+		KillEntity();
+	}
+
+	public void KillEntity()
+	{
+		health = 0.0f;
+		OnHealthDepleted();
+	}
+
+	public void ApplyPhysics(PhysicsCall physicsCall)
+	{
+	}
+
+	/// <summary>
+	/// Boards the vehicle; the callback runs once the actor is on.
+	/// </summary>
+	public void EntryEmbark(Vehicle vehicle, OnOffMeshLinkComplete onComplete)
+	{
+		movementState = MovementState.Onboard;
+		if (onComplete != null)
+			onComplete(this);
+	}
+
+	protected void EntryIdle()
+	{
+		movementState = MovementState.Idle;
+	}
+
+	protected void OnboardStart()
+	{
+		movementState = MovementState.Onboard;
+	}
+
+	protected bool CanDamage(Actor other)
+	{
+		return other != null && other != this;
+	}
+
+	protected bool CheckMultiplayerDamageHandling(Actor attacker, DamagePayload damage)
+	{
+		return false;
+	}
+
+	protected void RPCSend(string method, params object[] args)
+	{
+	}
+
+	public void OnButtonDown(int button)
+	{
+		GunManager guns = GetComponent<GunManager>();
+		if (guns != null)
+			guns.OnButtonDown(button);
+	}
+
+	public void OnButtonUp(int button)
+	{
+		GunManager guns = GetComponent<GunManager>();
+		if (guns != null)
+			guns.OnButtonUp(button);
 	}
 
 	void OnDrawGizmos()

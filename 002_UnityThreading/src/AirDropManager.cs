@@ -307,7 +307,7 @@ public partial class AirDropManager : EntitySpawnManager
 					if ( entityToDrop == null )
 						error("Invalid AirDrop item - missing component Entity!");
 					
-					LaunchAirDrop(spawnLoc, transform.position, entityToDrop, true);
+					LaunchAirDrop(spawnLoc, transform.forward, entityToDrop, true);
 
 					// The break stops at the first matching item, so each slot drops at most one
 					// entity.

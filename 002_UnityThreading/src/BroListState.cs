@@ -1,4 +1,3 @@
-using Zenmetor.WrapperUtil;
 
 
 /// <summary>

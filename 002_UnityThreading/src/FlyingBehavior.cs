@@ -20,9 +20,9 @@ public class FlyingBehavior : MonoBehaviour {
     }
 
     void Start() {
-        flyingOffsetMin = GamePlayManager.Instance.flyingOffsetMin;
-        flyingOffsetMax = GamePlayManager.Instance.flyingOffsetMax;
-        targetThreshold = GamePlayManager.Instance.flyingTargetThreshold;
+        flyingOffsetMin = GameplayManager.Instance.flyingOffsetMin;
+        flyingOffsetMax = GameplayManager.Instance.flyingOffsetMax;
+        targetThreshold = GameplayManager.Instance.flyingTargetThreshold;
     }
 
     public void Update() {

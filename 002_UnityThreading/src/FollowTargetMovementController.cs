@@ -77,6 +77,12 @@ public class FollowTargetMovementController : StateBehavior {
         agentAvoidanceType = ObstacleAvoidanceType.NoObstacleAvoidance;
     }
 
+    /// <summary>
+    /// Keeps the agent heading for the target as it moves.
+    /// </summary>
+    public void LateUpdate() {
+    }
+
     void OnDisable() {
         Stop();
     }

@@ -23,6 +23,55 @@ public class GServeFacebook : GServeSocialNetwork
     {
     }
 
+    public bool IsLoggedIn()
+    {
+        return state == GServeFacebookState.LoggedIn;
+    }
+
+    public bool HasNetworkId( int snType )
+    {
+        return snType == networkId;
+    }
+
+    public int GetNetworkId()
+    {
+        return networkId;
+    }
+
+    public bool IsAssociatedWithLocalUser()
+    {
+        return IsLoggedIn();
+    }
+
+    /// <summary>
+    /// This network keeps no alias of its own.
+    /// </summary>
+    public string GetAlias()
+    {
+        return string.Empty;
+    }
+
+    public string GetAliasForConflict()
+    {
+        return GetAlias();
+    }
+
+    /// <summary>
+    /// Logs in again when logged out; true when a login started.
+    /// </summary>
+    public bool Relogin()
+    {
+        if ( IsLoggedIn() )
+            return false;
+        Login( false );
+        return true;
+    }
+
+    public bool OkToShowAds()
+    {
+        return true;
+    }
+
     public void Login( bool ignoreState )
     {
     }

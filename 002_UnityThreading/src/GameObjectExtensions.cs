@@ -25,6 +25,23 @@ public static class GameObjectExtensions
 	}
 
 	/// <summary>
+	/// The component on this object or on an active object below it.
+	/// </summary>
+	public static T FindComponent<T>(this GameObject gameObject) where T : Component
+	{
+		return gameObject.GetComponentInChildren<T>();
+	}
+
+	/// <summary>
+	/// The component on the nearest object above this one that has it.
+	/// </summary>
+	public static T FindAncestor<T>(this GameObject gameObject) where T : Component
+	{
+		Transform parent = gameObject.transform.parent;
+		return parent != null ? parent.gameObject.FindOwningComponent<T>() : null;
+	}
+
+	/// <summary>
 	/// The component, with an error logged when the object has none.
 	/// </summary>
 	public static T GetSafeComponent<T>(this GameObject gameObject, string description) where T : Component

@@ -57,8 +57,14 @@ public abstract class GameplayCamera : MonoBehaviour
 		frustumPlanes = null;
 	}
 
+	/// <summary>
+	/// The camera that registered itself on waking.
+	/// </summary>
+	public static GameplayCamera Instance { get; private set; }
+
 	private void Awake()
 	{
+		Instance = this;
 	}
 
 	private void Start()

@@ -26,6 +26,14 @@ public class GameplayManager : SingletonMonoBehavior<GameplayManager>
 	private BroListManager broListManager;
 	private ProfileManager profileManager;
 	
+	/// <summary>
+	/// How high flying enemies keep above the ground, and the player's input pad.
+	/// </summary>
+	public float flyingOffsetMin;
+	public float flyingOffsetMax;
+	public float flyingTargetThreshold;
+	public StickInput playerStickInput;
+
 	private float waveStartTimeSec;
 	private float missionStartTimeSec;
 	private float missionCompleteTimeSec;

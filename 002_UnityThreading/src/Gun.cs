@@ -67,6 +67,12 @@ public class Gun : AttackBehaviorInterface
     [HideInInspector]
     public Attachment[] attachmentsRefs = new Attachment[(int)AttachmentIndexes.Attachment_Max];
     
+    /// <summary>
+    /// The attachment slot in use.
+    /// </summary>
+    [HideInInspector]
+    public int AttachmentSlot;
+
     GunAttachment[] attachments;
     TargetingBehaviorInterface targetingInterface;
     
@@ -106,7 +112,7 @@ public class Gun : AttackBehaviorInterface
     void Awake()
     {
         // This runs before attackInterfaces is built, so here the setter only stores the value.
-        ShieldRingLayer = ShieldRingLayerType.Unspecified;
+        ShieldRingLayer = ShieldRingLayerType.None;
 
         if (multiGunList == null)
         {

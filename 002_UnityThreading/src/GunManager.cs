@@ -310,6 +310,31 @@ public class GunManager : AttackBehaviorInterface
             GunChangedEvent(gun[currentGunIndex]);
     }
 
+    /// <summary>
+    /// The loaded guns, by slot.
+    /// </summary>
+    public Gun[] Guns
+    {
+        get { return gun; }
+    }
+
+    /// <summary>
+    /// An operator's button: 0 fires the current gun, the others pick the gun of that slot.
+    /// </summary>
+    public void OnButtonDown(int button)
+    {
+        if (button == 0)
+            StartAttacking();
+        else
+            SetCurrentGunIndex(button - 1);
+    }
+
+    public void OnButtonUp(int button)
+    {
+        if (button == 0)
+            StopAttacking();
+    }
+
     public void SetGunVisibility(bool vis)
     {
         SetGunVisibility(vis, currentGunIndex);

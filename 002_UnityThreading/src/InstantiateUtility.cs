@@ -9,4 +9,12 @@ public static class InstantiateUtility
 	{
 		return Object.Instantiate(prefab);
 	}
+
+	/// <summary>
+	/// A copy of a live instance.
+	/// </summary>
+	public static Object Clone(GameObject instance)
+	{
+		return Object.Instantiate(instance);
+	}
 }

@@ -148,7 +148,7 @@ public class InteractiveProp : Prop
 	public override void OnSimpleCollision(SimpleCollision.CollisionInfo info)
 	{
 		// get contact actor
-		Actor contactActor = (Actor)info.contactGameObject.GetComponent<Actor>();
+		Actor contactActor = (Actor)info.gameObject.GetComponent<Actor>();
 		
 		// pause attacks
 		if (attackBehaviors != null)

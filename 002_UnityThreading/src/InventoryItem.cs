@@ -4,7 +4,7 @@ using System.Text;
 /// One inventory entry. uniqueId tells apart copies that share an itemId. equippedToUniqueId and
 /// equippedIndex record the item or player slot this entry is equipped onto.
 /// </summary>
-public class InventoryItem
+public class InventoryItem : InventoryItemKey
 {
 	private string itemId;
 
@@ -48,6 +48,19 @@ public class InventoryItem
 
 	public int shieldColor;
 
+	/// <summary>
+	/// The id of the item's definition in the shop's data.
+	/// </summary>
+	public string itemDefinition
+	{
+		get { return itemId; }
+	}
+
+	/// <summary>
+	/// What a load of this item is keyed by while it is pending.
+	/// </summary>
+	public object key;
+
 	private InventoryItem(ItemDataManager itemDataManager, InventoryManager parentInventory)
 	{
 	}
@@ -58,6 +71,33 @@ public class InventoryItem
 	/// </summary>
 	public InventoryItem(ItemDataManager itemDataManager, InventoryManager parentInventory, string itemId, int uniqueId, int quantity)
 	{
+	}
+
+	/// <summary>
+	/// The key the item is known by on the server.
+	/// </summary>
+	public InventoryItemKey remote;
+
+	/// <summary>
+	/// An item of an inventory, equipped into its slot.
+	/// </summary>
+	public InventoryItem(Inventory inventory, int slot, string itemId, int quantity)
+	{
+		this.itemId = itemId;
+		this.quantity = quantity;
+		equippedIndex = slot;
+		name = itemId;
+		remote = new InventoryItemKey();
+		remote.type = type;
+		remote.name = itemId;
+	}
+
+	/// <summary>
+	/// True when both items are equipped onto the same item and into the same slot.
+	/// </summary>
+	public bool IsEquippedToSameObjectAndSlot(InventoryItem other)
+	{
+		return equippedToUniqueId == other.equippedToUniqueId && equippedIndex == other.equippedIndex;
 	}
 
 	public void Unequip()

@@ -10,6 +10,12 @@ public class InventoryManager
 {
 	public List<InventoryItem> items;
 
+	/// <summary>
+	/// The equipped gun, and every equipped item.
+	/// </summary>
+	public InventoryItemKey equipedGun;
+	public List<InventoryItem> equippedItems = new List<InventoryItem>();
+
 	private int nextUniqueId;
 
 	private ItemDataManager itemDataManager;

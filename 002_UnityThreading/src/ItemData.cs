@@ -38,6 +38,20 @@ public class ItemData : MonoBehaviour
     public string mainStat = "Damage: ";
     public int order;
 
+    /// <summary>
+    /// The item's level and the stat changes it brings.
+    /// </summary>
+    public int Level;
+    public EntityStatModifiers statModifiers;
+
+    /// <summary>
+    /// The item's bundle under the folder of the bundle type.
+    /// </summary>
+    public string FullBundleName(Loader.BundleType bundleType)
+    {
+        return bundleType.ToString().ToLowerInvariant() + "/" + itemDetails.assetName;
+    }
+
     public GameCurrency BuyPrice
     {
         set

@@ -17,6 +17,12 @@ public partial class Loader : SingletonMonoBehavior<Loader>
 		public string assetName;
 		public BundleType bundleType;
 
+		/// <summary>
+		/// The bundle file that holds the asset, and the asset's prefab name in it.
+		/// </summary>
+		public string unityBundleName;
+		public string prefabAssetName;
+
 		public BundleDetails()
 		{
 			assetName = "empty";

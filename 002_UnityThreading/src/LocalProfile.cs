@@ -97,4 +97,17 @@ public class LocalProfile : Profile
 	public void AwardCollectionBonus(CollectionData collection)
 	{
 	}
+
+	/// <summary>
+	/// A local profile has server data once it has a local user of the service.
+	/// </summary>
+	public override bool GServeDataExists()
+	{
+		return localUser != null;
+	}
+
+	public override string ProfileToJsonString()
+	{
+		return ProfileFieldsToJsonString();
+	}
 }

@@ -115,15 +115,15 @@ public class MeleeAttackBehavior : AttackBehaviorInterface
         {
             LayerMask allButRings = (1 << Layers.BuildingRing) | (1 << Layers.BaseRing) | (1 << Layers.PowerupRing) | (1 << Layers.AreaDamageRing) | (1 << Layers.BarrierRing);
             
-            if ((allButRings & (1 << info.otherGameObject.layer)) > 0)
+            if ((allButRings & (1 << info.gameObject.layer)) > 0)
             {
-                ShieldRingBehavior srb = info.otherGameObject.GetComponent<ShieldRingBehavior>();
+                ShieldRingBehavior srb = info.gameObject.GetComponent<ShieldRingBehavior>();
                 if (srb != null)
                 {
                     SimulateDamage();
                 }
             }
-            else if ((allButRings & (1 << info.otherGameObject.layer)) == 0)
+            else if ((allButRings & (1 << info.gameObject.layer)) == 0)
             {
                 SimulateDamage();
             }

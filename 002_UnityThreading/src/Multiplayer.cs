@@ -186,6 +186,73 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
         }
 	}
 
+	/// <summary>
+	/// Handlers of the network messages that managers register for.
+	/// </summary>
+	public delegate void SpawnMessageHandler(Vector3 location, Vector3 direction, int index);
+	public delegate void IndexMessageHandler(int index);
+
+	private Dictionary<NetworkMessageType, System.Delegate> networkEvents = new Dictionary<NetworkMessageType, System.Delegate>();
+
+	public void RegisterNetworkEvent(NetworkMessageType type, SpawnMessageHandler handler) {
+		networkEvents[type] = System.Delegate.Combine(GetNetworkEvent(type), handler);
+	}
+
+	public void RegisterNetworkEvent(NetworkMessageType type, IndexMessageHandler handler) {
+		networkEvents[type] = System.Delegate.Combine(GetNetworkEvent(type), handler);
+	}
+
+	public void UnregisterNetworkEvent(NetworkMessageType type, SpawnMessageHandler handler) {
+		networkEvents[type] = System.Delegate.Remove(GetNetworkEvent(type), handler);
+	}
+
+	public void UnregisterNetworkEvent(NetworkMessageType type, IndexMessageHandler handler) {
+		networkEvents[type] = System.Delegate.Remove(GetNetworkEvent(type), handler);
+	}
+
+	private System.Delegate GetNetworkEvent(NetworkMessageType type) {
+		System.Delegate handlers;
+		networkEvents.TryGetValue(type, out handlers);
+		return handlers;
+	}
+
+	/// <summary>
+	/// True while a match is being played.
+	/// </summary>
+	public static bool IsMultiplayerGame() {
+		return behaviorInstance != null && behaviorInstance.state == MultiplayerState.GAMEPLAY;
+	}
+
+	/// <summary>
+	/// True for an actor another player's device has authority over.
+	/// </summary>
+	public bool IsPlayerNonLocalAuthorized(Actor actor) {
+		return IsMultiplayerGame() && actor != null && actor.multiplayerHashId != 0;
+	}
+
+	/// <summary>
+	/// The object of the player with that hash id, or null.
+	/// </summary>
+	public GameObject GetPlayerInstance(int hashId, bool includeLocal) {
+		foreach (Actor actor in FindObjectsOfType(typeof(Actor))) {
+			if (actor.multiplayerHashId == hashId && (includeLocal || hashId != 0)) {
+				return actor.gameObject;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Forgets the match's heart beats and timers.
+	/// </summary>
+	public void ResetStats() {
+		heartBeatTimer = 0f;
+		oldestHeartBeat = 0f;
+		timeSinceLastHeartBeat = 0f;
+		findingMatchTimer = 0f;
+		matchingTimer = 0f;
+	}
+
 	public void Authenticate() {
     }
 

@@ -244,10 +244,10 @@ public class MultiplayerPacketManager : SingletonMonoBehavior<MultiplayerPacketM
 	// localPlayer
 	public void EnterVehicle(Vehicle vehicle, Actor actor) {
 		// HashId 0 is the local player. Any other id indexes remotePlayer.
-		if (actor.HashId == 0) {
+		if (actor.multiplayerHashId == 0) {
 			localPlayer.initialized = true;
 		} else {
-			remotePlayer[actor.HashId].aiPlayer = actor.GetComponent<AIPlayer>();
+			remotePlayer[actor.multiplayerHashId].aiPlayer = actor.GetComponent<AIPlayer>();
 		}
 
 		SetVehicle(vehicle, actor);
@@ -256,7 +256,7 @@ public class MultiplayerPacketManager : SingletonMonoBehavior<MultiplayerPacketM
 	public void ExitVehicle(Actor actor) {
 		SetVehicle(null, actor);
 
-		RemotePlayerInfo remote = remotePlayer[actor.HashId];
+		RemotePlayerInfo remote = remotePlayer[actor.multiplayerHashId];
 		// Re-enables the remote's AI follow and targeting after the vehicle is left.
 		remote.followTargetMovementController.enabled = true;
 		remote.angleThresholdTargetingBehavior.enabled = true;
@@ -264,10 +264,10 @@ public class MultiplayerPacketManager : SingletonMonoBehavior<MultiplayerPacketM
 	}
 
 	private void SetVehicle(Vehicle vehicle, Actor actor) {
-		if (actor.HashId == 0) {
+		if (actor.multiplayerHashId == 0) {
 			localPlayer.vehicle = vehicle;
 		} else {
-			remotePlayer[actor.HashId].vehicle = vehicle;
+			remotePlayer[actor.multiplayerHashId].vehicle = vehicle;
 		}
 
 		if (vehicle != null) {
@@ -320,7 +320,7 @@ public class MultiplayerPacketManager : SingletonMonoBehavior<MultiplayerPacketM
 		Vector3 dir = aiPlayer.transform.position - target;
 
 		if (knockbackVelocity > 0f) {
-			aiPlayer.knockBackVelocity = knockbackVelocity;
+			aiPlayer.knockBackSpeed = knockbackVelocity;
 			// Pushes away from the target horizontally with a fixed y of 1. A player at (5, 0, 5)
 			// and a target at (2, 0, 1) give (3, 1, 4).
 			aiPlayer.knockBackDirection = new Vector3(dir.x, 1f, dir.z);

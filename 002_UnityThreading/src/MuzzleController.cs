@@ -109,6 +109,19 @@ public class MuzzleController : MonoBehaviour
         }
     }
 
+    public bool IsReadyToFire()
+    {
+        return readyToFire;
+    }
+
+    /// <summary>
+    /// Starts the muzzles over from their initial delays.
+    /// </summary>
+    public void Reset()
+    {
+        ResetMuzzles(false);
+    }
+
     /// <summary>
     /// Puts the cursor back on the first muzzle. Warm-up restarts only when warmUpDelay is
     /// positive, and waitForFireRate picks fireRate over initialFireDelay.

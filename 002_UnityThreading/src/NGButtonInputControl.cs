@@ -26,6 +26,13 @@ public class NGButtonInputControl : StickInputComponent {
 
     public ControlStateController flashController = null;
 
+    /// <summary>
+    /// Colours the button's background.
+    /// </summary>
+    public Color OverrideColor {
+        set { backgroundSprite.ColorizeSprite(value); }
+    }
+
     public float CoolDownTime {
         set {
             this.coolDownTime = value;

@@ -229,4 +229,16 @@ public class NGStickInputControl : StickInputComponent {
 
         NormalizeVectorAndApplyCurve();
     }
+
+    /// <summary>
+    /// Keeps finalVector within the unit circle, then scales its length by sensitivityCurve.
+    /// </summary>
+    protected void NormalizeVectorAndApplyCurve() {
+        float length = finalVector.magnitude;
+        if (length <= 0f) {
+            return;
+        }
+        float clamped = Mathf.Min(length, 1f);
+        finalVector = finalVector / length * (sensitivityCurve != null ? sensitivityCurve.Evaluate(clamped) : clamped);
+    }
 }

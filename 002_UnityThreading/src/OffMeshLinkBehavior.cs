@@ -110,7 +110,7 @@ public class OffMeshLinkBehavior : StateBehavior {
             return;
         }
 
-        startTriggerCollider.CollisionEnterEvent += new SimpleColliderBehavior.ColliderEvent(OnStartCollisionEnter);
+        startTriggerCollider.TriggerEnterEvent += new SimpleColliderBehavior.OnTriggerEnter(OnStartCollisionEnter);
 
         if (endPoint == null) {
             // Falls back to the link's own end transform.
@@ -128,7 +128,7 @@ public class OffMeshLinkBehavior : StateBehavior {
             return;
         }
 
-        endTriggerCollider.CollisionEnterEvent += new SimpleColliderBehavior.ColliderEvent(OnEndCollisionEnter);
+        endTriggerCollider.TriggerEnterEvent += new SimpleColliderBehavior.OnTriggerEnter(OnEndCollisionEnter);
 
         // Set only after every reference has resolved.
         initialized = true;

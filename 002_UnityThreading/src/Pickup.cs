@@ -175,10 +175,10 @@ public class Pickup : Entity
 			// A mask of 1 selects only layer 0. It is moved into layerPlayer and the collider's
 			// own mask is cleared, so the collider is tested against that layer only during
 			// Update's swap.
-			if ( colliderBehaviour.layerMask == 1 ) // hard hack for gun -> first layermask is the only player layer.
+			if ( colliderBehaviour.collisionLayerObject == 1 ) // hard hack for gun -> first layermask is the only player layer.
 			{
-				layerPlayer = colliderBehaviour.layerMask;
-				colliderBehaviour.layerMask = 0;
+				layerPlayer = colliderBehaviour.collisionLayerObject;
+				colliderBehaviour.collisionLayerObject = 0;
 			}
 		}
 	}
@@ -216,10 +216,10 @@ public class Pickup : Entity
 			
 			// The current mask is saved so it can be restored after the player layer has been
 			// tested.
-			int layer = colliderBehaviour.layerMask;
+			int layer = colliderBehaviour.collisionLayerObject;
 			
 			// test collisions
-			colliderBehaviour.layerMask = layerPlayer;
+			colliderBehaviour.collisionLayerObject = layerPlayer;
 			
 			// if pickup is multiplayer, only pick up when multiplayer
 			if (
@@ -229,8 +229,8 @@ public class Pickup : Entity
 			{
 				// When multiplayerExclusive is false the condition always holds. When it is true,
 				// the test runs only in a multiplayer game.
-				colliderBehaviour.CheckSimpleCollision();
-				colliderBehaviour.layerMask = layer;
+				colliderBehaviour.TestCollision();
+				colliderBehaviour.collisionLayerObject = layer;
 			}
 		}
 	}
@@ -258,12 +258,12 @@ public class Pickup : Entity
 		EventDispatcher.DispatchEvent("itemCollect");
 		
 		// The payload is offered only to an Actor on the contacted object.
-		if ( payload != null && info.contactGameObject != null )
+		if ( payload != null && info.gameObject != null )
 		{
 			// give item to player
-			Actor actor = info.contactGameObject.GetComponent<Actor>();
+			Actor actor = info.gameObject.GetComponent<Actor>();
 			if ( actor != null )
-				actor.ActorCollide( this );
+				ActorCollide( actor );
 		}
 		
 		// dispatch event
@@ -322,6 +322,6 @@ public class Pickup : Entity
 		    collectedHandler(this.gameObject);
 
 		// disable further collisions
-		colliderBehaviour.layerMask = 0;
+		colliderBehaviour.collisionLayerObject = 0;
 	}
 }

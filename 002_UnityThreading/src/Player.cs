@@ -26,4 +26,14 @@ public class Player : Actor {
     private ProfileManager profileManager;
 
     protected Celebration celebration;
+
+    /// <summary>
+    /// The nav-mesh layer players walk on, and the ledge height they take.
+    /// </summary>
+    public static string ActiveLayer;
+    public static string CurrentLedge;
+
+    public static void SetActiveLayer(string layer) {
+        ActiveLayer = layer;
+    }
 }

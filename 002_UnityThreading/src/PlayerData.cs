@@ -4,6 +4,11 @@ using UnityEngine;
 public class PlayerData {
 
     /// <summary>
+    /// The XP and rank table of the player's levels.
+    /// </summary>
+    public LevelData levelData;
+
+    /// <summary>
     /// Each string is a stored key. Values saved under an old spelling are not found after a
     /// rename, which also holds for the const keys below.
     /// </summary>

@@ -47,6 +47,18 @@ public class PopupsQueueManager : MonoBehaviour {
   
   public void ShowPopup(ControlStateController popup) {
   }
+
+  /// <summary>
+  /// Generic popups waiting to be shown, first in, first out.
+  /// </summary>
+  public static Queue<GenericPopupItemData> pendingPopups = new Queue<GenericPopupItemData>();
+
+  /// <summary>
+  /// Queues a generic popup, with the screens to go back to before and after it.
+  /// </summary>
+  public static void DisplayPopup(GenericPopupItemData popup, string previousGUI, string returnGUI) {
+    pendingPopups.Enqueue(popup);
+  }
   
   public void DismissCancelPopup() {
   }

@@ -50,4 +50,13 @@ public abstract class Profile {
     public abstract bool GServeDataExists();
 
     public abstract string ProfileToJsonString();
+
+    /// <summary>
+    /// The fields every profile keeps, as a JSON object.
+    /// </summary>
+    protected string ProfileFieldsToJsonString() {
+        return string.Format( System.Globalization.CultureInfo.InvariantCulture,
+            "{{\"version\":{0},\"level\":{1},\"broCharacter\":\"{2}\",\"collectedHealth\":{3},\"collectedSpeed\":{4},\"collectedDefense\":{5}}}",
+            CURRENT_PROFILE_VERSION, level, broCharacter, collectedHealth, collectedSpeed, collectedDefense );
+    }
 }

@@ -1,4 +1,3 @@
-using Zenmetor.Localization;
 using Zenmetor.RuntimeDataProtection;
 using UnityEngine;
 
@@ -30,7 +29,13 @@ public class ProfileManager {
     private int numGServeMessages;
     private bool isLoaded;
 
+    /// <summary>
+    /// The profile manager made last: the game makes one.
+    /// </summary>
+    public static ProfileManager Instance { get; private set; }
+
     public ProfileManager( ItemDataManager itemDataManager , GServeManager gserveManager , BroListManager broListManager ) {
+        Instance = this;
     }
 
     public void LoadAll() {        

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Zenmetor.Localization;
 using Zenmetor.RuntimeDataProtection;
 using UnityEngine;
 
@@ -115,5 +114,16 @@ public class RemoteProfile : Profile , CNGSRemoteUserDelegateInterface , CNGSUse
     }
 
     private void FirePublicLoadComplete( bool success ) {        
+    }
+
+    /// <summary>
+    /// A remote profile has server data once it loaded valid data.
+    /// </summary>
+    public override bool GServeDataExists() {
+        return isValid;
+    }
+
+    public override string ProfileToJsonString() {
+        return ProfileFieldsToJsonString();
     }
 }

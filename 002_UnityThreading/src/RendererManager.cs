@@ -73,6 +73,13 @@ public class RendererManager {
     public void SetMaterialColorProperty( string propName , Color color ) {
     }
 
+    /// <summary>
+    /// Tints every renderer's material.
+    /// </summary>
+    public void SetColor( Color color ) {
+        SetMaterialColorProperty( "_Color" , color );
+    }
+
     public void SetMeshRendererLayer( int layer ) {
     }
 

@@ -26,6 +26,11 @@ public class SaveableInteractiveProp : SaveableEntityBehavior
 		target = (InteractiveProp)GetComponent<InteractiveProp>();
 	}
 	
+	public override int Id()
+	{
+		return id;
+	}
+
 	public override void LoadMissionProgress(CNGSAttribute attr, ref CNGSAttribute.ErrorCode error)
 	{			
 		target.Health = attr.GetFloat();

@@ -8,7 +8,7 @@ public class ShieldRingLayer {
     /// Public, so Unity serializes it. The hit point fields are private without SerializeField, so
     /// they are not saved.
     /// </summary>
-    public ShieldRingLayerType _LayerType = ShieldRingLayerType.NONE;
+    public ShieldRingLayerType _LayerType = ShieldRingLayerType.None;
 
     private float _HitPoints;
     private float _MaxHitPoints;

@@ -18,6 +18,23 @@ public static class SimpleCollision {
     public static readonly int objectSampleMax = 0;
 
     public static readonly int simultaneousCollisionsMax = 0;
+
+    /// <summary>
+    /// What the collider does about a contact: passes through it or stops.
+    /// </summary>
+    public enum Response {
+        FALL_THRU,
+        STOP
+    }
+
+    /// <summary>
+    /// Where a contact is: its first cycle, a later one, or the cycle after it ended.
+    /// </summary>
+    public enum Stage {
+        START,
+        CONTINUE,
+        END
+    }
  
     /// <summary>
     /// Reference type: copying an array entry shares the object, so use Assign to copy values into
@@ -31,6 +48,15 @@ public static class SimpleCollision {
         public GameObject gameObject;
         public bool active;
         public bool justOccurred; //was the collision activated this cycle
+        public Vector3 contactPoint;
+        public Vector3 position;
+        public Actor actor;
+        public Response response;
+        public Stage stage;
+
+        public Transform otherTransform {
+            get { return gameObject != null ? gameObject.transform : null; }
+        }
 
         public void Reset() { 
         }

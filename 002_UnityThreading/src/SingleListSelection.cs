@@ -22,6 +22,37 @@ public class SingleListSelection : ListSelection {
     public void ClearSelection() {
     }
 
+    public int GetAnchorSelectionIndex() {
+        return selectedIndex;
+    }
+
+    public int GetLeadSelectionIndex() {
+        return selectedIndex;
+    }
+
+    public int GetMaxSelectionIndex() {
+        return selectedIndex;
+    }
+
+    public int GetMinSelectionIndex() {
+        return selectedIndex;
+    }
+
+    public ListSelectionMode GetSelectionMode() {
+        return ListSelectionMode.SingleSelection;
+    }
+
+    public bool IsSelectedIndex( int index ) {
+        return index == selectedIndex;
+    }
+
+    /// <summary>
+    /// A negative selectedIndex means nothing is selected.
+    /// </summary>
+    public bool IsSelectionEmpty() {
+        return selectedIndex < 0;
+    }
+
     public void InsertIndexInterval( int index , int length , bool before ) {
     }
 

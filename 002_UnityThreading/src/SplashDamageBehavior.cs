@@ -61,7 +61,7 @@ public class SplashDamageBehavior : AttackBehaviorInterface
         // Only a duration of 0 stops after the first hit.
         if (damageTimer > 0 && (damageTimer -= Time.deltaTime) <= 0)
         {
-            DoDamage();
+            ApplyDamage();
             damageTimer = attackRate;
 
             if (duration == 0)
@@ -181,7 +181,7 @@ public class SplashDamageBehavior : AttackBehaviorInterface
                 {
 					// fallOff is evaluated at the raw distance, not a fraction. For hitAmount 100
 					// with the curve at 0.5 for distance 3, the target takes 50.
-					float adjustedDamage = damage.hitAmount * fallOff.Evaluate( currentRadius );
+					float adjustedDamage = damage.damage * fallOff.Evaluate( currentRadius );
 
 					DirectDamageSource newDamage = (DirectDamageSource)damage.DuplicateWithNewDamage( adjustedDamage );
 
@@ -262,7 +262,7 @@ public class SplashDamageBehavior : AttackBehaviorInterface
 						
 	        splash.gunStatsComponent = owner.gunStat;
 	
-	        splash.damage.hitAmount = hitPoints;
+	        splash.damage.damage = hitPoints;
 	        splash.damage.causesGib = canGib;
 	        splash.damage.shotableBarrierType = barrierType;
             splash.layerObject = layerObject;

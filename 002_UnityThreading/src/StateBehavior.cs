@@ -29,6 +29,14 @@ public class StateBehavior : MonoBehaviour
 		get { return gameObject.FindOwningComponent<StateMachine>(); }
 	}
 
+	/// <summary>
+	/// The state controller on this object or the nearest one above it.
+	/// </summary>
+	protected StateController stateController
+	{
+		get { return gameObject.FindOwningComponent<StateController>(); }
+	}
+
 	public bool GetBool(int index)
 	{
 		bool value;

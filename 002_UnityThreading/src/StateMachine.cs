@@ -44,6 +44,42 @@ public class StateMachine : MonoBehaviour
 	/// <summary>
 	/// The variable in slot index, or the default of type when the slot was never set.
 	/// </summary>
+	/// <summary>
+	/// The name of the state the machine is in; empty until it enters one.
+	/// </summary>
+	public string CurrentAIStateMachineStateName = "";
+
+	/// <summary>
+	/// A state of the machine, by id.
+	/// </summary>
+	public class State
+	{
+		public int id;
+		public string name;
+	}
+
+	private State currentState = new State();
+
+	public State GetState()
+	{
+		return currentState;
+	}
+
+	/// <summary>
+	/// True when the machine is in the named state.
+	/// </summary>
+	public bool CheckState(string stateName)
+	{
+		return CurrentAIStateMachineStateName == stateName;
+	}
+
+	/// <summary>
+	/// Sends a named event to the machine.
+	/// </summary>
+	public void SendEvent(string eventName)
+	{
+	}
+
 	public object GetStateVariable(int index, Type type)
 	{
 		object value;

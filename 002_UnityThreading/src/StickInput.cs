@@ -17,7 +17,12 @@ public class StickInput : MonoBehaviour {
         /// <summary>
         /// Kept last so that its value is the number of real events.
         /// </summary>
-        EventCount
+        EventCount,
+        /// <summary>
+        /// The press and release of a pad's action button, after the count of events.
+        /// </summary>
+        PRESS,
+        RELEASE
     }
 
     /// <summary>
@@ -32,6 +37,44 @@ public class StickInput : MonoBehaviour {
     public NGStickInputControl[] sticks;
     public NGButtonInputControl[] buttonsPrimary;
     public NGButtonInputControl[] buttonsSecondary;
+
+    /// <summary>
+    /// The gun button the pad's action presses.
+    /// </summary>
+    public int actionButton1;
+
+    /// <summary>
+    /// Where the pad aims, as the shooting controller last set it.
+    /// </summary>
+    public Vector3 GlobalAimDirection { get; set; }
+
+    /// <summary>
+    /// The first stick's direction on the ground plane.
+    /// </summary>
+    public Vector3 GlobalDirection {
+        get {
+            Vector2 v = sticks.Length > 0 ? sticks[0].finalVector : Vector2.zero;
+            return new Vector3(v.x, 0f, v.y);
+        }
+    }
+
+    public Vector3 GlobalShootDirection {
+        get { return GlobalAimDirection; }
+    }
+
+    /// <summary>
+    /// True while the first stick is held.
+    /// </summary>
+    public bool active {
+        get { return sticks.Length > 0 && sticks[0].isPressed; }
+    }
+
+    /// <summary>
+    /// True while the first stick points somewhere.
+    /// </summary>
+    public bool GoingTo {
+        get { return GlobalDirection != Vector3.zero; }
+    }
 
     /// <summary>
     /// Resets every child, so the three arrays must be assigned and hold no null entries by Awake.

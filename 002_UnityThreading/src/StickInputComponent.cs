@@ -18,6 +18,25 @@ public class StickInputComponent:MonoBehaviour
 	protected StickInput owner;
 	protected bool      touchActive;
 
+	/// <summary>
+	/// Whether the control is held, its output and the gamepad it reads.
+	/// </summary>
+	[HideInInspector]
+	public bool isPressed;
+	[HideInInspector]
+	public Vector2 finalVector;
+	public int controllerIndex;
+
+	public void AddStateChangeListener( StickInput.OnStateChange listener )
+	{
+		StateChangeEvent += listener;
+	}
+
+	public void RemoveStateChangeListener( StickInput.OnStateChange listener )
+	{
+		StateChangeEvent -= listener;
+	}
+
 	//------------------------------------------------------------------------------
 	public virtual void Init()
 	{

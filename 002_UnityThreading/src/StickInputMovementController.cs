@@ -20,7 +20,7 @@ public class StickInputMovementController : StateBehavior {
 
     void Start() {
         // Read in Start, so stickInput stays null until Start has run.
-        stickInput = GamePlayManager.Instance.playerStickInput;
+        stickInput = GameplayManager.Instance.playerStickInput;
     }
 
     void OnEnable() {

@@ -138,14 +138,14 @@ public partial class StickInputShootController : StateBehavior
 
         if (Alignment.Friendly == desiredAlignment)
         {
-            StartAttacking();
+            StartAttacking(dir);
         }
         else
         {
             // A GunManager fires while the stick is active; other interfaces fire on GoingTo.
-            if (manager != null && stickInput.active) StartAttacking();
-            else if (manager == null && stickInput.GoingTo) StartAttacking();
-            else if (overHeated) StartAttacking();
+            if (manager != null && stickInput.active) StartAttacking(dir);
+            else if (manager == null && stickInput.GoingTo) StartAttacking(dir);
+            else if (overHeated) StartAttacking(dir);
             else
             {
                 StopAttacking();

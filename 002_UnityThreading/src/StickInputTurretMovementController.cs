@@ -21,7 +21,7 @@ public class StickInputTurretMovementController : MonoBehaviour {
     float startHeading = 0f;
 
     void Start() {
-        stickInput = GamePlayManager.Instance.playerStickInput;
+        stickInput = GameplayManager.Instance.playerStickInput;
     }
 
     void OnEnable() {

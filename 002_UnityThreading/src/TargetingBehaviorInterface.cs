@@ -40,6 +40,29 @@ public class TargetingBehaviorInterface:StateBehavior
 
 	protected float distanceToTarget;
 
+	/// <summary>
+	/// While set, the current target is kept.
+	/// </summary>
+	public bool HoldTarget { get; set; }
+
+	public bool HasValidTarget
+	{
+		get { return currentTarget != null; }
+	}
+
+	/// <summary>
+	/// The direction from this behaviour to its target.
+	/// </summary>
+	public Vector3 AimDirection
+	{
+		get { return currentTarget != null ? (currentTarget.transform.position - transform.position).normalized : transform.forward; }
+	}
+
+	public GameObject GetTargetObject()
+	{
+		return currentTarget != null ? currentTarget.gameObject : null;
+	}
+
 	//------------------------------------------------------------------------------
 	private void Awake()
 	{

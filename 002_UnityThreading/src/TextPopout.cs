@@ -18,7 +18,7 @@ public class TextPopout : MonoBehaviour {
     private void Start() {
         popoutLabel = GetComponent<UILabel>();
         popoutLabel.text = text;
-        Hide();
+        popoutLabel.alpha = 0f;
     }
 
     public void Init() {

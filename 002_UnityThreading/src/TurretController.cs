@@ -62,6 +62,11 @@ public class TurretController : Entity
     /// </summary>
     private TurretCamera turretCameraScript;
 
+    /// <summary>
+    /// Where the camera looks from while the turret is manned.
+    /// </summary>
+    public Transform cameraTarget;
+
 	/// <summary>
 	/// Turret destructable parameters.
 	/// </summary>
@@ -229,14 +234,14 @@ public class TurretController : Entity
 		health = healthMax;
 		// Each state name is resolved to an index once, so later transitions assign indices rather
 		// than names.
-		idleStateIndex = stateController.GetStateIndexByName(idleStateName);
-		enteringStateIndex = stateController.GetStateIndexByName(enteringStateName);
-		readyStateIndex = stateController.GetStateIndexByName(readyStateName);
-		shootingStateIndex = stateController.GetStateIndexByName(shootingStateName);
-		exitingStateIndex = stateController.GetStateIndexByName(exitingStateName);
-		coolDownStateIndex = stateController.GetStateIndexByName(coolDownStateName);
-		destroyedStateIndex = stateController.GetStateIndexByName(destroyedStateName);
-		explodingStateIndex = stateController.GetStateIndexByName(explodingStateName);
+		idleStateIndex = stateController.StateIndex(idleStateName);
+		enteringStateIndex = stateController.StateIndex(enteringStateName);
+		readyStateIndex = stateController.StateIndex(readyStateName);
+		shootingStateIndex = stateController.StateIndex(shootingStateName);
+		exitingStateIndex = stateController.StateIndex(exitingStateName);
+		coolDownStateIndex = stateController.StateIndex(coolDownStateName);
+		destroyedStateIndex = stateController.StateIndex(destroyedStateName);
+		explodingStateIndex = stateController.StateIndex(explodingStateName);
 
         gameplayCamera = (GameplayCamera)GameplayCamera.Instance;
 
@@ -375,7 +380,7 @@ public class TurretController : Entity
 		if ( triggerCollider != null )
 		{
 			// layer for player
-			triggerCollider.layerMask = (int)Mathf.Pow(2, layerPlayer);
+			triggerCollider.collisionLayerObject = (int)Mathf.Pow(2, layerPlayer);
 		}
 		
 		owner = null;
@@ -431,7 +436,7 @@ public class TurretController : Entity
 		}
 		
 		// player cannot shoot while on turret
-		if ( info.contactGameObject.layer == layerPlayer && isManned )
+		if ( info.gameObject.layer == layerPlayer && isManned )
 		{
 			// layerPlayer is a layer index here, compared with the contact's layer; hits from it
 			// are ignored while the turret is manned.
@@ -439,7 +444,7 @@ public class TurretController : Entity
 		}
 		
 		// handle damage accordingly
-		DamagePayload damage = info.contactGameObject.GetComponent<DamagePayload>();
+		DamagePayload damage = info.gameObject.GetComponent<DamagePayload>();
 		
 		// The component's implicit bool conversion means only a contact carrying a DamagePayload
 		// deals damage.

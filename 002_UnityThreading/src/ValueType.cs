@@ -1,4 +1,3 @@
-using Zenmetor.WrapperUtil;
 
 /// <summary>
 /// This name also exists as System.ValueType, so unqualified uses may need care.

@@ -188,7 +188,7 @@ public class Vehicle : Actor
 
 	void Start()
 	{
-		entryCollider.simpleCollision.Handlers += OnEntrySimpleCollision;
+		entryCollider.CollisionEvent += OnEntrySimpleCollision;
 		operableByOperator = true;
 		operableByPlayer = true;
 		// weapons must not be null here, because Linq Any throws on a null source.
@@ -240,7 +240,7 @@ public class Vehicle : Actor
 		// bandage code to prevent full health wreckers
 		if(Team.GetTeamEnum(this.team) != Team.Enum.Neutral || !Game.MultiplayerActive)
 		{
-			health = maxHealth;
+			health = healthMax;
 		}
 		else
 		{
@@ -448,6 +448,13 @@ public class Vehicle : Actor
 
 	/// It's wreckage might be a Wrecker, which should be 
 	///  spawned and ridden immediately upon collision.
+	public void SetAllowedCrosshairMovement( bool allowed )
+	{
+		allowedCrosshairMovement = allowed;
+	}
+
+	private bool allowedCrosshairMovement = true;
+
 	public void ActorCollide( Actor actor )
 	{
 		// Disable this vehicle

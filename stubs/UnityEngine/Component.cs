@@ -77,6 +77,10 @@ namespace UnityEngine
 		}
 	}
 
+	public class YieldInstruction
+	{
+	}
+
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken;

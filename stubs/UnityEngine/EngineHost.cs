@@ -15,6 +15,7 @@ namespace UnityEngine
 		static readonly List<Object> pendingDestroys = new List<Object>();
 		static readonly List<Invocation> invocations = new List<Invocation>();
 		static readonly Dictionary<string, MethodInfo[]> messageCache = new Dictionary<string, MethodInfo[]>();
+		static readonly List<AsyncOperation> operations = new List<AsyncOperation>();
 
 		class Invocation
 		{
@@ -32,7 +33,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: Start for scripts that have not started, Update, due Invokes, LateUpdate,
-		/// then the destroys asked for.
+		/// finished asynchronous operations, OnGUI, then the destroys asked for.
 		/// </summary>
 		public static void Step(float deltaTime)
 		{
@@ -64,6 +65,18 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in behaviours)
 				if (b.started && b.running)
 					CallMessage(b, "LateUpdate", null);
+
+			foreach (AsyncOperation operation in operations.ToArray())
+			{
+				operations.Remove(operation);
+				operation.Finish();
+			}
+
+			GUI.labels.Clear();
+			foreach (MonoBehaviour b in behaviours)
+				if (b.started && b.running)
+					CallMessage(b, "OnGUI", null);
+			GUI.clicks.Clear();
 
 			foreach (Object pending in pendingDestroys.ToArray())
 			{
@@ -104,6 +117,10 @@ namespace UnityEngine
 			Input.axes.Clear();
 			Application.logCallback = null;
 			Random.InitState(0);
+			operations.Clear();
+			Resources.assets.Clear();
+			GUI.labels.Clear();
+			GUI.clicks.Clear();
 		}
 
 		/// <summary>
@@ -149,6 +166,37 @@ namespace UnityEngine
 		public static void SetAxis(string axisName, float value)
 		{
 			Input.axes[axisName] = value;
+		}
+
+		// ---- Assets and the GUI ----
+
+		/// <summary>
+		/// Registers an asset that Resources.Load finds under the path.
+		/// </summary>
+		public static void RegisterAsset(string path, Object asset)
+		{
+			Resources.assets[path] = asset;
+		}
+
+		/// <summary>
+		/// Clicks the GUI button with this text: the next OnGUI's Button returns true for it.
+		/// </summary>
+		public static void Click(string buttonText)
+		{
+			GUI.clicks.Add(buttonText);
+		}
+
+		/// <summary>
+		/// The labels the last frame's OnGUI showed.
+		/// </summary>
+		public static List<string> GuiLabels
+		{
+			get { return new List<string>(GUI.labels); }
+		}
+
+		internal static void StartOperation(AsyncOperation operation)
+		{
+			operations.Add(operation);
 		}
 
 		// ---- Objects ----

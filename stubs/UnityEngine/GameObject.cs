@@ -62,6 +62,12 @@ namespace UnityEngine
 			}
 		}
 
+		public bool active
+		{
+			get { return activeInHierarchy; }
+			set { SetActive(value); }
+		}
+
 		public void SetActive(bool value)
 		{
 			if (selfActive == value)

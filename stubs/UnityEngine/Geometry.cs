@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Color, Rect, Bounds, Ray and LayerMask, with their real maths.
+// Stand-in for the Unity engine's Color, Rect, Bounds, Plane, Ray and LayerMask, with their real maths.
 // Not the engine.
 namespace UnityEngine
 {
@@ -57,6 +57,23 @@ namespace UnityEngine
 
 	public struct Bounds
 	{
+	}
+
+	public struct Plane
+	{
+		public Vector3 normal;
+		public float distance;
+
+		public Plane(Vector3 inNormal, Vector3 inPoint)
+		{
+			normal = inNormal.normalized;
+			distance = -Vector3.Dot(normal, inPoint);
+		}
+
+		public float GetDistanceToPoint(Vector3 point)
+		{
+			return Vector3.Dot(normal, point) + distance;
+		}
 	}
 
 	public struct Ray

@@ -117,6 +117,11 @@ namespace UnityEngine
 			return found.Length > 0 ? found[0] : null;
 		}
 
+		public static T FindObjectOfType<T>() where T : Object
+		{
+			return (T)FindObjectOfType(typeof(T));
+		}
+
 		/// <summary>
 		/// Active objects of the type; the array's runtime element type is the asked type.
 		/// </summary>

@@ -197,3 +197,14 @@ namespace UnityEngine
 		}
 	}
 }
+
+/// <summary>
+/// Marks a method that native code calls back (AOT), as the player's scripts see it.
+/// </summary>
+[System.AttributeUsage(System.AttributeTargets.Method)]
+public sealed class MonoPInvokeCallbackAttribute : System.Attribute
+{
+	public MonoPInvokeCallbackAttribute(System.Type type)
+	{
+	}
+}

@@ -1,10 +1,11 @@
 // Stand-in for the Unity engine's Transform: the parent/child hierarchy with local and world
 // position, rotation and scale. Not the engine.
+using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component
+	public class Transform : Component, IEnumerable
 	{
 		Transform parentTransform;
 		readonly List<Transform> children = new List<Transform>();
@@ -117,6 +118,14 @@ namespace UnityEngine
 				current = next;
 			}
 			return current;
+		}
+
+		/// <summary>
+		/// The children, as foreach over a transform gives them.
+		/// </summary>
+		public IEnumerator GetEnumerator()
+		{
+			return ChildList().GetEnumerator();
 		}
 
 		public Transform FindChild(string name)

@@ -1,0 +1,7 @@
+/// <summary>
+/// The native objects that report events to registered delegates.
+/// </summary>
+public enum DelegateObjects
+{
+	SERVER_CONNECTION_STATUS
+}

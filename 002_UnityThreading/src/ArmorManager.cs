@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Manages an actor's armour.
+/// </summary>
+public class ArmorManager : MonoBehaviour
+{
+}

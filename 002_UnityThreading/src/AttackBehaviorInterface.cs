@@ -1,0 +1,78 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of every weapon behaviour: its owner, timing, heat, damage hooks and the calls that start
+/// and stop an attack.
+/// </summary>
+public class AttackBehaviorInterface : StateBehavior
+{
+	/// <summary>
+	/// The object that attacks: the actor this weapon belongs to.
+	/// </summary>
+	[HideInInspector]
+	public GameObject owner;
+
+	/// <summary>
+	/// Seconds between attacks, and the time left until the next one.
+	/// </summary>
+	public float attackRate;
+	protected float attackTimer;
+
+	public GameObject projPrefab;
+
+	[HideInInspector]
+	public bool overHeat;
+
+	[HideInInspector]
+	public bool harmless;
+
+	[HideInInspector]
+	public PlayerSendMultiplayerStats gunStatsComponent;
+
+	protected PerformanceModificationAggregator modAggregator;
+
+	protected ShieldRingLayerType shieldRingLayer;
+
+	public virtual TargetingBehaviorInterface TargetingInterface { get; set; }
+
+	public virtual void StartAttacking()
+	{
+	}
+
+	public virtual void StartAttacking(Vector3 direction)
+	{
+	}
+
+	public virtual void StopAttacking()
+	{
+	}
+
+	/// <summary>
+	/// Called each frame while the weapon is not attacking.
+	/// </summary>
+	public virtual void InactiveUpdate()
+	{
+	}
+
+	/// <summary>
+	/// Finds the actor this weapon belongs to, and its modifiers.
+	/// </summary>
+	public virtual void FindOwner()
+	{
+	}
+
+	/// <summary>
+	/// Deals this weapon's hit to the entity at the contact point; true when the hit landed.
+	/// </summary>
+	protected bool ApplyDamage(Entity target, Vector3 contactPoint)
+	{
+		return false;
+	}
+
+	/// <summary>
+	/// Plays a hit's effect without dealing damage.
+	/// </summary>
+	protected void SimulateDamage()
+	{
+	}
+}

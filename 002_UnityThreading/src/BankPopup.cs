@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The bank popup panel.
+/// </summary>
+public class BankPopup : MonoBehaviour
+{
+}

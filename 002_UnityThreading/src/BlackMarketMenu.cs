@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The black market menu.
+/// </summary>
+public class BlackMarketMenu : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A change to the bro list.
+/// </summary>
+public class BroListEvent
+{
+}

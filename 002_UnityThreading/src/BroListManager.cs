@@ -1,0 +1,6 @@
+/// <summary>
+/// Keeps the player's list of bros.
+/// </summary>
+public class BroListManager
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A change to a bro's status.
+/// </summary>
+public class BroStatusEvent
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The versions of the asset bundles.
+/// </summary>
+public class BundleVersioning
+{
+}

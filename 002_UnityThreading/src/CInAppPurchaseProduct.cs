@@ -1,0 +1,6 @@
+/// <summary>
+/// A product the in-app store sells.
+/// </summary>
+public class CInAppPurchaseProduct
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A celebration effect.
+/// </summary>
+public class Celebration : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Targets the closest candidate.
+/// </summary>
+public class ClosestTargetingBehavior : TargetingBehaviorInterface
+{
+}

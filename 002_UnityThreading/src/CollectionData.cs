@@ -1,0 +1,6 @@
+/// <summary>
+/// A collection of items with its bonus.
+/// </summary>
+public class CollectionData
+{
+}

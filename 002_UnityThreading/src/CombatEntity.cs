@@ -1,0 +1,6 @@
+/// <summary>
+/// An entity that takes part in combat.
+/// </summary>
+public class CombatEntity : StateMachine
+{
+}

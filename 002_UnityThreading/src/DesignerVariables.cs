@@ -1,0 +1,9 @@
+/// <summary>
+/// Values that designers tune.
+/// </summary>
+public class DesignerVariables
+{
+	public enum Operation
+	{
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// An entity's live figures.
+/// </summary>
+public interface EntityDataLink
+{
+	float currentHealth { get; }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Modifiers to an entity's stats.
+/// </summary>
+public class EntityStatModifiers
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Knows the environment's terrain types.
+/// </summary>
+public class EnvironmentManager
+{
+	public enum TerrainType
+	{
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Currency amounts kept by the player data.
+/// </summary>
+public class GameCurrencySecure
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Chooses how the gameplay camera follows its target.
+/// </summary>
+public class GameplayCameraManager
+{
+	public enum GameplayCameraType
+	{
+	}
+}

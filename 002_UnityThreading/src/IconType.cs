@@ -1,0 +1,7 @@
+/// <summary>
+/// The icons an off-screen indicator can show.
+/// </summary>
+public enum IconType
+{
+	Generic
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// The kinds of inventory item.
+/// </summary>
+public enum ItemType
+{
+	GUN,
+	MULTI_GUN
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A leaderboard table.
+/// </summary>
+public class LeaderboardTable : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The main menu.
+/// </summary>
+public class MainV2Menu : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A mission's list of mastery goals.
+/// </summary>
+public class MissionMasteryList : MonoBehaviour
+{
+}

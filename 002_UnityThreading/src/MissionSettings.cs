@@ -1,0 +1,6 @@
+/// <summary>
+/// The settings of a mission.
+/// </summary>
+public class MissionSettings
+{
+}

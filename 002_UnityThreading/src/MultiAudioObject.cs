@@ -1,0 +1,6 @@
+/// <summary>
+/// A sound made of several clips.
+/// </summary>
+public class MultiAudioObject : AudioObject
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The options popup panel.
+/// </summary>
+public class OptionsPopup : MonoBehaviour
+{
+}

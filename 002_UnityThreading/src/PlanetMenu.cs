@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The planet selection menu.
+/// </summary>
+public class PlanetMenu : MonoBehaviour
+{
+}

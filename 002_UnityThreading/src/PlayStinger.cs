@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays a short musical sting.
+/// </summary>
+public class PlayStinger : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks an actor a player drives.
+/// </summary>
+public class PlayerInput : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Places players at their spawn points.
+/// </summary>
+public class PlayerSpawnPointManager : MonoBehaviour
+{
+}

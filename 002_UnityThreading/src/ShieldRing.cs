@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A ring of shields around an actor.
+/// </summary>
+public class ShieldRing : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A shield ring that soaks up hits.
+/// </summary>
+public class ShieldRingBehavior : MonoBehaviour
+{
+}

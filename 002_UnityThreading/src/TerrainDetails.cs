@@ -1,0 +1,6 @@
+/// <summary>
+/// Details of a terrain type.
+/// </summary>
+public class TerrainDetails
+{
+}
