@@ -114,3 +114,21 @@ public class EntityTests
 		Assert.Equal("idle", leg.animationPlaying);
 	}
 }
+
+public class NavMeshLayerTests
+{
+	[Fact]
+	public void ActivateNavMeshLayerSetsTheLayerOfPlayersAndEnemies()
+	{
+		EngineHost.Reset();
+		Player.SetActiveLayer("Ground");
+		Enemy.SetActiveLayer("Ground");
+		Scene.Place<ActivateNavMeshLayer>("PlayersOnly", a => { a.layer = "Bridge"; a.player = true; });
+		Assert.Equal("Bridge", Player.ActiveLayer);
+		Assert.Equal("Ground", Enemy.ActiveLayer);
+
+		Scene.Place<ActivateNavMeshLayer>("Both", a => { a.layer = "Cliff"; a.player = true; a.enemy = true; });
+		Assert.Equal("Cliff", Player.ActiveLayer);
+		Assert.Equal("Cliff", Enemy.ActiveLayer);
+	}
+}
