@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using System.Xml.Serialization;
+using System.Runtime.Serialization;
 using UnityEngine;
 
 /// <summary>
@@ -24,8 +24,8 @@ public class BundleAssetInfo
         // Writes Resources/<language>/bundle_asset_info.bytes under the data path and overwrites
         // any existing file.
         StreamWriter stream = new StreamWriter(Application.dataPath + "/Resources/" + language + "/bundle_asset_info.bytes");
-        XmlSerializer sr = new XmlSerializer(typeof(BundleAssetInfo));
-        sr.Serialize(stream, this);
+        DataContractSerializer sr = new DataContractSerializer(typeof(BundleAssetInfo));
+        sr.WriteObject(stream.BaseStream, this);
         stream.Close();
     }
 
@@ -33,11 +33,11 @@ public class BundleAssetInfo
     {
         // Always reads the posix file, whatever the language. The result goes into the static
         // instance, not into this object.
-        StreamReader readStream = new StreamReader(Application.dataPath + "/assets/resources/posix/bundle_asset_info.bytes");
-        XmlSerializer sr = new XmlSerializer(typeof(BundleAssetInfo));
+        StreamReader readStream = new StreamReader(Application.dataPath + "/Resources/posix/bundle_asset_info.bytes");
+        DataContractSerializer sr = new DataContractSerializer(typeof(BundleAssetInfo));
         // XmlResolver is null, so no external entities or DTDs are resolved while reading.
         XmlReader reader = XmlReader.Create(readStream, new XmlReaderSettings { XmlResolver = null });
-        instance = (BundleAssetInfo)sr.Deserialize(reader);
+        instance = (BundleAssetInfo)sr.ReadObject(reader);
         readStream.Close();
     }
 }

@@ -22,7 +22,7 @@ public class DataBundleRuntime
     [NonSerialized]
     List<String> stringList;
     [NonSerialized]
-    Dictionary<string, List<DataBundleFieldData>> cachedFieldData;
+    Dictionary<string, List<DataBundleFieldData>> cachedFieldData = new Dictionary<string, List<DataBundleFieldData>>();
 
     private bool tableCacheDirty;
 
@@ -96,7 +96,7 @@ public class DataBundleRuntime
                 if (databundleKeyAttribute != null)
                 {
                     System.Reflection.FieldInfo fieldInfo = typeof(DataBundleKeyAttribute).GetField("eq", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                    data.fieldID = DataBundleKeyAttribute.fieldLead + fieldInfo.GetValue(databundleKeyAttribute).ToString();
+                    data.fieldID = DataBundleKeyAttribute.fieldLead + (string)fieldInfo.GetValue(databundleKeyAttribute);
                 }
             }
 

@@ -101,7 +101,7 @@ public class DataBundleUtils {
 
         int resourceLoadCount = 0;
         List<String> resourcesToLoad = new List<string>();
-        Resources.UnloadUnusedAssets();
+        Resources.UnloadUnusedAssets().completed += delegate(AsyncOperation aop) { onComplete(); };
     }
 
     public static void UnloadUnityObjects<T>(string recordTable) {

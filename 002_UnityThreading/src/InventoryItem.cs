@@ -86,9 +86,7 @@ public class InventoryItem : InventoryItemKey
 		this.itemId = itemId;
 		this.quantity = quantity;
 		equippedIndex = slot;
-		name = itemId;
 		remote = new InventoryItemKey();
-		remote.type = type;
 		remote.name = itemId;
 	}
 
