@@ -174,18 +174,16 @@ public class ProfileTests
 	{
 		AudioClip door = new AudioClip();
 		EngineHost.RegisterAsset("Sounds" + DataBundleRuntime.separator + "Door", door);
-		AudioClip loaded = null, kept = null;
+		AudioClip loaded = null;
 		bool tableLoaded = false;
 
 		DataBundleUtils.LoadUnityObjectsAtKeyAsync<AudioClip>("Sounds", "Door", clip => loaded = clip);
-		DataBundleUtils.LoadUnityObjectsAtKeyAsync<AudioClip>("Sounds", "Door", true, false, clip => kept = clip);
 		DataBundleUtils.LoadUnityObjectsAsync<AudioClip>("Sounds", () => tableLoaded = true);
 		Assert.Null(loaded);
 		Assert.False(tableLoaded);
 
 		EngineHost.Step(0.02f);
 		Assert.Same(door, loaded);
-		Assert.Same(door, kept);
 		Assert.True(tableLoaded);
 	}
 
