@@ -2,8 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Managed wrapper around a native attribute handle held in m_ptr. Every constructor is empty, so
-/// m_ptr stays IntPtr.Zero and no native attribute is created or deleted.
+/// Managed wrapper around a native attribute handle held in m_ptr. The named constructors create the
+/// native attribute; nothing here deletes it.
 /// </summary>
 public class CNGSAttribute
 {
@@ -100,14 +100,14 @@ public class CNGSAttribute
     private static extern int CNGSAttribute_getVal_base64(IntPtr attribute, Byte[] pRawDataArray, uint index);
 	
 	/// <summary>
-	/// Raw native handle. It stays zero unless a caller assigns it, since the constructors ignore
-	/// their arguments.
+	/// Raw native handle. It stays zero only for the parameterless constructor.
 	/// </summary>
 	public IntPtr m_ptr;
 	
 	
 	public CNGSAttribute(IntPtr ptr)
 	{
+		m_ptr = ptr;
 	}
 
 	/// <summary>
@@ -129,17 +129,21 @@ public class CNGSAttribute
 
     public CNGSAttribute(String name, UInt64 dataValue)
 	{
+		m_ptr = CNGSAttribute_New_uint64(name, dataValue);
 	}
 	
     public CNGSAttribute(String name, Int64 dataValue)
 	{
+		m_ptr = CNGSAttribute_New_int64(name, dataValue);
 	}
 	
     public CNGSAttribute(String name, String dataValue)
 	{
+		m_ptr = CNGSAttribute_New_str(name, dataValue);
 	}
 	
 	public CNGSAttribute(String name, Byte[] pDataToEncode, int dataLength)
 	{
+		m_ptr = CNGSAttribute_New_encode(name, pDataToEncode, dataLength);
 	}	
 }

@@ -105,6 +105,9 @@ public class CNGSConnection : CNGSServerObject
 		
 		if(serverConnectionDelegates.Count != pendingUnregisterConnectionDelegate.Count)
 			return false;
+		serverConnectionDelegates.Clear();
+		connectionDelegates.Clear();
+		pendingUnregisterConnectionDelegate.Clear();
 		return true;
 	}
 
@@ -113,7 +116,7 @@ public class CNGSConnection : CNGSServerObject
 	{
 		CNGSConnectionDelegateInterface delegateObj;		
 		if(connectionDelegates.TryGetValue(objPtr,out delegateObj))
-			delegateObj.ReceiveNotifyConnectionStateChanged(null, connectionState);
+			delegateObj.ReceiveNotifyConnectionStateChanged(new CNGSConnection(objPtr), connectionState);
 	}
 	#endregion // Delegate
 	
