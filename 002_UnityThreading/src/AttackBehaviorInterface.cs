@@ -39,8 +39,12 @@ public class AttackBehaviorInterface : StateBehavior
 	{
 	}
 
+	/// <summary>
+	/// A weapon that aims by itself attacks as with StartAttacking().
+	/// </summary>
 	public virtual void StartAttacking(Vector3 direction)
 	{
+		StartAttacking();
 	}
 
 	public virtual void StopAttacking()
@@ -55,10 +59,14 @@ public class AttackBehaviorInterface : StateBehavior
 	}
 
 	/// <summary>
-	/// Finds the actor this weapon belongs to, and its modifiers.
+	/// Finds the actor this weapon belongs to, unless it was handed one, and its modifiers.
 	/// </summary>
 	public virtual void FindOwner()
 	{
+		if (owner == null)
+			owner = gameObject.FindOwningComponent<Actor>().gameObject;
+
+		modAggregator = owner.GetComponent<PerformanceModificationAggregator>();
 	}
 
 	/// <summary>

@@ -59,7 +59,6 @@ public class BulletFireBehavior : AttackBehaviorInterface
         {
             if (shooting)
             {
-                overHeat = true;
                 OnStopAttacking(false);
             }
             CoolDown();
@@ -113,6 +112,7 @@ public class BulletFireBehavior : AttackBehaviorInterface
                 else
                 {
                     overHeated = true;
+                    overHeat = true;
                 }
             }          
         } 
@@ -146,25 +146,27 @@ public class BulletFireBehavior : AttackBehaviorInterface
 
     /// <summary>
     /// Heat is added per call, so it only builds while this is called every frame. An overheated
-    /// gun ignores the call.
+    /// gun ignores the call. Each call is one frame of shooting: a bullet goes when the muzzles are
+    /// ready.
     /// </summary>
     public override void StartAttacking()
     {
         if (overHeated) return;
         AddHeat();
 
-        shooting = true;
-
-        // Sequential or single-muzzle guns with a bullet manager restart their muzzle cycle on
-        // every start.
-        if (bulletManager && (muzzleController.sequentialFire || muzzleController.muzzles.Length == 1))
+        // Sequential or single-muzzle guns with a bullet manager restart their muzzle cycle when
+        // an attack starts.
+        if (!shooting && bulletManager && (muzzleController.sequentialFire || muzzleController.muzzles.Length == 1))
         {
-            overHeat = true;
             muzzleController.Reset();
         }
+
+        shooting = true;
         
         if (overHeatFireAudioClip != null)
             SoundManager.Instance.Play( overHeatFireAudioClip, gameObject );
+
+        FireBullet();
     }
 
     public override void StopAttacking()
@@ -178,7 +180,6 @@ public class BulletFireBehavior : AttackBehaviorInterface
     /// </summary>
     void OnStopAttacking(bool waitForFireRate)
     {
-        overHeat = false;
         muzzleController.ResetMuzzles(waitForFireRate);
         shooting = false;
         waitingForMuzzles = true;
@@ -199,12 +200,15 @@ public class BulletFireBehavior : AttackBehaviorInterface
             return;
         }
 
+        muzzleController.UpdateShooting();
+        if (!muzzleController.IsReadyToFire()) return;
+
         // firingDirectionNode overrides the aim. Otherwise the first muzzle's node is used, so
         // muzzles needs at least one entry.
         Transform fireNode = firingDirectionNode == null ? muzzleController.muzzles[0].muzzleNode : firingDirectionNode;
 
         FireBullet(fireNode.position, fireNode.forward);
-
+        muzzleController.DoMuzzleFlash();
     }
 
     void FireBullet(Vector3 position, Vector3 direction)

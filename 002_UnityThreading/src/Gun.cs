@@ -141,6 +141,7 @@ public class Gun : AttackBehaviorInterface
     {
 		// With idleWhenOverHeated, an overheated gun ignores the start entirely and Shooting stays
 		// unchanged.
+		UpdateOverHeated();
 		if (GetBool((int)GunStateVariables.OverHeated) && idleWhenOverHeated) return;
 		
 		SetBool((int)GunStateVariables.Shooting, true);
@@ -171,6 +172,7 @@ public class Gun : AttackBehaviorInterface
     /// </summary>
     public override void InactiveUpdate()
     {
+		UpdateOverHeated();
 		if (GetBool((int)GunStateVariables.OverHeated) && idleWhenOverHeated) return;
         
         foreach (BulletFireBehavior bulletFire in attackInterfaces)
@@ -178,6 +180,19 @@ public class Gun : AttackBehaviorInterface
             if (bulletFire.gameObject.activeInHierarchy)
                 bulletFire.InactiveUpdate();
         }
+    }
+
+    /// <summary>
+    /// The gun is overheated while any of its firing objects is.
+    /// </summary>
+    void UpdateOverHeated()
+    {
+        bool overHeated = false;
+        foreach (BulletFireBehavior bulletFire in attackInterfaces)
+        {
+            overHeated |= bulletFire.overHeat;
+        }
+        SetBool((int)GunStateVariables.OverHeated, overHeated);
     }
     #endregion
 
@@ -220,6 +235,7 @@ public class Gun : AttackBehaviorInterface
             {
                 bulletFire.TargetingInterface = targetingInterface;
                 bulletFire.owner = owner;
+                bulletFire.FindOwner();
                 bulletFire.restrictAngleAdjustToYAxis = restrictAngleAdjustToYAxis;
             }
         }

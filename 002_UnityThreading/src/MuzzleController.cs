@@ -74,7 +74,7 @@ public class MuzzleController : MonoBehaviour
 
         bool anyMuzzleReady = false;
         bool allMuzzlesReady = true;
-        
+        readyToFire = false;
 
         for (int i = 0; i < muzzles.Length; ++i)
         {
@@ -83,25 +83,31 @@ public class MuzzleController : MonoBehaviour
 
             bool muzzleReady = (muzzle.delay <= 0 && warmUpTimer <= 0);
 
+            // A muzzle that reports ready has fired: it waits its fireRate again.
             if (sequentialFire)
             {
                 allMuzzlesReady &= muzzleReady;
 
-                if (i == currentMuzzle)
+                // Only one muzzle per call: the cursor's, before it moves on.
+                if (i == currentMuzzle && !readyToFire)
                 {
                     muzzleReady &= (i == currentMuzzle);
-                    readyToFire &= muzzleReady;
+                    readyToFire = muzzleReady;
 
                     // In sequential mode the cursor moves to the next muzzle as soon as the
                     // current one is ready, wrapping; with 3 muzzles, 2 goes to 0.
                     if (muzzleReady)
+                    {
+                        muzzle.delay = muzzle.fireRate;
                         currentMuzzle = ++currentMuzzle % muzzles.Length;
+                    }
                 }
             }
             else
             {
-                // Here only the muzzle at currentMuzzle can make readyToFire true.
-                muzzleReady &= (i == currentMuzzle);
+                // Every muzzle that is ready fires at once.
+                if (muzzleReady)
+                    muzzle.delay = muzzle.fireRate;
                 anyMuzzleReady |= muzzleReady;
                 allMuzzlesReady &= muzzleReady;
                 readyToFire   = anyMuzzleReady;
@@ -129,6 +135,7 @@ public class MuzzleController : MonoBehaviour
     public void ResetMuzzles(bool waitForFireRate)
     {
         currentMuzzle = 0;
+        readyToFire = false;
 
         if (warmUpDelay > 0f)
             warmUpTimer = warmUpDelay;
