@@ -307,8 +307,10 @@ public class GunTests
 			EngineHost.Step(Frame);
 
 			Assert.Equal(9, Hold(gun, 5).Last());
-			Assert.Equal(idle ? 9 : 11, Hold(gun, 2).Last());
+			gun.InactiveUpdate();
 			Assert.True(gun.GetBool(1));
+			Assert.Equal(idle ? 3.0f : 1.0f, Scene.Field(hot, "heat"));
+			Assert.Equal(idle ? 9 : 12, Hold(gun, 2).Last());
 		}
 	}
 
