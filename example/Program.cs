@@ -49,6 +49,7 @@ static class Program
 
 		TapjoyEventHandler.Init();
 		new GameObject("TestManager").AddComponent<TestManager>();
+		GunScene.Build();
 
 		for (int frame = 1; frame <= 60; frame++)
 		{
