@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -16,12 +15,12 @@ public static class APIHelper
 	/// </summary>
 	public static bool IsExportedMac()
 	{
-		return OperatingSystem.IsMacOS();
+		return Application.platform == RuntimePlatform.OSXPlayer;
 	}
 
 	public static bool IsWindowsOS()
 	{
-		return OperatingSystem.IsWindows();
+		return Application.platform == RuntimePlatform.WindowsPlayer;
 	}
 
 	/// <summary>

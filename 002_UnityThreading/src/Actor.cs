@@ -47,12 +47,12 @@ public class Actor:Entity
 
 	protected bool invincible;
 
-	public override float Health { set {} }
+	public override float Health { get { return health; } set { health = value; } }
 	public override float HealthNormalized { set {} }
 
 	protected float health;
 
-	public override bool Destructable { set {} }
+	public override bool Destructable { set { base.Destructable = value; } }
 
 	public override Vector3 FacingActual { set {} }
 

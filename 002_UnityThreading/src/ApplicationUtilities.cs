@@ -81,12 +81,11 @@ public class ApplicationUtilities : MonoBehaviour
         HasShutdown = false;
         InitializationComplete = false;
 
-        mIsInitialized = true;
-
         GameObject go = new GameObject("SoltaLorQuitter");
         go.AddComponent<ApplicationUtilities>();
         GameObject.DontDestroyOnLoad(go);
 #endif
+        mIsInitialized = true;
 
 
         if (APIHelper.IsExportedMac())
@@ -135,6 +134,7 @@ public class ApplicationUtilities : MonoBehaviour
                 }
                 else
                 {
+                    bs.ReadBoolean();
                     if(bs.ReadInt32() != ScreenResolutions.ScreenWidth || bs.ReadInt32() != ScreenResolutions.ScreenHeight)
                     {
                         NUF.ChangeWindowStyleEx(

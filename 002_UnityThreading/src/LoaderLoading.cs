@@ -35,10 +35,12 @@ public partial class Loader
 	}
 
 	/// <summary>
-	/// Forgets every cached object.
+	/// Forgets every cached object of the scene's loader.
 	/// </summary>
 	public static void ClearCache()
 	{
+		if (Instance != null)
+			Instance.ClearObjectCache();
 	}
 
 	private partial class BundleObjectLoadDetails

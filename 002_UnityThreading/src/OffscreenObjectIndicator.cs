@@ -33,6 +33,13 @@ public class OffscreenObjectIndicator : MonoBehaviour {
             root = new GameObject(OffscreenIndicatorRootName);
         }
         objectsRoot = root;
+
+        // The indicator sits on its entity or below it. Only an actor's health drives the flicker.
+        entity = gameObject.FindOwningComponent<Entity>();
+        if (entity != null) {
+            affectedByHP = entity is Actor;
+            entity.RegisterEvent(StateMachine.Event.EntityDestroyed, OnEntityRemoved);
+        }
     }
 
     void Start() {
@@ -48,7 +55,7 @@ public class OffscreenObjectIndicator : MonoBehaviour {
                 arrowSprite[i] = arrowInstance[i].GetComponentInChildren<UIWidget>();
                 arrowInstance[i].transform.parent = objectsRoot.transform;
                 arrowInstance[i].SetActive(false);
-                arrowSprite[activeArrow].color = Palette.TextRedA;
+                arrowSprite[i].color = Palette.TextRedA;
             }
         }
 
@@ -66,7 +73,7 @@ public class OffscreenObjectIndicator : MonoBehaviour {
                     iconInstance[i].SetActive(true);
                 }
 
-                iconSprite[activeIcon].color = Palette.TextWhiteA;
+                iconSprite[i].color = Palette.TextWhiteA;
             }
         }
     }

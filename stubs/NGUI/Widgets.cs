@@ -4,7 +4,17 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-	public Color color { get; set; } = Color.white;
+	[SerializeField]
+	Color mColor = Color.white;
+
+	/// <summary>
+	/// Kept in a serialized field, so a copy of the widget keeps it.
+	/// </summary>
+	public Color color
+	{
+		get { return mColor; }
+		set { mColor = value; }
+	}
 
 	/// <summary>
 	/// The colour's alpha.

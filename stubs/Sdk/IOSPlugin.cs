@@ -19,6 +19,18 @@ public class SystemAlertView : MonoBehaviour
 	public string message;
 
 	public List<Component> buttons = new List<Component>();
+
+	/// <summary>
+	/// An alert comes with its dismiss button, on a button bar of its own.
+	/// </summary>
+	void Awake()
+	{
+		Transform bar = new GameObject("Buttons").transform;
+		bar.parent = transform;
+		Transform ok = new GameObject("OK").transform;
+		ok.parent = bar;
+		buttons.Add(ok);
+	}
 }
 
 public static class m_iOSPlugin

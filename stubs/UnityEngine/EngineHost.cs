@@ -29,6 +29,13 @@ namespace UnityEngine
 		/// </summary>
 		public static string DataFolder { get; set; } = Path.Combine(Path.GetTempPath(), "game-host");
 
+		static readonly RuntimePlatform hostPlatform = OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
+
+		/// <summary>
+		/// The platform the player runs as (Application.platform): the host's own until set.
+		/// </summary>
+		public static RuntimePlatform Platform { get; set; } = hostPlatform;
+
 		// ---- The player loop ----
 
 		/// <summary>
@@ -99,7 +106,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Destroys every object and clears the clock, input, log callback and random seed.
+		/// Destroys every object and clears the clock, input, log callback, random seed, platform,
+		/// screen, quality level and cursor.
 		/// </summary>
 		public static void Reset()
 		{
@@ -121,6 +129,10 @@ namespace UnityEngine
 			Resources.assets.Clear();
 			GUI.labels.Clear();
 			GUI.clicks.Clear();
+			Platform = hostPlatform;
+			Screen.SetResolution(1280, 720, false);
+			QualitySettings.SetQualityLevel(0);
+			Cursor.visible = true;
 		}
 
 		/// <summary>

@@ -89,6 +89,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// The platform the player was built for, as the host says (EngineHost.Platform).
+		/// </summary>
+		public static RuntimePlatform platform
+		{
+			get { return EngineHost.Platform; }
+		}
+
+		/// <summary>
 		/// The game's data, under the host's data folder.
 		/// </summary>
 		public static string dataPath
@@ -110,6 +118,13 @@ namespace UnityEngine
 			Directory.CreateDirectory(path);
 			return path;
 		}
+	}
+
+	public enum RuntimePlatform
+	{
+		OSXPlayer = 1,
+		WindowsPlayer = 2,
+		LinuxPlayer = 13
 	}
 
 	public enum KeyCode
