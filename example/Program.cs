@@ -50,6 +50,7 @@ static class Program
 		TapjoyEventHandler.Init();
 		new GameObject("TestManager").AddComponent<TestManager>();
 		GunScene.Build();
+		DebugMenuScene.Build();
 
 		for (int frame = 1; frame <= 60; frame++)
 		{
