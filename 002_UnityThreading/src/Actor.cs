@@ -433,8 +433,14 @@ public class Actor:Entity
 		set { SetStateVariable((int)ActorStateVariables.Stunned, value); }
 	}
 
+	/// <summary>
+	/// Plays the sound of the actor's child of that name through the SoundManager.
+	/// </summary>
 	public void PlayAudio(string audioName)
 	{
+		Transform audio = transform.Find(audioName);
+		if (audio != null)
+			SoundManager.Instance.Play(audio.GetComponent<AudioObject>(), gameObject);
 	}
 
 	public void SetTotemTarget(TargetingBehaviorInterface targeting)

@@ -15,6 +15,8 @@ public class ColliderListener : MonoBehaviour {
 
     void Awake() {
         triggerCollider = GetComponent<SimpleColliderBehavior>();
+        triggerCollider.TriggerEnterEvent += OnEnter;
+        triggerCollider.TriggerExitEvent += OnExit;
 
         // State names must be non-null. The controller is looked up only when an owner and at
         // least one state name are given.

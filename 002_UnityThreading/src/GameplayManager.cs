@@ -44,6 +44,7 @@ public class GameplayManager : SingletonMonoBehavior<GameplayManager>
 	
 	private void Update()
 	{
+		SimpleColliderManager.Instance.UpdateColliders();
 	}
 	
 	private void LateUpdate()

@@ -97,7 +97,8 @@ public class InteractiveProp : Prop
 	{
 		attackBehaviors = (AttackBehaviorInterface[])gameObject.GetComponents<AttackBehaviorInterface>();
 
-		rendererManager = (RendererManager)gameObject.GetComponent<RendererManager>();
+		rendererManager = new RendererManager();
+		rendererManager.AddRendererObject(gameObject, true, false);
 	
 		// A SphereCollider must be on the same object, or this line throws.
 		radius = gameObject.GetComponent<SphereCollider>().radius;
@@ -126,6 +127,7 @@ public class InteractiveProp : Prop
 					}
 				}
 			}
+			damageReceived = null;
 		}
 		
 		// update hit animations

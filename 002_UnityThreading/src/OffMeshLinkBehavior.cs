@@ -138,9 +138,7 @@ public class OffMeshLinkBehavior : StateBehavior {
 
     public void OnStartCollisionEnter(GameObject triggerObject) {
 		Entity entity = triggerObject.GetComponent<Entity>();
-		// The entering entity must carry its own OffMeshLinkBehavior, whose allowableActorSize is
-		// compared with this link's.
-		OffMeshLinkBehavior link = entity.GetComponent<OffMeshLinkBehavior>();
+		// The entering actor's offMeshLinkSizeCatgeory is compared with this link's size.
         Actor linkUser = entity as Actor;
 
         if (linkUser == null) {
@@ -149,8 +147,8 @@ public class OffMeshLinkBehavior : StateBehavior {
 
 		// Rejects only when the sizes differ and one side is None. Small with Large passes, None
 		// with Small does not, and None with None passes.
-		if (allowableActorSize != link.allowableActorSize
-				&& (allowableActorSize == OffMeshLinkSizeCatgeory.None || link.allowableActorSize == OffMeshLinkSizeCatgeory.None)) {
+		if (allowableActorSize != linkUser.offMeshLinkSizeCatgeory
+				&& (allowableActorSize == OffMeshLinkSizeCatgeory.None || linkUser.offMeshLinkSizeCatgeory == OffMeshLinkSizeCatgeory.None)) {
 			return;
 		}
         // Player-tagged actors check Player.CurrentLedge and all others check Enemy.CurrentLedge.
@@ -176,11 +174,8 @@ public class OffMeshLinkBehavior : StateBehavior {
             return;
         }
 
-		Entity entity = triggerObject.GetComponent<Entity>();
-		OffMeshLinkBehavior link = entity.GetComponent<OffMeshLinkBehavior>();
-
-		if (allowableActorSize != link.allowableActorSize
-				&& (allowableActorSize == OffMeshLinkSizeCatgeory.None || link.allowableActorSize == OffMeshLinkSizeCatgeory.None)) {
+		if (allowableActorSize != linkUser.offMeshLinkSizeCatgeory
+				&& (allowableActorSize == OffMeshLinkSizeCatgeory.None || linkUser.offMeshLinkSizeCatgeory == OffMeshLinkSizeCatgeory.None)) {
 			return;
 		}
 

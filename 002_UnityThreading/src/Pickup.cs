@@ -2,10 +2,10 @@
  * Runs a collectable pickup. Each frame it advances a lifetime timer, marks the last three seconds
  * for flashing, and tests for the player by briefly swapping its collider's layer mask to the
  * stored player layer. A hit reaches OnSimpleCollision, which marks the pickup collected,
- * dispatches itemCollect, lets the actor take the payload, fires CollectedEvent and destroys the
- * entity. Destruction also goes through OnCollectionOrExpiration, which fires the same event and
- * sets the collider mask to 0. A multiplayerExclusive pickup is tested only during a multiplayer
- * game.
+ * dispatches itemCollect, lets the actor take the payload and destroys the entity, as expiry does.
+ * Destruction goes through OnCollectionOrExpiration, which fires CollectedEvent and sets the
+ * collider mask to 0, and then removes the pickup. A multiplayerExclusive pickup is tested only
+ * during a multiplayer game.
  */
 using UnityEngine;
 
@@ -169,6 +169,8 @@ public class Pickup : Entity
 	private void Start()
 	{
 		colliderBehaviour = (SimpleColliderBehavior)gameObject.GetComponent<SimpleColliderBehavior>();
+		rendererManager = new RendererManager();
+		rendererManager.AddRendererObject(gameObject, true, false);
 		
 		if ( colliderBehaviour != null )
 		{
@@ -206,7 +208,7 @@ public class Pickup : Entity
 			// expired pickup cannot be collected on the same frame.
 			if (lifeTimer >= lifeTime && lifeTime > 0)
 			{
-				OnCollectionOrExpiration();
+				DestroyEntity();
 				return;
 			}
 			
@@ -230,8 +232,8 @@ public class Pickup : Entity
 				// When multiplayerExclusive is false the condition always holds. When it is true,
 				// the test runs only in a multiplayer game.
 				colliderBehaviour.TestCollision();
-				colliderBehaviour.collisionLayerObject = layer;
 			}
+			colliderBehaviour.collisionLayerObject = layer;
 		}
 	}
 	
@@ -244,6 +246,7 @@ public class Pickup : Entity
 		// teardown runs.
 		OnCollectionOrExpiration();
 		base.OnEntityDestroyed();
+		StartDestroyFade();
 	}
 	
 	/// <summary>
@@ -265,10 +268,6 @@ public class Pickup : Entity
 			if ( actor != null )
 				ActorCollide( actor );
 		}
-		
-		// dispatch event
-		if (collectedHandler != null)
-		    collectedHandler(gameObject);
 		
 		// destroy - will enter "fade to nothingness" mode
 		DestroyEntity();

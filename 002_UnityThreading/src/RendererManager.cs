@@ -10,26 +10,35 @@ public class RendererManager {
     private class RenderObject {
 
         public GameObject ownerObject;
-        public ComponentManager<MeshRenderer> meshRenderers;
-        public ComponentManager<SkinnedMeshRenderer> meshRenderersSkinned;
-        public ComponentManager<ParticleSystem> pfxRenderers;
+        public ComponentManager<MeshRenderer> meshRenderers = new ComponentManager<MeshRenderer>();
+        public ComponentManager<SkinnedMeshRenderer> meshRenderersSkinned = new ComponentManager<SkinnedMeshRenderer>();
+        public ComponentManager<ParticleSystem> pfxRenderers = new ComponentManager<ParticleSystem>();
         /// <summary>
         /// Materials instanced here belong to this manager. Clear is where they are released, so
         /// dropping the list without it leaks them.
         /// </summary>
-        public List<Material> materialInstances;
+        public List<Material> materialInstances = new List<Material>();
         private static readonly int ComponentCount = 0;
 
         public void Clear() {
         }
 
+        /// <summary>
+        /// Reading a renderer's material gives it its own instance, which this object then owns.
+        /// </summary>
         public void AddMeshRenderer( MeshRenderer renderer , bool instanceMaterial ) {            
+            meshRenderers.Add( renderer );
+            if ( instanceMaterial ) {
+                materialInstances.Add( renderer.material );
+            }
         }
 
         public void AddSkinnedMeshRenderer( SkinnedMeshRenderer renderer ) {
+            meshRenderersSkinned.Add( renderer );
         }
 
         public void AddParticleSystem( ParticleSystem[] systems ) {            
+            pfxRenderers.AddRange( systems );
         }
 
 
@@ -52,7 +61,7 @@ public class RendererManager {
     private bool updateOffSceenSkinnedMeshes;
 
     private bool visible;
-    private List<RenderObject> rendererObjects;
+    private List<RenderObject> rendererObjects = new List<RenderObject>();
 
     public void Clear() {        
     }
@@ -62,6 +71,18 @@ public class RendererManager {
     /// cachePfx whether particle systems are cached.
     /// </summary>
     public void AddRendererObject( GameObject rendererObj , bool instanceMeshRenderers , bool cachePfx ) {
+        RenderObject renderObject = new RenderObject();
+        renderObject.ownerObject = rendererObj;
+        foreach ( MeshRenderer renderer in rendererObj.GetComponentsInChildren<MeshRenderer>() ) {
+            renderObject.AddMeshRenderer( renderer , instanceMeshRenderers );
+        }
+        foreach ( SkinnedMeshRenderer renderer in rendererObj.GetComponentsInChildren<SkinnedMeshRenderer>() ) {
+            renderObject.AddSkinnedMeshRenderer( renderer );
+        }
+        if ( cachePfx ) {
+            renderObject.AddParticleSystem( rendererObj.GetComponentsInChildren<ParticleSystem>() );
+        }
+        rendererObjects.Add( renderObject );
     }
 
     public void RemoveRendererObject( GameObject rendererObj ) {
@@ -71,6 +92,14 @@ public class RendererManager {
     }
 
     public void SetMaterialColorProperty( string propName , Color color ) {
+        foreach ( RenderObject renderObject in rendererObjects ) {
+            foreach ( MeshRenderer renderer in renderObject.meshRenderers ) {
+                renderer.material.SetColor( propName , color );
+            }
+            foreach ( SkinnedMeshRenderer renderer in renderObject.meshRenderersSkinned ) {
+                renderer.material.SetColor( propName , color );
+            }
+        }
     }
 
     /// <summary>

@@ -29,37 +29,48 @@ public abstract class SimpleColliderBehavior : StateBehavior {
     /// </summary>
     public event OnCollision CollisionEvent { 
         add {
+            collisionHandler += value;
         } 
         remove {            
+            collisionHandler -= value;
         }
     }
 
     public event OnTriggerEnter TriggerEnterEvent {
         add {
+            triggerEnterHandler += value;
         }
         remove {
+            triggerEnterHandler -= value;
         }
     }
 
     public event OnTriggerExit TriggerExitEvent {
         add {
+            triggerExitHandler += value;
         }
         remove {
+            triggerExitHandler -= value;
         }
     }
 
     public bool Active { 
         set {
+            activated = value;
+            UpdateActiveState();
         } 
     }
 
     public bool Visible { 
         set {
+            visible = value;
+            UpdateActiveState();
         } 
     }
 
     public SimpleColliderManager Manager { 
         set {
+            manager = value;
         } 
     }
 
@@ -109,18 +120,33 @@ public abstract class SimpleColliderBehavior : StateBehavior {
     private OnTriggerExit triggerExitHandler;
 
     private void Awake() {
+        objectLayer = gameObject.layer;
+        visible = true;
+        collisionList = new SimpleCollision.CollisionInfo[ SimpleCollision.simultaneousCollisionsMax ];
+        collisionListPrev = new SimpleCollision.CollisionInfo[ SimpleCollision.simultaneousCollisionsMax ];
+        for ( int i = 0 ; i < collisionList.Length ; i++ ) {
+            collisionList[ i ] = new SimpleCollision.CollisionInfo();
+            collisionListPrev[ i ] = new SimpleCollision.CollisionInfo();
+        }
     }
 
     private void Start() {
     }
 
     private void OnDestroy() {        
+        if ( manager != null ) {
+            manager.RemoveCollider( this , true );
+        }
     }
 
     private void OnEnable() {
+        SimpleColliderManager.Instance.AddCollider( this );
+        Active = true;
     }
 
     private void OnDisable() {
+        Active = false;
+        manager.RemoveCollider( this , false );
     }
 
     /// <summary>
@@ -128,15 +154,88 @@ public abstract class SimpleColliderBehavior : StateBehavior {
     /// cullWhenOffScreen is set.
     /// </summary>
     public void UpdateActiveState() {        
+        for ( int i = 0 ; i < GetColliderObjectsCount() ; i++ ) {
+            SetColliderObjectActive( i , activated && ( visible || !cullWhenOffScreen ) );
+        }
     }
 
+    /// <summary>
+    /// Finds this cycle's contacts and reports each one as it starts, continues or ends: a contact
+    /// with a trigger raises that trigger's enter and exit, any other raises CollisionEvent and, as
+    /// it starts, the OnSimpleCollision message.
+    /// </summary>
     public void TestCollision() {
+        SimpleCollision.CollisionInfo[] list = collisionListPrev;
+        collisionListPrev = collisionList;
+        collisionList = list;
+        collisionCountPrev = collisionCount;
+        collisionCount = 0;
+
+        UpdateCollisionObjects();
+        if ( testAgainstEnvironment ) {
+            TestEnvironmentCollision();
+        }
+        if ( testAgainstObjects ) {
+            collidersToTest = manager.GetCollidersToTest( testAgainstDynamicObjectsOnly );
+            TestObjectCollision();
+        }
+
+        for ( int i = 0 ; i < collisionCount ; i++ ) {
+            collisionList[ i ].justOccurred = !IsListed( collisionListPrev , collisionCountPrev , collisionList[ i ].colliderRecipient );
+            collisionList[ i ].stage = collisionList[ i ].justOccurred ? SimpleCollision.Stage.START : SimpleCollision.Stage.CONTINUE;
+            ReportCollision( collisionList[ i ] );
+        }
+        for ( int i = 0 ; i < collisionCountPrev ; i++ ) {
+            if ( !IsListed( collisionList , collisionCount , collisionListPrev[ i ].colliderRecipient ) ) {
+                collisionListPrev[ i ].active = collisionListPrev[ i ].justOccurred = false;
+                collisionListPrev[ i ].stage = SimpleCollision.Stage.END;
+                ReportCollision( collisionListPrev[ i ] );
+            }
+        }
     }
 
+    private static bool IsListed( SimpleCollision.CollisionInfo[] list , int count , SimpleColliderBehavior collider ) {
+        for ( int i = 0 ; i < count ; i++ ) {
+            if ( list[ i ].colliderRecipient == collider ) {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    private void ReportCollision( SimpleCollision.CollisionInfo info ) {
+        SimpleColliderBehavior other = info.colliderRecipient;
+        SimpleColliderBehavior trigger = other.isTrigger ? other : ( isTrigger ? this : null );
+        if ( trigger == null ) {
+            if ( collisionHandler != null ) {
+                collisionHandler( info );
+            }
+            if ( info.justOccurred ) {
+                gameObject.SendMessageUpwards( "OnSimpleCollision" , info , SendMessageOptions.DontRequireReceiver );
+            }
+        } else if ( info.stage == SimpleCollision.Stage.START ) {
+            trigger.OnTriggerCollisionEnter( trigger == this ? other : this );
+        } else if ( info.stage == SimpleCollision.Stage.END ) {
+            trigger.OnTriggerCollisionExit( trigger == this ? other : this );
+        }
+    }
+
+    /// <summary>
+    /// The collider has entered this trigger: TriggerEnterEvent and the OnSimpleCollisionEnter
+    /// message carry its object.
+    /// </summary>
     public void OnTriggerCollisionEnter( SimpleColliderBehavior collider ) {
+        if ( triggerEnterHandler != null ) {
+            triggerEnterHandler( collider.gameObject );
+        }
+        gameObject.SendMessageUpwards( "OnSimpleCollisionEnter" , collider.gameObject , SendMessageOptions.DontRequireReceiver );
     }
 
     public void OnTriggerCollisionExit( SimpleColliderBehavior collider ) {        
+        if ( triggerExitHandler != null ) {
+            triggerExitHandler( collider.gameObject );
+        }
+        gameObject.SendMessageUpwards( "OnSimpleCollisionExit" , collider.gameObject , SendMessageOptions.DontRequireReceiver );
     }
 
     //grab all child sphere colliders and pair with child normal colliders

@@ -17,7 +17,7 @@ public static class SimpleCollision {
     public static readonly float objectSampleDistMaxSqr = 0f; //squared distance to sample outside the object collider
     public static readonly int objectSampleMax = 0;
 
-    public static readonly int simultaneousCollisionsMax = 0;
+    public static readonly int simultaneousCollisionsMax = 8;
 
     /// <summary>
     /// What the collider does about a contact: passes through it or stops.

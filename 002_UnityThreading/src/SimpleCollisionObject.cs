@@ -12,8 +12,16 @@ public abstract class SimpleCollisionObject {
 
     public Vector3 Center { 
         set { 
+            center = value;
         } 
     }
+
+    /// <summary>
+    /// center is the offset from the parent (or the owner); position is where Update last put it in
+    /// the world.
+    /// </summary>
+    protected Vector3 center;
+    protected Vector3 position;
 
     public bool active;
     /// <summary>
@@ -21,6 +29,7 @@ public abstract class SimpleCollisionObject {
     /// </summary>
     public bool RayCastHit { 
         set {
+            rayCastHit = value;
         } 
     }
 
@@ -30,5 +39,6 @@ public abstract class SimpleCollisionObject {
     }
 
     public virtual void Update( GameObject owner ) {        
+        position = ( parent != null ? parent : owner.transform ).TransformPoint( center );
     }
 }

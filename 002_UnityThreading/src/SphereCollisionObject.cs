@@ -13,5 +13,7 @@ public class SphereCollisionObject : SimpleCollisionObject {
     protected float radiusScaled;
 
     public override void Update( GameObject owner ) {       
+        base.Update( owner );
+        radiusScaled = radius * ( parent != null ? parent : owner.transform ).localScale.x;
     }
 }

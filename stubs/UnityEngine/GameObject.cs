@@ -173,6 +173,23 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// Calls the method of that name on every script of this object and of each object above it.
+		/// </summary>
+		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+		{
+			bool received = false;
+			for (Transform t = objectTransform; t != null; t = t.parent)
+				foreach (Component c in t.gameObject.components.ToArray())
+				{
+					MonoBehaviour b = c as MonoBehaviour;
+					if (b != null && !b.isDestroyed)
+						received |= EngineHost.SendMessage(b, methodName, value);
+				}
+			if (!received && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
+		/// <summary>
 		/// Finds an active object by name.
 		/// </summary>
 		public static GameObject Find(string name)
@@ -182,5 +199,11 @@ namespace UnityEngine
 					return go;
 			return null;
 		}
+	}
+
+	public enum SendMessageOptions
+	{
+		RequireReceiver,
+		DontRequireReceiver
 	}
 }

@@ -1,0 +1,46 @@
+// The host's part: a pickup and a player that walks into it.
+using System;
+using UnityEngine;
+
+static class PickupScene
+{
+	/// <summary>
+	/// Stands in for the player's input: walks the player along +x.
+	/// </summary>
+	class Walk : MonoBehaviour
+	{
+		void Update()
+		{
+			transform.position += new Vector3(2.0f * Time.deltaTime, 0.0f, 0.0f);
+		}
+	}
+
+	static CylinderColliderBehavior Body(string name, Vector3 position)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		go.transform.position = position;
+		CylinderColliderBehavior collider = go.AddComponent<CylinderColliderBehavior>();
+		collider.collisionObjects = new[] { new CyliderCollisionObject { radius = 0.5f, height = 2.0f } };
+		return collider;
+	}
+
+	public static void Build()
+	{
+		CylinderColliderBehavior player = Body("Player", new Vector3(-3.0f, 0.0f, 20.0f));
+		player.gameObject.tag = "Player";
+		player.gameObject.AddComponent<Player>();
+		player.gameObject.AddComponent<Walk>();
+		player.gameObject.SetActive(true);
+
+		GameObject healthPack = new GameObject("HealthPack");
+		healthPack.AddComponent<Collectable>();
+		CylinderColliderBehavior trigger = Body("HealthPickup", new Vector3(0.0f, 0.0f, 20.0f));
+		trigger.collisionLayerObject = 1;
+		trigger.testAgainstObjects = true;
+		Pickup pickup = trigger.gameObject.AddComponent<Pickup>();
+		pickup.payload = healthPack;
+		trigger.gameObject.SetActive(true);
+		pickup.CollectedEvent += owner => Console.WriteLine("Frame " + Time.frameCount + ": the player collected " + owner.name);
+	}
+}
