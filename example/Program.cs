@@ -51,6 +51,7 @@ static class Program
 		new GameObject("TestManager").AddComponent<TestManager>();
 		GunScene.Build();
 		DebugMenuScene.Build();
+		PickupScene.Build();
 
 		for (int frame = 1; frame <= 60; frame++)
 		{

@@ -259,7 +259,7 @@ public class CollisionTests
 		Assert.False((bool)Scene.Field(link, "executingFromStart"));
 		Assert.False((bool)Scene.Field(link, "executingFromEnd"));
 		Assert.True((bool)Scene.Field(link, "arrivalAtStart"));
-		Assert.NotNull(GameObject.Find("SoundManager"));
+		Assert.Contains(link.GetComponentsInChildren<AudioSource>(), source => source.isPlaying && source.name == "JumpLanding");
 	}
 
 	[Fact]
