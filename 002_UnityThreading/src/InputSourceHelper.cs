@@ -14,11 +14,11 @@ public static class InputSourceHelper
 	}
 
 	/// <summary>
-	/// The player's fire pad for the entity.
+	/// The fire pad for the entity: the in-game interface's shoot pad.
 	/// </summary>
 	public static StickInput FindFireInputForEntity(Entity entity)
 	{
-		GameplayManager manager = GameplayManager.Instance;
-		return manager != null ? manager.playerStickInput : null;
+		GameObject pad = GameObject.Find(InGameGUI.shootInputName);
+		return pad != null ? pad.GetComponent<StickInput>() : null;
 	}
 }

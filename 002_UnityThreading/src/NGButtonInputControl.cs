@@ -93,9 +93,11 @@ public class NGButtonInputControl : StickInputComponent {
     }
 
     void Update() {
-        // Checked before the key poll at the end of Update. With releaseTimeOut at zero or below,
-        // a key press set at the end of one frame is released at the start of the next.
-        if (releaseTimer >= releaseTimeOut) {
+        // A press is let go releaseTimeOut after it began. Checked before the key poll at the end
+        // of Update. With releaseTimeOut at zero or below, a key press set at the end of one frame
+        // is released at the start of the next.
+        releaseTimer += Time.deltaTime;
+        if (isPressed && releaseTimer >= releaseTimeOut) {
             OnPress(false);
         }
 
@@ -131,7 +133,9 @@ public class NGButtonInputControl : StickInputComponent {
     }
 
     void OnPress(bool isDown) {
+        OnStateChange(isDown);
         isPressed = isDown;
+        releaseTimer = 0f;
 
         if (backgroundSprite) {
             if (isDown) {

@@ -58,6 +58,7 @@ public class NGStickInputControl : StickInputComponent {
     }
 
     void OnPress(bool isDown) {
+        OnStateChange(isDown);
         isPressed = isDown;
         if (!isDown) {
             // A z of -2 is kept at every knob reset and clamp.
@@ -68,12 +69,12 @@ public class NGStickInputControl : StickInputComponent {
     }
 
     /// <summary>
-    /// Keeps the knob inside stickActiveRadius by scaling along the same direction. With radius 50
-    /// and the knob at (60, 80), the distance is 100, so scale is 0.5 and the knob moves to (30,
+    /// Moves the knob by the drag and keeps it inside stickActiveRadius by scaling along the same
+    /// direction. With radius 50 and the knob dragged to (60, 80), the distance is 100, so scale is 0.5 and the knob moves to (30,
     /// 40).
     /// </summary>
     void OnDrag(Vector2 delta) {
-        Vector3 position = foregroundObject.transform.localPosition;
+        Vector3 position = foregroundObject.transform.localPosition + new Vector3(delta.x, delta.y, 0f);
         touchRadius = Vector2.Distance(position, Vector2.zero);
         // A knob at the centre takes the else branch, so scale is never computed from a zero
         // distance.

@@ -46,7 +46,16 @@ public class StickInputComponent:MonoBehaviour
 	{
 	}
 	//------------------------------------------------------------------------------
+	/// <summary>
+	/// Tells the listeners of a press or release, with the pad this control belongs to. A call
+	/// that changes nothing (a release of a released control) tells no one.
+	/// </summary>
 	protected void OnStateChange( bool isPressed )
 	{
+		if (this.isPressed == isPressed || StateChangeEvent == null)
+			return;
+		if (owner == null)
+			owner = gameObject.FindOwningComponent<StickInput>();
+		StateChangeEvent(eventType, isPressed, owner);
 	}
 }
