@@ -70,8 +70,8 @@ public class NGStickInputControl : StickInputComponent {
 
     /// <summary>
     /// Moves the knob by the drag and keeps it inside stickActiveRadius by scaling along the same
-    /// direction. With radius 50 and the knob dragged to (60, 80), the distance is 100, so scale is 0.5 and the knob moves to (30,
-    /// 40).
+    /// direction. With radius 50 and the knob dragged to (60, 80), the distance is 100, so scale is
+    /// 0.5 and the knob moves to (30, 40).
     /// </summary>
     void OnDrag(Vector2 delta) {
         Vector3 position = foregroundObject.transform.localPosition + new Vector3(delta.x, delta.y, 0f);
