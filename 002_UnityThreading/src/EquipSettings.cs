@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Where equipped weapons are held.
+/// Where an actor holds its equipped weapons.
 /// </summary>
-public static class EquipSettings
+public class EquipSettings : MonoBehaviour
 {
 	/// <summary>
 	/// The hand nodes guns are attached to.
 	/// </summary>
-	public static Transform[] WeaponNodes;
+	public Transform[] WeaponNodes;
 }

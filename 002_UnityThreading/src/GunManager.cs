@@ -14,7 +14,7 @@ public class GunManager : AttackBehaviorInterface
     /// <summary>
     /// Sizes every per-gun array below; all of them share this length and are indexed by gun slot.
     /// </summary>
-    public static readonly int NumGuns = 0;
+    public static readonly int NumGuns = 2;
 
     [HideInInspector]
     public Gun.LoadingConfiguration[] editorGunBundleDetails = new Gun.LoadingConfiguration[NumGuns];
@@ -95,15 +95,15 @@ public class GunManager : AttackBehaviorInterface
     }
 
     /// <summary>
-    /// State indices are looked up by name, and the show-weapon handlers are added again on every
-    /// enable.
+    /// State indices are looked up by name, and the show-weapon handlers are added on the first
+    /// enable only.
     /// </summary>
     void OnEnable()
     {
         SetGunVisibility(true);
         SetGunsActive(true);
 		
-		if (stateController != null)
+		if (stateController != null && stateIndexShowWeapon < 0)
 		{
 			stateIndexHideWeapon = stateController.StateIndex(hideWeaponStateName);
 			stateIndexShowWeapon = stateController.StateIndex(showWeaponStateName);
@@ -311,6 +311,14 @@ public class GunManager : AttackBehaviorInterface
     }
 
     /// <summary>
+    /// The owner's equip settings: the hand nodes its guns attach to.
+    /// </summary>
+    EquipSettings EquipSettings
+    {
+        get { return owner.GetComponent<EquipSettings>(); }
+    }
+
+    /// <summary>
     /// The loaded guns, by slot.
     /// </summary>
     public Gun[] Guns
@@ -342,33 +350,35 @@ public class GunManager : AttackBehaviorInterface
 
     void SetGunVisibility(bool vis, int index)
     {
-        gun[index].SetGunVisibility(vis);
+        if (gun[index] != null)
+            gun[index].SetGunVisibility(vis);
     }
 
     public void SetGunsActive(bool active)
     {
         foreach (Gun g in gun)
         {
-            g.SetGunActive(active);
+            if (g != null)
+                g.SetGunActive(active);
         }
     }
     
     /// <summary>
-    /// When the show-weapon state begins, the current gun stops and hides and the index advances by
-    /// one. With 2 guns, 1 becomes 0. The new gun is shown when the state completes.
+    /// When the show-weapon state begins, the previous gun stops and hides, and the gun chosen by
+    /// SetCurrentGunIndex becomes the previous one too. It is shown when the state completes.
     /// </summary>
     void OnShowGunBeginListener()
     {
 		
-        // Turn off current gun.
-        if ( currentGunIndex >= 0 && currentGunIndex < gun.Length &&
-			 gun[currentGunIndex] != null ) {
+        // Turn off the previous gun.
+        if ( previousGunIndex >= 0 && previousGunIndex < gun.Length &&
+			 gun[previousGunIndex] != null ) {
             attachmentActivated = false;
-            gun[currentGunIndex].StopAttacking();
-            SetGunVisibility(false, currentGunIndex);
+            gun[previousGunIndex].StopAttacking();
+            SetGunVisibility(false, previousGunIndex);
         }
 
-        currentGunIndex = ( ( currentGunIndex + 1 ) % gun.Length );
+        previousGunIndex = currentGunIndex;
 
     }
 	
@@ -390,11 +400,16 @@ public class GunManager : AttackBehaviorInterface
         Load();
     }
 
+	/// <summary>
+	/// Guns loaded later get the value too.
+	/// </summary>
 	public void SetHarmless( bool harmless ) 
 	{
+		this.harmless = harmless;
 		for ( int i = 0; i < Mathf.Min(gun.Length,591); ++i ) 
 		{
-			gun[i].SetHarmless(harmless);
+			if (gun[i] != null)
+				gun[i].SetHarmless(harmless);
 		}
 	}
     #endregion

@@ -122,15 +122,15 @@ public partial class Loader : SingletonMonoBehavior<Loader>
 
 	public static readonly string BundleUpdateTimePrefsKey;
 
-	private List<BundleLoadDetails> assetsPendingLoad;
+	private List<BundleLoadDetails> assetsPendingLoad = new List<BundleLoadDetails>();
 
 	/// <summary>
 	/// cachedAssetName and cachedAssetObject are read as parallel lists: the name at index i
 	/// belongs to the object at index i. Change both together.
 	/// </summary>
-	private List<string> cachedAssetName;
+	private List<string> cachedAssetName = new List<string>();
 
-	private List<GameObject> cachedAssetObject;
+	private List<GameObject> cachedAssetObject = new List<GameObject>();
 
 	private AssetOverrides overrides;
 
@@ -139,6 +139,11 @@ public partial class Loader : SingletonMonoBehavior<Loader>
 	private bool retrievingAssetBundle;
 
 	private bool loadingQueuedBundleAssets;
+
+	/// <summary>
+	/// The queued load that is running, stepped once a frame.
+	/// </summary>
+	private IEnumerator queuedLoad;
 
 	private bool pauseAutomaticBundleLoading;
 
@@ -178,8 +183,26 @@ public partial class Loader : SingletonMonoBehavior<Loader>
 	{
 	}
 
+	/// <summary>
+	/// Runs the queued loads one at a time in the order they were queued: each opens its bundle and
+	/// takes a step a frame until it is done. A load that is no longer valid is dropped.
+	/// </summary>
 	private void LateUpdate()
 	{
+		if (!loadingQueuedBundleAssets && assetsPendingLoad.Count > 0)
+		{
+			BundleLoadDetails details = assetsPendingLoad[0];
+			assetsPendingLoad.RemoveAt(0);
+			if (details.IsLoadValid())
+			{
+				bundle = AssetBundle.LoadFromFile(details.unityBundleName);
+				queuedLoad = details.Load(bundle, this);
+				loadingQueuedBundleAssets = true;
+			}
+		}
+
+		if (loadingQueuedBundleAssets)
+			loadingQueuedBundleAssets = queuedLoad.MoveNext();
 	}
 
 	private void OnDestroy()
@@ -228,6 +251,8 @@ public partial class Loader : SingletonMonoBehavior<Loader>
 
 	private void AddObjectToCache(string assetName, GameObject asset)
 	{
+		cachedAssetName.Add(assetName);
+		cachedAssetObject.Add(asset);
 	}
 
 	public void RemoveObjectFromCache(string assetName)
@@ -236,6 +261,8 @@ public partial class Loader : SingletonMonoBehavior<Loader>
 
 	public void ClearObjectCache()
 	{
+		cachedAssetName.Clear();
+		cachedAssetObject.Clear();
 	}
 
 	private void LoadOverrides()

@@ -28,10 +28,19 @@ public partial class Loader
 	}
 
 	/// <summary>
-	/// Queues the load of the asset; the delegate gets the instance and this info.
+	/// Queues the load of the asset; the delegate gets the instance and this info. The asset is
+	/// kept in the cache, so later loads of it need no bundle.
 	/// </summary>
 	public void StartLoad(LoadAssetInfo info, DownloadObjectCompleteDelegate downloadCompleteDel)
 	{
+		BundleObjectLoadDetails details = new BundleObjectLoadDetails();
+		details.assetName = info.bundleToLoad + "/" + info.assetToLoad;
+		details.unityBundleName = info.bundleToLoad;
+		details.prefabAssetName = info.assetToLoad;
+		details.assetInfo = info;
+		details.objectDelegate = downloadCompleteDel;
+		details.cacheObject = true;
+		assetsPendingLoad.Add(details);
 	}
 
 	/// <summary>
@@ -39,13 +48,36 @@ public partial class Loader
 	/// </summary>
 	public static void ClearCache()
 	{
+		Instance.ClearObjectCache();
 	}
 
 	private partial class BundleObjectLoadDetails
 	{
+		/// <summary>
+		/// Takes the asset from the cache, or loads it from the bundle over the frames that takes,
+		/// then instantiates it under the info's parentTransform and hands it to the delegate.
+		/// </summary>
 		public override IEnumerator Load(AssetBundle bundle, Loader loader)
 		{
-			yield break;
+			GameObject asset;
+			int cached = loader.cachedAssetName.IndexOf(assetName);
+			if (cached >= 0)
+			{
+				asset = loader.cachedAssetObject[cached];
+			}
+			else
+			{
+				bundleRequest = bundle.LoadAssetAsync(prefabAssetName, typeof(GameObject));
+				while (!bundleRequest.isDone)
+					yield return null;
+				asset = (GameObject)bundleRequest.asset;
+				if (cacheObject)
+					loader.AddObjectToCache(assetName, asset);
+			}
+
+			GameObject instance = (GameObject)UnityEngine.Object.Instantiate(asset);
+			instance.transform.SetParent(((LoadAssetInfo)assetInfo).loadType.parentTransform, false);
+			objectDelegate(instance, assetInfo);
 		}
 
 		public override bool IsLoadValid()

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's assets (shaders, materials, textures, meshes, clips, text,
-// bundles) and Resources: plain objects that keep what is set on them. Resources finds what the
-// host registered under a path (EngineHost.RegisterAsset). Not the engine.
+// bundles) and Resources: plain objects that keep what is set on them. Resources and asset bundles
+// find what the host registered under a path (EngineHost.RegisterAsset). Not the engine.
 using System;
 using System.Collections.Generic;
 
@@ -132,8 +132,28 @@ namespace UnityEngine
 	{
 	}
 
+	/// <summary>
+	/// A bundle holds what the host registered under its name, a slash and the asset's name.
+	/// </summary>
 	public class AssetBundle : Object
 	{
+		/// <summary>
+		/// The bundle, or null when the host registered nothing in it.
+		/// </summary>
+		public static AssetBundle LoadFromFile(string path)
+		{
+			foreach (string assetPath in Resources.assets.Keys)
+				if (assetPath.StartsWith(path + "/"))
+					return new AssetBundle { name = path };
+			return null;
+		}
+
+		public AssetBundleRequest LoadAssetAsync(string name, Type type)
+		{
+			AssetBundleRequest request = new AssetBundleRequest { asset = Resources.Load(this.name + "/" + name, type) };
+			EngineHost.StartOperation(request);
+			return request;
+		}
 	}
 
 	public class WWW
@@ -171,6 +191,7 @@ namespace UnityEngine
 
 	public class AssetBundleRequest : AsyncOperation
 	{
+		public Object asset { get; internal set; }
 	}
 
 	public class ResourceRequest : AsyncOperation

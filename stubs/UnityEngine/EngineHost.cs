@@ -171,7 +171,8 @@ namespace UnityEngine
 		// ---- Assets and the GUI ----
 
 		/// <summary>
-		/// Registers an asset that Resources.Load finds under the path.
+		/// Registers an asset that Resources.Load finds under the path; an asset of an asset bundle
+		/// goes under the bundle's name, a slash and the asset's name.
 		/// </summary>
 		public static void RegisterAsset(string path, Object asset)
 		{
