@@ -437,9 +437,13 @@ public class Actor:Entity
 	{
 	}
 
+	/// <summary>
+	/// The actor's own targeting takes the target of the totem's targeting (none without one).
+	/// </summary>
 	public void SetTotemTarget(TargetingBehaviorInterface targeting)
 	{
-		TargetingBehavior = targeting;
+		GameObject target = targeting == null ? null : targeting.GetTargetObject();
+		TargetingBehavior.SetTarget(target == null ? null : target.GetComponent<Entity>());
 	}
 
 	public void Kill()

@@ -70,17 +70,27 @@ public class AttackBehaviorInterface : StateBehavior
 	}
 
 	/// <summary>
-	/// Deals this weapon's hit to the entity at the contact point; true when the hit landed.
+	/// Deals this weapon's hit (the DamagePayload beside it) to the entity at the contact point;
+	/// true when the hit landed, and then it is counted as SimulateDamage counts it.
 	/// </summary>
 	protected bool ApplyDamage(Entity target, Vector3 contactPoint)
 	{
-		return false;
+		DamagePayload damage = GetComponent<DamagePayload>();
+		if (target == null || damage == null)
+			return false;
+
+		bool attackLanded = target.EntityDamage.attackReported((DirectDamageSource)damage.DuplicateWithNewDamage(damage.damage));
+		if (attackLanded)
+			SimulateDamage();
+		return attackLanded;
 	}
 
 	/// <summary>
-	/// Plays a hit's effect without dealing damage.
+	/// A hit that deals no damage: only counted in the weapon's stats.
 	/// </summary>
 	protected void SimulateDamage()
 	{
+		if (gunStatsComponent != null)
+			gunStatsComponent.DamageStat.IncrementShotHit();
 	}
 }

@@ -7,7 +7,11 @@ using UnityEngine;
 [AddComponentMenu("Scripts/Combat/LaserDamageBehavior")]
 public class LaserDamageBehavior : AttackBehaviorInterface
 {
-    public static readonly float DefaultLaserLength = 0f;
+    /// <summary>
+    /// How far the ray reaches, and the beam's length when it hits nothing: the engine's default
+    /// camera far clip plane, so a beam reaches as far as the default camera draws.
+    /// </summary>
+    public static readonly float DefaultLaserLength = 1000f;
 
     [HideInInspector]
     public Transform node;   // bullets are instantiated from this node

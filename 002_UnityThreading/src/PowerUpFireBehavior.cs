@@ -13,8 +13,9 @@ public class PowerUpFireBehavior : AttackBehaviorInterface
 	
 	void Start()
 	{
-		// The owner needs an InventoryManager, and this object is renamed to the item definition.
-		InventoryItem gunItem = ShopInventoryCommon.Instance.GetItemWithKey( owner.GetComponent<InventoryManager>().equipedGun );
+		// The owner Actor needs its InventoryManager (Gear), and this object is renamed to the item
+		// definition.
+		InventoryItem gunItem = ShopInventoryCommon.Instance.GetItemWithKey( owner.GetComponent<Actor>().Gear.equipedGun );
 		name = gunItem.itemDefinition;
 		ItemData data = ShopInventoryCommon.Instance.GetDataForID(name);
 		PerformanceModificationAggregator agg = owner.GetComponentInChildren<PerformanceModificationAggregator>();

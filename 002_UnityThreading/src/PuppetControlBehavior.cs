@@ -40,11 +40,10 @@ public class PuppetControlBehavior : AttackBehaviorInterface
     #region Operation
     public override void StartAttacking()
     {
-        // A new puppet is created when there is no targeting, no puppet, or an inactive one. An
-        // inactive puppet is reactivated only when there is no manager.
+        // A puppet is spawned when there is none; an inactive one is reactivated.
         if (targetingInterface == null || puppet == null || puppet.gameObject.activeInHierarchy == false)
         {
-            if (puppetManager != null)
+            if (puppetManager != null && puppet == null)
             {
                 GameObject spawnedObj = puppetManager.CreateEntityAtCurrentLocation() as GameObject;
                 puppet = spawnedObj == null ? null : spawnedObj.GetComponent<Actor>();
@@ -62,7 +61,7 @@ public class PuppetControlBehavior : AttackBehaviorInterface
             puppet.SetTotemTarget(targetingInterface);
             puppet.TargetingBehavior.HoldTarget = true;
             puppet.isPuppet = true;
-            puppet.WeaponManager.Configure(puppet.Gear, owner.GetComponent<InventoryManager>().equippedItems);
+            puppet.WeaponManager.Configure(puppet.Gear, owner.GetComponent<Actor>().Gear.equippedItems);
 
             SoundManager.Instance.Play( fireAudio, owner );
         }

@@ -33,6 +33,8 @@ public class SplashDamageBehavior : AttackBehaviorInterface
     
     void Awake()
     {
+        // The hit this splash deals sits beside it.
+        damage = GetComponent<DamagePayload>();
     }
     
     void Start()
@@ -241,8 +243,8 @@ public class SplashDamageBehavior : AttackBehaviorInterface
 
     #region CallRightAways
     /// <summary>
-    /// Needs a SplashDamageBehavior under the owner, or nothing happens. Its damage, radius and
-    /// layer are overwritten and keep those values afterwards.
+    /// Needs a SplashDamageBehavior under the owner or under the actor controlling it, or nothing
+    /// happens. Its damage, radius and layer are overwritten and keep those values afterwards.
     /// </summary>
     public static void CreateSplashDamage(Vector3 position, float hitPoints, bool canGib, float knockBackVelocity, LayerMask layerObject, float radius, ShieldRingLayerType barrierType, Actor owner)
 	{
@@ -253,7 +255,7 @@ public class SplashDamageBehavior : AttackBehaviorInterface
         if (splash == null)
 		{
 			// Steal values from controlling entity.
-			splash = ownerTransform.GetChildComponent<SplashDamageBehavior>();
+			splash = owner.owner == null ? null : owner.owner.transform.GetChildComponent<SplashDamageBehavior>();
 		} 
 		
         if (splash != null)

@@ -70,6 +70,7 @@ public class TargetingBehaviorInterface:StateBehavior
 	//------------------------------------------------------------------------------
 	public void SetTarget(Entity newTarget)
 	{
+		currentTarget = newTarget;
 	}
 	
 	//------------------------------------------------------------------------------

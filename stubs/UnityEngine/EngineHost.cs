@@ -103,9 +103,11 @@ namespace UnityEngine
 		/// </summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects.ToArray())
-				if (!go.isDestroyed && go.transform.parent == null)
-					DestroyNow(go);
+			// Objects made while others are torn down (a singleton reached from OnDestroy) go too.
+			while (objects.Exists(go => !go.isDestroyed && go.transform.parent == null))
+				foreach (GameObject go in objects.ToArray())
+					if (!go.isDestroyed && go.transform.parent == null)
+						DestroyNow(go);
 			objects.Clear();
 			pendingDestroys.Clear();
 			invocations.Clear();
