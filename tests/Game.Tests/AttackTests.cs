@@ -42,9 +42,13 @@ public class AttackTests
 		});
 	}
 
+	/// <summary>
+	/// The last hit the prop took, from its DamageReceived state variable.
+	/// </summary>
 	static DamagePayload Received(InteractiveProp prop)
 	{
-		return (DamagePayload)Scene.Field(prop, "damageReceived");
+		System.Type variables = typeof(InteractiveProp).GetNestedType("InteractivePropStateVariables", System.Reflection.BindingFlags.NonPublic);
+		return (DamagePayload)prop.GetStateVariable((int)System.Enum.Parse(variables, "DamageReceived"), typeof(DamagePayload));
 	}
 
 	static MultiAudioObject Sound(string name)
