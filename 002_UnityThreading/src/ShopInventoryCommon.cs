@@ -3,20 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The shop's catalogue: the data and definitions of every item.
 /// </summary>
-public class ShopInventoryCommon
+public class ShopInventoryCommon : SingletonClass<ShopInventoryCommon>
 {
-	private static ShopInventoryCommon instance;
-
-	public static ShopInventoryCommon Instance
-	{
-		get
-		{
-			if (instance == null)
-				instance = new ShopInventoryCommon();
-			return instance;
-		}
-	}
-
 	/// <summary>
 	/// The item data with that id among the loaded items.
 	/// </summary>

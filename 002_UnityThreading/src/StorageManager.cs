@@ -3,22 +3,11 @@ using System.Collections.Generic;
 /// <summary>
 /// The player's stored data: the permanent profile and the data saved under each tag.
 /// </summary>
-public class StorageManager
+public class StorageManager : SingletonClass<StorageManager>
 {
-	private static StorageManager instance;
 	private static bool sessionActive;
 
 	public Dictionary<string, object> permProfile = new Dictionary<string, object>();
-
-	public static StorageManager Instance
-	{
-		get
-		{
-			if (instance == null)
-				instance = new StorageManager();
-			return instance;
-		}
-	}
 
 	private Dictionary<string, object> data = new Dictionary<string, object>();
 
