@@ -120,14 +120,18 @@ public class Actor:Entity
 
 	virtual public void Awake()
 	{
+		agent = GetComponent<NavMeshAgent>();
 	}
 
 	/// <summary>
-	/// Start, OnDisable and LateUpdate are private Unity messages. Unity finds them by name, so
-	/// they also run on subclasses such as AIPlayer.
+	/// Start, OnDisable and LateUpdate are Unity messages. Unity finds them by name, so they also
+	/// run on subclasses such as AIPlayer; a subclass declaring its own Start or LateUpdate
+	/// overrides it and calls base. Hits on the damage collider reach OnDamageSimpleCollision.
 	/// </summary>
-	void Start()
+	virtual protected void Start()
 	{
+		if (damageCollider != null)
+			damageCollider.CollisionEvent += OnDamageSimpleCollision;
 	}
 
 	void OnDisable()
@@ -142,7 +146,7 @@ public class Actor:Entity
 	{
 	}
 
-	void LateUpdate()
+	virtual protected void LateUpdate()
 	{
 	}
 
@@ -181,8 +185,14 @@ public class Actor:Entity
 	
 
 
+	/// <summary>
+	/// The hit's damage comes off health; health run out is the actor's death.
+	/// </summary>
 	public override void HandleDamage(DamagePayload damage, Actor owner)
 	{
+		health -= damage.damage;
+		if (health <= 0.0f)
+			OnHealthDepleted();
 	}
 
 	virtual public void ApplyKnockBack(DamagePayload damageInfo)
@@ -234,6 +244,8 @@ public class Actor:Entity
 	
 	public override void DestroyEntity()
 	{
+		base.DestroyEntity();
+		StartDestroyFade();
 	}	
 	
 	override protected void OnEntityDestroyed()
@@ -388,7 +400,6 @@ public class Actor:Entity
 	public bool gameOverWaitingForRep;
 
 	protected MovementState movementState;
-	protected NavMeshAgent navAgent;
 	protected MeshRenderer[] meshRenderers = new MeshRenderer[0];
 	protected SkinnedMeshRenderer[] skinnedMeshRenderers = new SkinnedMeshRenderer[0];
 	protected System.Collections.Generic.List<Material> materialList = new System.Collections.Generic.List<Material>();
@@ -421,7 +432,7 @@ public class Actor:Entity
 
 	public NavMeshAgent myAgent
 	{
-		get { return navAgent; }
+		get { return agent; }
 	}
 
 	/// <summary>
@@ -459,8 +470,14 @@ public class Actor:Entity
 		OnHealthDepleted();
 	}
 
+	/// <summary>
+	/// The push becomes the actor's knock-back: the KnockBack and KnockBackVelocity state
+	/// variables.
+	/// </summary>
 	public void ApplyPhysics(PhysicsCall physicsCall)
 	{
+		SetStateVariable((int)ActorStateVariables.KnockBack, true);
+		SetStateVariable((int)ActorStateVariables.KnockBackVelocity, physicsCall.velocity);
 	}
 
 	/// <summary>
@@ -478,9 +495,13 @@ public class Actor:Entity
 		movementState = MovementState.Idle;
 	}
 
+	/// <summary>
+	/// The actor is on board with its operator, and shows again.
+	/// </summary>
 	protected void OnboardStart()
 	{
 		movementState = MovementState.Onboard;
+		SetVisibility(true);
 	}
 
 	protected bool CanDamage(Actor other)

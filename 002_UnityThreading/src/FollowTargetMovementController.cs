@@ -81,6 +81,9 @@ public class FollowTargetMovementController : StateBehavior {
     /// Keeps the agent heading for the target as it moves.
     /// </summary>
     public void LateUpdate() {
+        if (target != null) {
+            UpdateNavAgentDestination(target.parent.position, false);
+        }
     }
 
     void OnDisable() {
@@ -128,10 +131,6 @@ public class FollowTargetMovementController : StateBehavior {
                     return;
                 }
 
-                if (agent.isOnNavMesh == false) {
-                    return;
-                }
-
                 agent.destination = hit.position;
             } else {
                 Trace.Warning(gameObject.name, "Invalid navmesh position: ", position.ToString());
@@ -140,5 +139,6 @@ public class FollowTargetMovementController : StateBehavior {
     }
 
     void ClearNavAgentPath() {
+        agent.ResetPath();
     }
 }

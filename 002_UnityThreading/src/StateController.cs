@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Runs one of a list of named states at a time, with listeners for when a state begins and when
-/// it completes.
+/// Runs one of a list of named states at a time, with listeners and actions for when a state
+/// begins and when it completes.
 /// </summary>
 [AddComponentMenu("Scripts/StateMachine/StateController")]
 public class StateController : MonoBehaviour
@@ -75,8 +75,22 @@ public class StateController : MonoBehaviour
 		StateDetails state = states[stateIndex];
 		state.active = true;
 		state.time = 0.0f;
+		// The entity the controller runs is now in this state.
+		StateMachine machine = gameObject.FindOwningComponent<StateMachine>();
+		if (machine != null)
+			machine.CurrentAIStateMachineStateName = state.stateName;
 		if (state.stateBeginListeners != null)
 			state.stateBeginListeners();
+		RunAction(state.stateStart);
+	}
+
+	/// <summary>
+	/// Calls the action's method on this object and those above it, such as the entity it runs.
+	/// </summary>
+	private void RunAction(StateActionDetails action)
+	{
+		if (action != null && !string.IsNullOrEmpty(action.methodName))
+			gameObject.SendMessageUpwards(action.methodName, null, SendMessageOptions.DontRequireReceiver);
 	}
 
 	/// <summary>
@@ -94,6 +108,7 @@ public class StateController : MonoBehaviour
 		state.active = false;
 		if (state.stateCompleteListeners != null)
 			state.stateCompleteListeners();
+		RunAction(state.stateComplete);
 		if (state.loop && currentStateIndex == stateIndex)
 			BeginState(stateIndex);
 	}

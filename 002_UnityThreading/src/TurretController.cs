@@ -228,6 +228,9 @@ public class TurretController : Entity
 	private void Start()
 	{
 		// init
+		// The turret's states run on its own StateController; the trigger answers the player layer.
+		stateController = GetComponentInChildren<StateController>();
+		layerPlayer = Layers.PlayerOne;
 		turretAnim = GetComponent<Animation>();
 		state = TURRETSTATE.IDLE;
 		// Health starts at healthMax, and damage percentages are measured from that value.
@@ -304,7 +307,7 @@ public class TurretController : Entity
 		for ( int index = 0; index < damagePfx.Length; ++index )
 		{
 			// if the FX at this index has already been cloned, skip
-			if ( damagePfxClones[index] != null && damagePfxClones[index].active )
+			if ( damagePfxClones[index] != null )
 				continue;
 			
 			// only enable per damage percent
@@ -316,7 +319,7 @@ public class TurretController : Entity
 			// A single effect shows at any damage. Otherwise index 0 shows while damage is at or
 			// below its percentage, and later indices show once damage exceeds theirs. Example:
 			// with percentages {20, 50}, full health shows index 0 at once and index 1 appears
-			// past 50. An active clone is skipped, so shown effects stay.
+			// past 50. A cloned effect is skipped, so shown effects stay.
 			if ( (damagePfx.Length == 1) || (index == 0 && damageStep <= targetAmount) || (index > 0 && damageStep > targetAmount) )
 			{
 				// clone the effects prefab and parent it to the node
@@ -413,11 +416,12 @@ public class TurretController : Entity
 		if ( ! isManned )
 		{
 			// StopShooting runs before owner is cleared, so it can still reach the owner's wind
-			// FX.
-			state = TURRETSTATE.IDLE;
+			// FX, and before IDLE, so its COOLDOWN does not keep the next player out.
 			
 			// kill any FX fired by the previous occupant
 			StopShooting();
+			
+			state = TURRETSTATE.IDLE;
 			
 			owner = null;
 		}
@@ -530,6 +534,8 @@ public class TurretController : Entity
 	/// </summary>
 	private void OnShootingStateStart()
 	{
+		state = TURRETSTATE.SHOOTING;
+
 		if ( bulletBehavior != null )
 		{
 			bulletBehavior.StartAttacking();

@@ -111,20 +111,12 @@ public class Vehicle : Actor
 	/// </summary>
 	protected GunManager gunManager;
 
-	/// <summary>
-	/// Player states on the Vehicle.
-	/// If undefined defined always assume that Operator is Remote 
-	/// (used for running the resident Operator unit in multiplayer games)
-	/// </summary>
-	private Multiplayer multiplayer;
-	private bool remote;
-
 	protected enum VehicleStateVariables
 	{
 		/// <summary>
-		/// The values run from 14 to 16, so VariableCount is 17.
+		/// Numbering continues after Actor's own variables, as Actor's continues after Entity's.
 		/// </summary>
-		HasOperatorActor = 14,
+		HasOperatorActor = ActorStateVariables.VariableCount,
 
 		OperatorOnboard,
 
@@ -155,7 +147,7 @@ public class Vehicle : Actor
 	{
 		set
 		{
-			navAgent.speed = value;
+			agent.speed = value;
 		}
 	}
 
@@ -179,6 +171,7 @@ public class Vehicle : Actor
 
 	public override void Awake()
 	{
+		base.Awake();
 		// DeactivateTimed starts with a negative time, so it stays idle until someone sets
 		// DeactivateTimeSec.
 		gameObject.AddComponent<DeactivateTimed>();
@@ -186,8 +179,9 @@ public class Vehicle : Actor
 		scoreValue = 0;
 	}
 
-	void Start()
+	protected override void Start()
 	{
+		base.Start();
 		entryCollider.CollisionEvent += OnEntrySimpleCollision;
 		operableByOperator = true;
 		operableByPlayer = true;
@@ -204,8 +198,9 @@ public class Vehicle : Actor
 			lifetimeTimer = lifetimeDuration;
 	}
 
-	void LateUpdate()
+	protected override void LateUpdate()
 	{
+		base.LateUpdate();
         if(isAlive)
         {
             if(followTargetMovementController != null)
@@ -323,8 +318,8 @@ public class Vehicle : Actor
 
 	protected override void UpdateNavAgent( Vector3 move )
 	{
-		navAgent.speed = moveSpeed;
-		navAgent.desiredVelocity = move;
+		agent.speed = moveSpeed;
+		agent.desiredVelocity = move;
 	}
 
 	public override void ExecuteOffMeshLink(
@@ -366,8 +361,10 @@ public class Vehicle : Actor
 			if (CanDamage(other))
 			{
 				// The payload is copied so that scaling by currentSpeedMod leaves
-				// movementDamageActual untouched. For example, 10 damage at a mod of 0.5 deals 5.
+				// movementDamageActual untouched. The mod is the share of top speed the vehicle is
+				// driven at: 10 damage at half speed deals 5.
 				DamagePayload payload = new DamagePayload(movementDamageActual);
+				currentSpeedMod = speedAngular / moveSpeedMax;
 				payload.damage *= currentSpeedMod;
 				// Lookup damage based on speed.
 				other.HandleDamage(payload, actorOperator);
@@ -446,8 +443,6 @@ public class Vehicle : Actor
 		}
 	}
 
-	/// It's wreckage might be a Wrecker, which should be 
-	///  spawned and ridden immediately upon collision.
 	public void SetAllowedCrosshairMovement( bool allowed )
 	{
 		allowedCrosshairMovement = allowed;
@@ -455,6 +450,8 @@ public class Vehicle : Actor
 
 	private bool allowedCrosshairMovement = true;
 
+	/// It's wreckage might be a Wrecker, which should be 
+	///  spawned and ridden immediately upon collision.
 	public void ActorCollide( Actor actor )
 	{
 		// Disable this vehicle

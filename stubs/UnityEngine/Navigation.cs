@@ -65,6 +65,14 @@ namespace UnityEngine
 			agentPath = path;
 			return true;
 		}
+
+		/// <summary>
+		/// Clears the path: the agent's destination is where it stands.
+		/// </summary>
+		public void ResetPath()
+		{
+			agentPath = new NavMeshPath { target = transform.position };
+		}
 	}
 
 	public class OffMeshLink : Behaviour
