@@ -52,6 +52,7 @@ static class Program
 		GunScene.Build();
 		DebugMenuScene.Build();
 		PickupScene.Build();
+		VehicleScene.Build();
 
 		for (int frame = 1; frame <= 60; frame++)
 		{
