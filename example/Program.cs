@@ -21,6 +21,12 @@ static class Program
 		EngineHost.DataFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-example");
 		EngineHost.Reset();
 
+		// The startup scene's root objects: the application root, and the game's log, written to
+		// its file through LogHandler.
+		new GameObject("GameApp").AddComponent<GameApp>();
+		int logLines = 0;
+		LogHandler.RegisterLogCallback((line, stackTrace, type) => logLines++);
+
 		GameObject prefab = new GameObject("EnemyPrefab");
 		GameObject effect = new GameObject("ExplosionPrefab");
 		Place<AssetCacheList>("AssetCacheList", list => list.assetsToCache = new List<UnityEngine.Object> { prefab, effect });
@@ -74,6 +80,7 @@ static class Program
 		foreach (Prop prop in UnityEngine.Object.FindObjectsOfType(typeof(Prop)))
 			Console.WriteLine(prop.name + " at " + prop.transform.position);
 		Console.WriteLine("HUD message at level " + levels.level + ": " + message.messageText);
+		Console.WriteLine(logLines + " log lines written to " + System.IO.Path.Combine(Application.persistentDataPath, "log.txt"));
 		return 0;
 	}
 }
