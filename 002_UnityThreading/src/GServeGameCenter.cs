@@ -46,35 +46,6 @@ public class GServeGameCenter : GServeSocialNetwork
         return networkId;
     }
 
-    public bool IsAssociatedWithLocalUser()
-    {
-        return IsLoggedIn();
-    }
-
-    /// <summary>
-    /// This network keeps no alias of its own.
-    /// </summary>
-    public string GetAlias()
-    {
-        return string.Empty;
-    }
-
-    public string GetAliasForConflict()
-    {
-        return GetAlias();
-    }
-
-    /// <summary>
-    /// Logs in again when logged out; true when a login started.
-    /// </summary>
-    public bool Relogin()
-    {
-        if ( IsLoggedIn() )
-            return false;
-        Login( false );
-        return true;
-    }
-
     public bool OkToShowAds()
     {
         return isOkToShowAds;

@@ -11,12 +11,23 @@ public interface GServeSocialNetwork
 	bool IsLoggedIn();
 	bool HasNetworkId(int snType);
 	int GetNetworkId();
-	bool IsAssociatedWithLocalUser();
-	string GetAlias();
-	string GetAliasForConflict();
+	bool IsAssociatedWithLocalUser() { return IsLoggedIn(); }
+	/// <summary>
+	/// A network keeps no alias unless it says so.
+	/// </summary>
+	string GetAlias() { return string.Empty; }
+	string GetAliasForConflict() { return GetAlias(); }
 	void Login(bool ignoreState);
 	void Logout();
 	void ReceiveNotifyUserLogin(bool success);
-	bool Relogin();
+	/// <summary>
+	/// Logs in again when logged out; true when a login started.
+	/// </summary>
+	bool Relogin() {
+		if ( IsLoggedIn() )
+			return false;
+		Login( false );
+		return true;
+	}
     bool OkToShowAds();
 }
