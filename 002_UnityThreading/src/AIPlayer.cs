@@ -30,10 +30,6 @@ public class AIPlayer:Actor
     protected GunManager gunManager;
     protected ArmorManager armorManager;
 
-    public GunManager GunManager {
-        get { return gunManager; }
-    }
-
     public override void HandleDamage( DamagePayload damage, Actor owner )
     {
     }

@@ -405,14 +405,6 @@ public class Actor:Entity
 	protected System.Collections.Generic.List<Material> materialList = new System.Collections.Generic.List<Material>();
 	protected Material material;
 
-	/// <summary>
-	/// The multiplayer id: multiplayerHashId.
-	/// </summary>
-	public int HashId
-	{
-		get { return multiplayerHashId; }
-	}
-
 	public bool isAlive
 	{
 		get { return health > 0.0f; }

@@ -92,7 +92,7 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 
 	private MultiplayerPlayerInfo[] playerInfo;
 
-	private List<byte[]> receivedPackets;
+	private List<byte[]> receivedPackets = new List<byte[]>();
 
 	private bool voiceChatOnStartup;
 
@@ -156,6 +156,18 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 				Invoke("DisconnectMultiplayerMatch", 0.1f);
 				return;
 			}
+		} else if (state == MultiplayerState.WAITING_FOR_REMOTE_TO_LOAD) {
+			// The game starts once every player has loaded, each heart beat counted from then.
+			for (int i = 0; i < playerInfo.Length; i++) {
+				if (!playerInfo[i].loaded) {
+					return;
+				}
+			}
+			for (int i = 0; i < playerInfo.Length; i++) {
+				playerInfo[i].lastReceivedHeartBeat = (float)RealTime.time;
+			}
+			isGameRunning = true;
+			++state;
 		}
 
 		// Heart beats and pause checks run only in GAMEPLAY, the last state.
@@ -164,12 +176,20 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 		}
 
 		heartBeatTimer += RealTime.deltaTime;
+		// A heart beat goes out each heartBeatPeriod, paused or not. The local player (slot 0)
+		// beats with it.
+		if (heartBeatTimer >= heartBeatPeriod) {
+			heartBeatTimer = 0f;
+			playerInfo[0].lastReceivedHeartBeat = (float)RealTime.time;
+			SendPacket(0, (uint)PacketType.HEART_BEAT, null, false);
+		}
 
         if (!isGameRunning) {
             return;
         }
 
 		timeStamp = (float)RealTime.time;
+		oldestHeartBeat = timeStamp;
 		for (int i = 0; i < playerInfo.Length; i++) {
 			// Disconnected players are left out of the oldest heart beat search.
 			if (!playerInfo[i].disconnected && playerInfo[i].lastReceivedHeartBeat < oldestHeartBeat) {
@@ -262,9 +282,16 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 	}
 
 	public void FindMultiplayerMatch(byte[] playerProfile, int minPlayers, int maxPlayers, uint playerGroup, bool voiceChatOnStartup) {
+		// Player counts are of the other players. The search runs until a match is found or Update
+		// times it out.
+		localPlayerProfile = playerProfile;
+		findingMatchTimer = 0f;
+		state = MultiplayerState.FINDING_MATCH;
+		GameCenterMatch.FindMatch("0", this, minPlayers);
 	}
 
 	public void SetPlayerProfile(byte[] playerProfile, bool voiceChatOnStartup) {
+		localPlayerProfile = playerProfile;
 		CreatePlayerInfo("0", 1);
 		RoutePackets();
 	}
@@ -322,11 +349,20 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 	}
 
 	public void SendPacket(uint channel, uint type, float time, byte[] data, bool reliable) {
-
+		// The 12-byte header: type at 0, channel at 1, hashId at 4..7 (left 0 here) and time at
+		// 8..11. The data follows from 12.
+		byte[] packet = new byte[12 + (data != null ? data.Length : 0)];
+		packet[0] = (byte)type;
+		packet[1] = (byte)channel;
+		System.BitConverter.GetBytes(time).CopyTo(packet, 8);
+		if (data != null) {
+			data.CopyTo(packet, 12);
+		}
+		GameCenterMatch.Send("0", packet);
 	}
 
 	public void SendPacket(uint channel, uint type, byte[] data, bool reliable) {
-
+		SendPacket(channel, type, (float)RealTime.time, data, reliable);
 	}
 
 	public void enableVoiceChat(bool isEnabled) {
@@ -334,32 +370,68 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 	}
 
 	private void CreatePlayerInfo(string localPlayerId, int count) {
-		// Only slot 0 is created, with the given id. The other slots stay null until filled, while
-		// the loops over playerInfo dereference every slot.
+		// Every slot is created. Slot 0 is the local player's; the others take players as they
+		// connect.
 		playerInfo = new MultiplayerPlayerInfo[count];
-		playerInfo[0] = new MultiplayerPlayerInfo();
+		for (int i = 0; i < count; i++) {
+			playerInfo[i] = new MultiplayerPlayerInfo();
+		}
 		playerInfo[0].playerId = localPlayerId;
 	}
 
 	private void AddPlayerInfo(string playerId) {
-
+		for (int i = 0; i < playerInfo.Length; i++) {
+			if (playerInfo[i].playerId == null) {
+				playerInfo[i].playerId = playerId;
+				break;
+			}
+		}
 	}
 
 	private void HandleDisconnects(bool sendDisconnectPacket) {
+		GameCenterMatch.Disconnect("0");
 	}
 
 	private void DetermineHost() {
 	}
 
 	private void RoutePackets() {
+		// Packets wait until the player info exists. Those on channel 0, where the admin packets
+		// are sent, are processed here first; every packet then goes to PacketEvent.
+		if (playerInfo == null) {
+			return;
+		}
+		foreach (byte[] packet in receivedPackets.ToArray()) {
+			receivedPackets.Remove(packet);
+			if (packet[1] == (byte)PacketChannel.NONE) {
+				ProcessAdminPacket(packet);
+			}
+			if (PacketEvent != null) {
+				PacketEvent(packet);
+			}
+		}
 	}
 
 	// admin packets
 	private void ProcessAdminPacket(byte[] packet) {
+		// The header's hashId (bytes 4..7) is the sender's slot. Unknown slots are dropped.
+		int hashId = System.BitConverter.ToInt32(packet, 4);
+		if (hashId < 0 || hashId >= playerInfo.Length) {
+			return;
+		}
+		switch ((PacketType)packet[0]) {
+			case PacketType.LOAD_COMPLETE:
+				playerInfo[hashId].loaded = true;
+				break;
+			case PacketType.HEART_BEAT:
+				playerInfo[hashId].lastReceivedHeartBeat = (float)RealTime.time;
+				break;
+		}
 	}
 
 	private void Matched(int count) {
-
+		matchingTimer = 0f;
+		state = MultiplayerState.MATCHED;
 	}
 
 	private void Activity(int count) {
@@ -443,6 +515,8 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 	}
 
 	private static void ReceivePacket(byte[] packet) {
+		Instance.receivedPackets.Add(packet);
+		Instance.RoutePackets();
 	}
 
 	private void AdjustTimeStep(float time, ref float delta) {

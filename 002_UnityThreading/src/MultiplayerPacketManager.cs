@@ -142,15 +142,35 @@ public class MultiplayerPacketManager : SingletonMonoBehavior<MultiplayerPacketM
 	}
 
 	void Awake() {
+		// remotePlayer is indexed by hashId; slot 0 is the local player's and stays unused.
+		localPlayer = new LocalPlayerInfo();
+		remotePlayer = new RemotePlayerInfo[Multiplayer.maximumPlayers];
+		for (int i = 0; i < remotePlayer.Length; i++) {
+			remotePlayer[i] = new RemotePlayerInfo();
+		}
+
+		multiplayer = Multiplayer.Instance;
+		multiplayer.PacketEvent += OnReceivedPacket;
 	}
 
 	void OnDestroy() {
+		multiplayer.PacketEvent -= OnReceivedPacket;
 	}
 
 	public void Reset() {
 	}
 
 	public void FinishedLoading() {
+		// The level holds the remote players now. Each slot takes its player's AI and behaviors.
+		for (int i = 1; i < remotePlayer.Length; i++) {
+			GameObject player = multiplayer.GetPlayerInstance(i, false);
+			if (player != null) {
+				remotePlayer[i].aiPlayer = player.GetComponent<AIPlayer>();
+				remotePlayer[i].followTargetMovementController = player.GetComponent<FollowTargetMovementController>();
+				remotePlayer[i].angleThresholdTargetingBehavior = player.GetComponent<AngleThresholdTargetingBehavior>();
+				remotePlayer[i].closestTargetingBehavior = player.GetComponent<ClosestTargetingBehavior>();
+			}
+		}
 	}
 
 	void Update() {
@@ -194,15 +214,15 @@ public class MultiplayerPacketManager : SingletonMonoBehavior<MultiplayerPacketM
 						break;
 					case (byte)BrotherPacketType.ATTACHMENT:
 						{
-							// Needs two ints at offsets 8 and 12, so at least 16 bytes.
-							if (bytes.Length < 16) {
+							// Needs two ints at offsets 12 and 16, so at least 20 bytes.
+							if (bytes.Length < 20) {
 								break;
 							}
 
-							int gunIndex = BitConverter.ToInt32(bytes, 8);
-							int attachmentSlot = BitConverter.ToInt32(bytes, 12);
+							int gunIndex = BitConverter.ToInt32(bytes, 12);
+							int attachmentSlot = BitConverter.ToInt32(bytes, 16);
 
-							var guns = remotePlayer[hashId].aiPlayer.GunManager.Guns;
+							var guns = remotePlayer[hashId].aiPlayer.WeaponManager.Guns;
 							// A missing gun list or an out-of-range index is ignored.
 							if (!IsValidIndex(guns, gunIndex)) {
 								break;
@@ -255,6 +275,9 @@ public class MultiplayerPacketManager : SingletonMonoBehavior<MultiplayerPacketM
 
 	public void ExitVehicle(Actor actor) {
 		SetVehicle(null, actor);
+		if (actor.multiplayerHashId == 0) {
+			return;
+		}
 
 		RemotePlayerInfo remote = remotePlayer[actor.multiplayerHashId];
 		// Re-enables the remote's AI follow and targeting after the vehicle is left.
@@ -289,13 +312,13 @@ public class MultiplayerPacketManager : SingletonMonoBehavior<MultiplayerPacketM
 	}
 
 	private void ProcessPlayerKnockbackStunPacket(byte[] bytes, int hashId) {
-		// Five floats from offset 8: knockback, stun, then target x, y and z. That is 8 + 5 × 4 =
-		// 28 bytes.
-		if (bytes.Length < 28) {
+		// Five floats after the header: knockback, stun, then target x, y and z. That is 12 + 5 × 4
+		// = 32 bytes.
+		if (bytes.Length < 32) {
 			return;
 		}
 
-		offset = 8;
+		offset = 12;
 
 		float knockbackVelocity = BitConverter.ToSingle(bytes, offset);
 		offset += 4;

@@ -10,9 +10,12 @@ public class TestScript : MonoBehaviour {
     Multiplayer multiplayer;
 
 	void Awake() {
+		multiplayer = Multiplayer.Instance;
+		multiplayer.PacketEvent += OnReceivedPacket;
 	}
 
 	void OnDestroy() {
+		multiplayer.PacketEvent -= OnReceivedPacket;
 	}
 
 	void Update() {
@@ -35,8 +38,11 @@ public class TestScript : MonoBehaviour {
 
 	protected void OnReceivedPacket(byte[] bytes) {
 		// Text after the 12-byte header is split on ';'. Each packet shows the part at msgIdx and
-		// wraps to 0 after the last part.
+		// wraps to 0 after the last part, or at once when msgIdx is past this packet's parts.
 		msg = System.Text.Encoding.ASCII.GetString(bytes, 12, bytes.Length - 12).Split(';');
+		if (msgIdx >= msg.Length) {
+			msgIdx = 0;
+		}
 		recMsg = msg[msgIdx];
 		if (msgIdx < msg.Length - 1) {
 			msgIdx++;
