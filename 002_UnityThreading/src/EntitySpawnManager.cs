@@ -39,10 +39,10 @@ public class EntitySpawnManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Reports a spawning error.
+	/// Reports a spawning error and stops the caller: the engine logs the exception.
 	/// </summary>
 	protected void error(string message)
 	{
-		Debug.LogError(message);
+		throw new System.InvalidOperationException(message);
 	}
 }

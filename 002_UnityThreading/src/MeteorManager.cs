@@ -4,8 +4,8 @@
  * to the duration plus a fresh delay, so the gap between shower starts covers both, and it can aim
  * at a player picked by hash id. While a shower is on, UpdateShower rolls a per-meteor timer and
  * works out a spawn point around this object. It also picks a target point around the target actor
- * or the spawn point, lifts it to terrain height, and sets a spawn position 100 units back along
- * the line to it.
+ * or the spawn point, lifts it to terrain height, and spawns the meteor through spawnManager 100
+ * units back along the line to it, facing the target. The shower ends after its duration.
  */
 using UnityEngine;
 
@@ -55,6 +55,11 @@ public class MeteorManager : MonoBehaviour
 	public float meteorScaleMax;
 	
 	/// <summary>
+	/// Spawns the meteors
+	/// </summary>
+	public EntitySpawnManager spawnManager;
+	
+	/// <summary>
 	/// Current shower timer
 	/// </summary>
 	private float timer;
@@ -68,6 +73,11 @@ public class MeteorManager : MonoBehaviour
 	/// Is shower on?
 	/// </summary>
 	private bool showerOn;
+	
+	/// <summary>
+	/// Time left in the current shower
+	/// </summary>
+	private float showerTimer;
 	
 	/// <summary>
 	/// Fire behavior
@@ -89,6 +99,7 @@ public class MeteorManager : MonoBehaviour
 	{
 		// The first shower waits a full random delay.
 		timer = Random.Range(frequencyMin, frequencyMax);
+		multiplayer = Multiplayer.Instance;
 	}
 	
 	/// <summary>
@@ -119,6 +130,7 @@ public class MeteorManager : MonoBehaviour
 		// shower can start. A meteorTimer of 0 makes the first UpdateShower roll a meteor at once.
 		meteorTimer = 0.0f;
 		showerOn = true;
+		showerTimer = duration;
 		
 		// target is cleared first. Only a non-negative hash id looks up a player; otherwise the
 		// shower aims at random points.
@@ -135,6 +147,14 @@ public class MeteorManager : MonoBehaviour
 	/// </summary>
 	private void UpdateShower()
 	{
+		// the shower ends after its duration
+		showerTimer -= Time.deltaTime;
+		if ( showerTimer < 0.0f )
+		{
+			showerOn = false;
+			return;
+		}
+		
 		// update timer
 		meteorTimer -= Time.deltaTime;
 		
@@ -187,6 +207,9 @@ public class MeteorManager : MonoBehaviour
 			
 			// spawn offfset
 			spawnLoc = targetLoc + (dir * -100.0f);
+			
+			// spawn the meteor, facing the target
+			spawnManager.CreateEntityAtLocationDirection(spawnLoc, Quaternion.LookRotation(spawnRot).eulerAngles);
 		}
 	}
 }

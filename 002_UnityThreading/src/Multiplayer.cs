@@ -194,14 +194,6 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 
 	private Dictionary<NetworkMessageType, System.Delegate> networkEvents = new Dictionary<NetworkMessageType, System.Delegate>();
 
-	public void RegisterNetworkEvent(NetworkMessageType type, SpawnMessageHandler handler) {
-		networkEvents[type] = System.Delegate.Combine(GetNetworkEvent(type), handler);
-	}
-
-	public void RegisterNetworkEvent(NetworkMessageType type, IndexMessageHandler handler) {
-		networkEvents[type] = System.Delegate.Combine(GetNetworkEvent(type), handler);
-	}
-
 	public void UnregisterNetworkEvent(NetworkMessageType type, SpawnMessageHandler handler) {
 		networkEvents[type] = System.Delegate.Remove(GetNetworkEvent(type), handler);
 	}

@@ -46,6 +46,8 @@ public class TextureAnimation : MonoBehaviour
 		{
 			material.mainTextureOffset = new Vector2(0, 1.0f-frameOffset);   // Assuming frames start at the top of the map and frame 0 is 0,1 instead of 0,0
 		}
+		frame = 0;
+		timer = 0;
 	}
 
 	void Update()
@@ -75,11 +77,14 @@ public class TextureAnimation : MonoBehaviour
 					// The timer resets together with frame. Otherwise targetFrame keeps growing
 					// and the strip would run past its end again on the next Update.
 					timer = 0;
+					// targetFrame is still past the end, so the loop stops here.
+					break;
 				}
 				else
 				{
 					// Hide for one waiting for pickup
 					this.enabled = false;
+					return;
 				}
 			}
 		}

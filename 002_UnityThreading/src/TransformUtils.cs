@@ -33,17 +33,18 @@ public static class TransformUtils
 	}
 
 	/// <summary>
-	/// Collects each object's T into components and groups their indices by shared material:
-	/// groups of two or more, keyed by the material's hash; null when there are none.
+	/// Groups the indices of the objects' T by shared material: groups of two or more, keyed by
+	/// the material's hash, with components set to every object's T; null, and components left
+	/// alone, when there are none.
 	/// </summary>
 	public static Dictionary<int, List<int>> FindComponentsRelatedBySharedMaterials<T>(List<GameObject> objects, ref T[] components, int passes, bool ignoreTransforms) where T : Renderer
 	{
-		components = new T[objects.Count];
+		T[] found = new T[objects.Count];
 		Dictionary<int, List<int>> byMaterial = new Dictionary<int, List<int>>();
 		for (int i = 0; i < objects.Count; i++)
 		{
-			components[i] = objects[i].GetComponent<T>();
-			int key = components[i].material.GetHashCode();
+			found[i] = objects[i].GetComponent<T>();
+			int key = found[i].material.GetHashCode();
 			List<int> group;
 			if (!byMaterial.TryGetValue(key, out group))
 				byMaterial[key] = group = new List<int>();
@@ -53,6 +54,9 @@ public static class TransformUtils
 		foreach (KeyValuePair<int, List<int>> pair in byMaterial)
 			if (pair.Value.Count > 1)
 				shared[pair.Key] = pair.Value;
-		return shared.Count > 0 ? shared : null;
+		if (shared.Count == 0)
+			return null;
+		components = found;
+		return shared;
 	}
 }

@@ -100,6 +100,11 @@ namespace UnityEngine
 		public int width { get; set; }
 		public Rendering.TextureDimension dimension { get; set; } = Rendering.TextureDimension.Tex2D;
 		public bool isPowerOfTwo { get; set; }
+
+		/// <summary>
+		/// Not Unity's: the cube faces rendered into it so far, one bit a face.
+		/// </summary>
+		public int renderedFaces { get; internal set; }
 	}
 
 	public class Mesh : Object

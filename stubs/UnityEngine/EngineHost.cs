@@ -431,9 +431,13 @@ namespace UnityEngine
 			return go;
 		}
 
+		/// <summary>
+		/// The serialized fields of the game's classes and of the engine's serializable values
+		/// (curves); the engine's own object classes keep theirs out of reach, as in the engine.
+		/// </summary>
 		static void CopyFields(object source, object target, Type type, Dictionary<Object, Object> map)
 		{
-			for (Type t = type; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+			for (Type t = type; t != null && (t.Assembly != typeof(Object).Assembly || !typeof(Object).IsAssignableFrom(t)); t = t.BaseType)
 				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if ((!field.IsPublic && !field.IsDefined(typeof(SerializeField), false)) || field.IsNotSerialized || field.IsInitOnly)

@@ -105,7 +105,15 @@ namespace UnityEngine
 	[Serializable]
 	public class AnimationCurve
 	{
-		readonly List<Keyframe> keys = new List<Keyframe>();
+		[SerializeField]
+		List<Keyframe> keys = new List<Keyframe>();
+
+		/// <summary>
+		/// For copies: Instantiate carries the keys over.
+		/// </summary>
+		AnimationCurve()
+		{
+		}
 
 		public AnimationCurve(params Keyframe[] keys)
 		{

@@ -157,15 +157,19 @@ namespace UnityEngine
 			return transform.position + transform.rotation * local;
 		}
 
+		/// <summary>
+		/// The ray from the near plane through the viewport point.
+		/// </summary>
 		public Ray ViewportPointToRay(Vector3 position)
 		{
 			Vector3 near = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
 			Vector3 far = ViewportToWorldPoint(new Vector3(position.x, position.y, farClipPlane));
-			return new Ray(orthographic ? near : transform.position, far - near);
+			return new Ray(near, far - near);
 		}
 
 		public bool RenderToCubemap(RenderTexture cubemap, int faceMask)
 		{
+			cubemap.renderedFaces |= faceMask;
 			return true;
 		}
 	}
