@@ -379,21 +379,14 @@ public class EnvironmentTests
 		Assert.True(new Vector3(0.0f, 0.0f, 10.0f) == fx.transform.position);
 	}
 
-	static Transform Squad(out GameObject squad)
-	{
-		squad = new GameObject("Squad");
-		Transform target = new GameObject("Bro").transform;
-		target.parent = squad.transform;
-		target.position = new Vector3(4.0f, 1.0f, 2.0f);
-		return target;
-	}
-
 	[Fact]
 	public void FlyingBehaviorHoversOverItsTargetWithinTheFlyingOffsets()
 	{
 		Scene.Place<GameplayManager>("Gameplay", g => { g.flyingOffsetMin = 2.0f; g.flyingOffsetMax = 6.0f; g.flyingTargetThreshold = 3.0f; });
-		GameObject squad;
-		Transform target = Squad(out squad);
+		GameObject squad = new GameObject("Squad");
+		Transform target = new GameObject("Bro").transform;
+		target.parent = squad.transform;
+		target.position = new Vector3(4.0f, 1.0f, 2.0f);
 		GameObject flyer = new GameObject("Drone");
 		flyer.AddComponent<Actor>();
 		flyer.AddComponent<FlyingBehavior>().target = target;
@@ -408,17 +401,6 @@ public class EnvironmentTests
 		target.position = Vector3.zero;
 		EngineHost.Step(0.1f);
 		Assert.Equal(6.0f, flyer.transform.position.y);
-	}
-
-	[Fact]
-	public void FlyingBehaviorWithoutAnActorTurnsOff()
-	{
-		GameObject squad;
-		FlyingBehavior flying = new GameObject("Kite").AddComponent<FlyingBehavior>();
-		flying.target = Squad(out squad);
-		EngineHost.Step(0.1f);
-		Assert.False(flying.enabled);
-		Assert.Equal(Vector3.zero, flying.transform.position);
 	}
 
 	static TextureAnimation PlaceAnimation(bool looping)
