@@ -59,6 +59,7 @@ static class Program
 		DebugMenuScene.Build();
 		PickupScene.Build();
 		VehicleScene.Build();
+		EnvironmentScene.Build();
 
 		for (int frame = 1; frame <= 60; frame++)
 		{
