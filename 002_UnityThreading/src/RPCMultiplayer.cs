@@ -1,20 +1,8 @@
 /// <summary>
 /// Sends a player's input to the multiplayer server.
 /// </summary>
-public class RPCMultiplayer
+public class RPCMultiplayer : SingletonClass<RPCMultiplayer>
 {
-	private static RPCMultiplayer instance;
-
-	public static RPCMultiplayer Instance
-	{
-		get
-		{
-			if (instance == null)
-				instance = new RPCMultiplayer();
-			return instance;
-		}
-	}
-
 	/// <summary>
 	/// True when the state may be applied: always, outside a multiplayer game.
 	/// </summary>
