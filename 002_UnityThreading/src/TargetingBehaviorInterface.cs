@@ -70,7 +70,11 @@ public class TargetingBehaviorInterface:StateBehavior
 	//------------------------------------------------------------------------------
 	public void SetTarget(Entity newTarget)
 	{
+		if (newTarget == currentTarget)
+			return;
 		currentTarget = newTarget;
+		if (TargetChangedEvent != null)
+			TargetChangedEvent(GetTargetObject());
 	}
 	
 	//------------------------------------------------------------------------------

@@ -22,11 +22,6 @@ public class VehicleTests
 		protected override void Initialize() { }
 	}
 
-	class HeldTarget : TargetingBehaviorInterface
-	{
-		public void Hold(Entity entity) { currentTarget = entity; }
-	}
-
 	/// <summary>
 	/// An upright cylinder of radius 0.5 on the layer, testing the mask if any.
 	/// </summary>
@@ -427,8 +422,8 @@ public class VehicleTests
 
 	static FollowTargetMovementController Chaser(Vector3 position, Entity target, bool withAgent = true)
 	{
-		HeldTarget targeting = new GameObject("Targeting").AddComponent<HeldTarget>();
-		targeting.Hold(target);
+		TargetingBehaviorInterface targeting = new GameObject("Targeting").AddComponent<TargetingBehaviorInterface>();
+		targeting.SetTarget(target);
 		return Scene.Place<FollowTargetMovementController>("Chaser", c =>
 		{
 			c.transform.position = position;
@@ -455,7 +450,8 @@ public class VehicleTests
 	public void ChaserHeadsForItsTargetAndFollowsItAndWithNoTargetItsPathClears()
 	{
 		Entity prey = Prey(new Vector3(4.0f, 0.0f, 3.0f));
-		NavMeshAgent chasing = Chaser(Vector3.zero, prey).GetComponent<NavMeshAgent>();
+		FollowTargetMovementController chaser = Chaser(Vector3.zero, prey);
+		NavMeshAgent chasing = chaser.GetComponent<NavMeshAgent>();
 		NavMeshAgent idle = Chaser(new Vector3(1.0f, 0.0f, 1.0f), null).GetComponent<NavMeshAgent>();
 		EngineHost.Step(Frame);
 		Assert.True(new Vector3(4.0f, 0.0f, 3.0f) == chasing.destination);
@@ -464,6 +460,12 @@ public class VehicleTests
 		prey.transform.parent.position = new Vector3(6.0f, 0.0f, 1.0f);
 		EngineHost.Step(Frame);
 		Assert.True(new Vector3(6.0f, 0.0f, 1.0f) == chasing.destination);
+		chaser.targetingInterface.SetTarget(Prey(new Vector3(-2.0f, 0.0f, 7.0f)));
+		EngineHost.Step(Frame);
+		Assert.True(new Vector3(-2.0f, 0.0f, 7.0f) == chasing.destination);
+		chaser.targetingInterface.SetTarget(null);
+		EngineHost.Step(Frame);
+		Assert.True(Vector3.zero == chasing.destination);
 	}
 
 	[Fact]
