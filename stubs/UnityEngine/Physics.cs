@@ -51,7 +51,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The nearest collider the ray enters within maxDistance.
+		/// The nearest collider the ray enters within maxDistance; one the origin lies in is hit at 0.
 		/// </summary>
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
@@ -65,9 +65,10 @@ namespace UnityEngine
 				float r = collider.radius;
 				if (miss > r * r)
 					continue;
-				float distance = along - Mathf.Sqrt(r * r - miss);
-				if (distance < 0f)
-					distance = 0f;
+				float reach = Mathf.Sqrt(r * r - miss);
+				if (along + reach < 0f)
+					continue;
+				float distance = Mathf.Max(along - reach, 0f);
 				if (distance > maxDistance || (found && distance >= hitInfo.distance))
 					continue;
 				found = true;

@@ -82,10 +82,11 @@ public class AttackTests
 	}
 
 	[Fact]
-	public void ALaserHitDamagesTheEntityPlaysTheImpactAndDrawsTheBeamToIt()
+	public void ALaserHitDamagesTheEntityAheadNotBehindPlaysTheImpactAndDrawsTheBeamToIt()
 	{
 		GameObject hero = Hero();
 		InteractiveProp prop = Target(new Vector3(0.0f, 0.0f, 10.0f), EnemyLayer);
+		InteractiveProp behind = Target(new Vector3(0.0f, 0.0f, -8.0f), EnemyLayer);
 		prop.gameObject.AddComponent<Recolorer>().color = Color.red;
 		MultiAudioObject zap = Sound("Zap");
 		GameObject impact = new GameObject("Impact");
@@ -99,6 +100,7 @@ public class AttackTests
 
 		Assert.Equal(9.5f - 0.15f, follower.transform.position.z, 3);
 		Assert.IsType<DirectDamageSource>(Received(prop));
+		Assert.Null(Received(behind));
 		Assert.Equal(1, Stats(hero).shotsMade);
 		Assert.Equal(1, Stats(hero).shotsHit);
 		AdjustEffectOrientation effect = prop.GetComponentInChildren<AdjustEffectOrientation>();
