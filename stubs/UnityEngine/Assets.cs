@@ -124,8 +124,13 @@ namespace UnityEngine
 			return made.FindAll(m => m).Count;
 		}
 
+		public Vector3[] vertices { get; set; } = new Vector3[0];
+		public int[] triangles { get; set; } = new int[0];
+
 		public void Clear()
 		{
+			vertices = new Vector3[0];
+			triangles = new int[0];
 		}
 	}
 

@@ -274,7 +274,7 @@ public class EnvironmentTests
 	{
 		GameObject child = new GameObject(name);
 		child.transform.parent = parent.transform;
-		child.AddComponent<MeshFilter>();
+		child.AddComponent<MeshFilter>().mesh = new Mesh { vertices = new[] { Vector3.zero, Vector3.right, Vector3.zero }, triangles = new[] { 0, 1, 2 } };
 		child.AddComponent<MeshRenderer>().material = material;
 		return child;
 	}
@@ -288,6 +288,8 @@ public class EnvironmentTests
 		GameObject rock1 = MeshChild(environment, "Rock1", rock);
 		GameObject rock2 = MeshChild(environment, "Rock2", rock);
 		GameObject dune = MeshChild(environment, "Dune", new Material("sand"));
+		environment.transform.position = new Vector3(0.0f, 0.0f, 5.0f);
+		rock2.transform.localPosition = new Vector3(2.0f, 0.0f, 0.0f);
 		environment.AddComponent<CurvedWorldTransform>();
 		environment.AddComponent<TideAnimator>();
 		EnvironmentProperties properties = environment.AddComponent<EnvironmentProperties>();
@@ -297,6 +299,10 @@ public class EnvironmentTests
 		GameObject combined = Assert.Single(properties.combinedMeshObjects);
 		Assert.Same(rock, combined.GetComponent<MeshRenderer>().material);
 		Assert.Same(environment.transform, combined.transform.parent.parent);
+		Mesh mesh = combined.GetComponent<MeshFilter>().mesh;
+		Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, mesh.triangles);
+		Assert.Equal(new[] { 0.0f, 1.0f, 0.0f, 2.0f, 3.0f, 2.0f }, System.Array.ConvertAll(mesh.vertices, v => combined.transform.TransformPoint(v).x));
+		Assert.Equal(5.0f, combined.transform.TransformPoint(mesh.vertices[5]).z);
 		Assert.Null(rock1.GetComponent<MeshFilter>());
 		Assert.Null(rock2.GetComponent<MeshFilter>());
 		Assert.NotNull(dune.GetComponent<MeshFilter>());
