@@ -7,15 +7,6 @@ using UnityEngine;
 static class VehicleScene
 {
 	/// <summary>
-	/// Stands in for the gameplay camera the level holds.
-	/// </summary>
-	class SceneCamera : GameplayCamera
-	{
-		public override Camera CameraComponent { get { return GetComponent<Camera>(); } }
-		protected override void Initialize() { }
-	}
-
-	/// <summary>
 	/// Stands in for a player's input: walks along +x for the given distance.
 	/// </summary>
 	class Walk : MonoBehaviour
@@ -96,7 +87,7 @@ static class VehicleScene
 	{
 		new GameObject("GameplayManager").AddComponent<GameplayManager>();
 		GameplayCameraController view = new GameObject("GameplayCamera").AddComponent<GameplayCameraController>();
-		view.gameObject.AddComponent<SceneCamera>();
+		view.gameObject.AddComponent<Camera>();
 
 		GameObject go = new GameObject("Turret");
 		go.SetActive(false);

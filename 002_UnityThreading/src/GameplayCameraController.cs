@@ -1,13 +1,22 @@
 using UnityEngine;
 
 /// <summary>
-/// Points the gameplay camera: at the player, or through a turret.
+/// The gameplay camera: points at the player, or through a turret.
 /// </summary>
-public class GameplayCameraController : MonoBehaviour
+public class GameplayCameraController : GameplayCamera
 {
 	public bool IsTurretView;
 	public float TurretPanScaleFactor = 1.0f;
 	public Transform cameraTarget;
+
+	public override Camera CameraComponent
+	{
+		get { return GetComponent<Camera>(); }
+	}
+
+	protected override void Initialize()
+	{
+	}
 
 	public void ConfigureTurretView(Transform target)
 	{

@@ -453,32 +453,14 @@ public class EnvironmentTests
 		Assert.Equal(0.5f, Offset(animation));
 	}
 
-	class ShakyCamera : GameplayCamera
-	{
-		public float intensity, duration;
-		public bool eased;
-
-		public override Camera CameraComponent
-		{
-			get { return GetComponent<Camera>(); }
-		}
-
-		protected override void Initialize()
-		{
-			intensity = shakeIntensity;
-			duration = shakeDuration;
-			eased = shakeEasyInAndOut;
-		}
-	}
-
 	[Fact]
 	public void GameplayCameraRegistersItselfShakesAndLooksAtItsTarget()
 	{
-		ShakyCamera camera = Scene.Place<ShakyCamera>("GameplayCamera");
+		GameplayCameraController camera = Scene.Place<GameplayCameraController>("GameplayCamera");
 		Assert.Same(camera, GameplayCamera.Instance);
 
 		camera.ShakeCamera(2.0f, 0.5f, true);
-		Assert.Equal(new object[] { 2.0f, 0.5f, true }, new object[] { camera.intensity, camera.duration, camera.eased });
+		Assert.Equal(new object[] { 2.0f, 0.5f, true }, Array.ConvertAll(new[] { "shakeIntensity", "shakeDuration", "shakeEasyInAndOut" }, f => Scene.Field(camera, f)));
 		GameObject hero = new GameObject("Hero");
 		camera.LookAtTarget = hero;
 		Assert.Same(hero, Scene.Field(camera, "targetObject"));

@@ -16,12 +16,6 @@ public class VehicleTests
 		EngineHost.Reset();
 	}
 
-	class SceneCamera : GameplayCamera
-	{
-		public override Camera CameraComponent { get { return GetComponent<Camera>(); } }
-		protected override void Initialize() { }
-	}
-
 	/// <summary>
 	/// An upright cylinder of radius 0.5 on the layer, testing the mask if any.
 	/// </summary>
@@ -87,7 +81,7 @@ public class VehicleTests
 	static TurretController Turret(Action<TurretController> setFields = null)
 	{
 		Scene.Place<GameplayManager>("GameplayManager");
-		Scene.Place<SceneCamera>("Camera", c => c.gameObject.AddComponent<GameplayCameraController>());
+		Scene.Place<GameplayCameraController>("Camera", c => c.gameObject.AddComponent<Camera>());
 		GameObject go = new GameObject("Turret");
 		go.SetActive(false);
 		go.AddComponent<Animation>();
