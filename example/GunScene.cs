@@ -102,7 +102,6 @@ static class GunScene
 		}
 		hero.SetActive(true);
 
-		guns.ApplyEditorConfig();
 		InventoryItem main = new InventoryItem(null, 0, "10001", 1);
 		InventoryItem multi = new InventoryItem(null, 1, "10002", 1);
 		multi.type = ItemType.MULTI_GUN;

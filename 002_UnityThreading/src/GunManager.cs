@@ -68,6 +68,8 @@ public class GunManager : AttackBehaviorInterface
         // Each gun slot needs its own attachment node to parent the loaded gun under.
         if (gunAttachmentNode.Length < gun.Length)
             Debug.LogError(string.Format("Expected {0} Gun Attachment Nodes, only {1} specified", gun.Length, gunAttachmentNode.Length));
+
+        ApplyEditorConfig();
     }
 
     
@@ -179,7 +181,7 @@ public class GunManager : AttackBehaviorInterface
     #region Configuration
     /// <summary>
     /// Always unequips first, even when the arguments are null. It writes into existing
-    /// gunBundleDetails entries, so those must already be set, e.g. by ApplyEditorConfig.
+    /// gunBundleDetails entries, set from the editor's on waking.
     /// </summary>
     public void Configure(InventoryManager inventory, List<InventoryItem> gunItems)
     {

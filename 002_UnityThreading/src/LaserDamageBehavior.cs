@@ -99,6 +99,7 @@ public class LaserDamageBehavior : AttackBehaviorInterface
             Debug.Log("shooting with no owner on " + gameObject.name);
             return;
         }
+        FindOwner();
 
         // Each call restarts attackTimer from attackRate.
         attackTimer = attackRate;
@@ -161,7 +162,7 @@ public class LaserDamageBehavior : AttackBehaviorInterface
                 {
                     if (combatEntity is Entity)
                     {
-                        DirectDamageSource damageSource = new DirectDamageSource();
+                        DirectDamageSource damageSource = new DirectDamageSource(GetComponent<DamagePayload>());
                         damageSource.DamageModifiers = modAggregator.GetDamageModifiers();
 
                         if (gunStatsComponent != null)

@@ -66,19 +66,33 @@ public class AttackTests
 
 	// ---- LaserDamageBehavior ----
 
-	static LaserDamageBehavior Laser(GameObject hero, GameObject impact)
+	/// <summary>
+	/// A laser of the hero's, hitting for 12.
+	/// </summary>
+	static LaserDamageBehavior Laser(GameObject hero, GameObject impact, bool attackOnEnable = false)
 	{
 		LaserDamageBehavior laser = Scene.Place<LaserDamageBehavior>("Laser", l =>
 		{
 			l.gameObject.AddComponent<LineRenderer>();
+			l.gameObject.AddComponent<DamagePayload>().damage = 12.0f;
 			l.impactEffect = impact;
 			l.collisionLayer = 1 << EnemyLayer;
 			l.gunStatsComponent = hero.GetComponent<PlayerSendMultiplayerStats>();
+			l.owner = hero;
+			l.attackOnEnable = attackOnEnable;
 		});
-		laser.owner = hero;
-		laser.FindOwner();
 		EngineHost.Step(Frame);
 		return laser;
+	}
+
+	[Fact]
+	public void ALaserAttackingOnEnableDamagesTheEntityAheadByItsPayload()
+	{
+		InteractiveProp prop = Target(new Vector3(0.0f, 0.0f, 10.0f), EnemyLayer);
+		LaserDamageBehavior laser = Laser(Hero(), null, true);
+		Assert.Equal(88.0f, prop.health);
+		laser.StartAttacking();
+		Assert.Equal(76.0f, prop.health);
 	}
 
 	[Fact]
@@ -403,9 +417,11 @@ public class AttackTests
 	{
 		GameObject prefab = new GameObject("Puppet");
 		Actor actor = prefab.AddComponent<Actor>();
+		actor.Gear = new InventoryManager(null);
 		actor.TargetingBehavior = prefab.AddComponent<ClosestTargetingBehavior>();
 		actor.WeaponManager = prefab.AddComponent<GunManager>();
 		actor.WeaponManager.loadOnAwake = false;
+		actor.WeaponManager.editorGunBundleDetails = new[] { new Gun.LoadingConfiguration { gunBundleDetails = new Loader.BundleDetails() }, new Gun.LoadingConfiguration() };
 		EntitySpawnManager spawner = Scene.Place<EntitySpawnManager>("PuppetSpawner", s => s.entityPrefab = prefab);
 		PuppetControlBehavior totem = Scene.Place<PuppetControlBehavior>("Totem", t =>
 		{
@@ -431,6 +447,9 @@ public class AttackTests
 		aim.SetTarget(enemy);
 		MultiAudioObject summon = Sound("Summon");
 		PuppetControlBehavior totem = Totem(hero, aim, summon);
+		ItemData blaster = new GameObject("Blaster").AddComponent<ItemData>();
+		blaster.itemId = "10001";
+		hero.GetComponent<Actor>().Gear.equippedItems.Add(new InventoryItem(null, 0, "10001", 1));
 
 		totem.StartAttacking();
 		Actor puppet = Puppet(totem);
@@ -440,6 +459,7 @@ public class AttackTests
 		Assert.Same(enemy.gameObject, puppet.TargetingBehavior.GetTargetObject());
 		Assert.True(puppet.TargetingBehavior.HoldTarget);
 		Assert.True(puppet.isPuppet);
+		Assert.Equal("Blaster", puppet.WeaponManager.editorGunBundleDetails[0].gunBundleDetails.prefabAssetName);
 		Assert.Equal(1, Playing(hero.transform, summon));
 
 		totem.StopAttacking();

@@ -65,7 +65,7 @@ public class GunManagerTests
 
 	/// <summary>
 	/// A hero holding a GunManager as the scene gives it: two gun nodes, one hand, and a state
-	/// controller with the hide and show weapon states; the editor's config applied.
+	/// controller with the hide and show weapon states; the editor's gun slots set.
 	/// </summary>
 	static GunManager Hero(bool loadOnAwake)
 	{
@@ -91,7 +91,6 @@ public class GunManagerTests
 			new Gun.LoadingConfiguration { gunBundleDetails = new Loader.BundleDetails() }
 		};
 		hero.SetActive(true);
-		manager.ApplyEditorConfig();
 		return manager;
 	}
 

@@ -271,7 +271,6 @@ public class VehicleTests
 		vehicle.weapons = new AttackBehaviorInterface[] { guns };
 		guns.loadOnAwake = false;
 		guns.editorGunBundleDetails = new[] { new Gun.LoadingConfiguration(), new Gun.LoadingConfiguration() };
-		guns.ApplyEditorConfig();
 		vehicle.movementDamage = go.AddComponent<DamagePayload>();
 		vehicle.movementDamage.damage = 20.0f;
 		vehicle.entryCollider = Body("Door", go.transform, Vector3.zero, 0, 1 << Layers.PlayerOne);
