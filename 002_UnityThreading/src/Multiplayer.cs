@@ -279,12 +279,12 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 		localPlayerProfile = playerProfile;
 		findingMatchTimer = 0f;
 		state = MultiplayerState.FINDING_MATCH;
-		GameCenterMatch.FindMatch("0", this, minPlayers);
+		GameCenterMatch.FindMatch(GameCenterMatch.LocalPlayerId, this, minPlayers);
 	}
 
 	public void SetPlayerProfile(byte[] playerProfile, bool voiceChatOnStartup) {
 		localPlayerProfile = playerProfile;
-		CreatePlayerInfo("0", 1);
+		CreatePlayerInfo(GameCenterMatch.LocalPlayerId, 1);
 		RoutePackets();
 	}
 
@@ -325,9 +325,9 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 	}
 
 	public void FinishedLoading() {
-        // The local player is id "0", the same id SetPlayerProfile and MatchmakerFoundMatch pass
-        // to CreatePlayerInfo.
-        string playerId = ("0");
+        // The local player's id from the match service, the same id SetPlayerProfile and
+        // MatchmakerFoundMatch pass to CreatePlayerInfo.
+        string playerId = GameCenterMatch.LocalPlayerId;
 		for (int i = 0; i < playerInfo.Length; i++) {
 			if (playerInfo[i].playerId == playerId) {
 				playerInfo[i].loaded = true;
@@ -341,16 +341,17 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 	}
 
 	public void SendPacket(uint channel, uint type, float time, byte[] data, bool reliable) {
-		// The 12-byte header: type at 0, channel at 1, hashId at 4..7 (left 0 here) and time at
-		// 8..11. The data follows from 12.
+		// The 12-byte header: type at 0, channel at 1, the local player's hashId at 4..7 and time
+		// at 8..11. The data follows from 12.
 		byte[] packet = new byte[12 + (data != null ? data.Length : 0)];
 		packet[0] = (byte)type;
 		packet[1] = (byte)channel;
+		System.BitConverter.GetBytes(playerInfo[0].hashId).CopyTo(packet, 4);
 		System.BitConverter.GetBytes(time).CopyTo(packet, 8);
 		if (data != null) {
 			data.CopyTo(packet, 12);
 		}
-		GameCenterMatch.Send("0", packet);
+		GameCenterMatch.Send(GameCenterMatch.LocalPlayerId, packet);
 	}
 
 	public void SendPacket(uint channel, uint type, byte[] data, bool reliable) {
@@ -378,10 +379,20 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 				break;
 			}
 		}
+		// Each player's hashId is the rank of its id among the match's ids: every device knows the
+		// same ids, so all agree on the numbers.
+		for (int i = 0; i < playerInfo.Length; i++) {
+			playerInfo[i].hashId = 0;
+			for (int j = 0; j < playerInfo.Length; j++) {
+				if (playerInfo[j].playerId != null && string.CompareOrdinal(playerInfo[j].playerId, playerInfo[i].playerId) < 0) {
+					playerInfo[i].hashId++;
+				}
+			}
+		}
 	}
 
 	private void HandleDisconnects(bool sendDisconnectPacket) {
-		GameCenterMatch.Disconnect("0");
+		GameCenterMatch.Disconnect(GameCenterMatch.LocalPlayerId);
 	}
 
 	private void DetermineHost() {
@@ -406,17 +417,18 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 
 	// admin packets
 	private void ProcessAdminPacket(byte[] packet) {
-		// The header's hashId (bytes 4..7) is the sender's slot. Unknown slots are dropped.
+		// The header's hashId (bytes 4..7) names the sender. Packets from unknown players are dropped.
 		int hashId = System.BitConverter.ToInt32(packet, 4);
-		if (hashId < 0 || hashId >= playerInfo.Length) {
+		int slot = System.Array.FindIndex(playerInfo, info => info.playerId != null && info.hashId == hashId);
+		if (slot < 0) {
 			return;
 		}
 		switch ((PacketType)packet[0]) {
 			case PacketType.LOAD_COMPLETE:
-				playerInfo[hashId].loaded = true;
+				playerInfo[slot].loaded = true;
 				break;
 			case PacketType.HEART_BEAT:
-				playerInfo[hashId].lastReceivedHeartBeat = (float)RealTime.time;
+				playerInfo[slot].lastReceivedHeartBeat = (float)RealTime.time;
 				break;
 		}
 	}
@@ -437,7 +449,7 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 		}
 
 		// Player info must exist before packets are routed and the host is chosen.
-		CreatePlayerInfo("0", count);
+		CreatePlayerInfo(GameCenterMatch.LocalPlayerId, count);
 
 		RoutePackets();
 		DetermineHost();

@@ -14,6 +14,12 @@ public static class GameCenterMatch
 		public int minPlayers;
 	}
 
+	/// <summary>
+	/// The id of this device's signed-in player, as the service gives it; the host sets another to
+	/// stand for another device.
+	/// </summary>
+	public static string LocalPlayerId = "local";
+
 	static readonly List<Participant> seeking = new List<Participant>();
 	static readonly List<Participant> match = new List<Participant>();
 

@@ -15,6 +15,7 @@ public class MultiplayerTests
 	public MultiplayerTests()
 	{
 		EngineHost.Reset();
+		GameCenterMatch.LocalPlayerId = "local";
 	}
 
 	/// <summary>
@@ -93,26 +94,40 @@ public class MultiplayerTests
 		Assert.Equal("IDLE", State(multiplayer));
 	}
 
-	[Fact]
-	public void InGameplayAPlayerWhoseLastHeartBeatIsOlderThanTheLimitStopsTheGame()
+	/// <summary>
+	/// One device of a two-player match, its player's id given by the match service, loaded; what it
+	/// sends reaches the other player's stand-in.
+	/// </summary>
+	static Peer Device(string local, string other, out Multiplayer multiplayer)
 	{
-		Peer peer;
-		Multiplayer multiplayer = Match(out peer);
+		EngineHost.Reset();
+		GameCenterMatch.LocalPlayerId = local;
+		Peer peer = new GameObject("Peer").AddComponent<Peer>();
+		GameCenterMatch.FindMatch(other, peer, 1);
+		multiplayer = Multiplayer.Instance;
+		multiplayer.FindMultiplayerMatch(null, 0u, false);
 		multiplayer.Loading();
 		multiplayer.FinishedLoading();
-		EngineHost.Step(Frame);
-		Assert.False(Multiplayer.IsMultiplayerGame());
-		Send(LoadCompletePacket, AdminChannel, new byte[0]);
-		EngineHost.Step(Frame);
+		return peer;
+	}
+
+	[Fact]
+	public void EachDevicesLoadCompleteAndHeartBeatsReachItsPlayerOnTheOtherAndTheGameStopsWhenTheBeatsCease()
+	{
+		Multiplayer multiplayer;
+		byte[] secondLoaded = Device("G:2", "G:1", out multiplayer).received.Last();
+		Peer second = Device("G:1", "G:2", out multiplayer);
+		GameCenterMatch.Callback(multiplayer, "ReceivePacket", secondLoaded);
+		EngineHost.Run(2.0f, Frame);
 		Assert.True(Multiplayer.IsMultiplayerGame());
 
-		for (int i = 0; i < 20; i++)
+		Device("G:2", "G:1", out multiplayer);
+		foreach (byte[] packet in second.received)
 		{
-			Send(HeartBeatPacket, AdminChannel, new byte[0]);
+			GameCenterMatch.Callback(multiplayer, "ReceivePacket", packet);
 			EngineHost.Step(Frame);
 		}
-		Assert.True(Running(multiplayer));
-		Assert.Contains(peer.received, p => p[0] == HeartBeatPacket);
+		Assert.True(Multiplayer.IsMultiplayerGame() && Running(multiplayer));
 		EngineHost.Run(1.1f, Frame);
 		Assert.True(Running(multiplayer));
 		EngineHost.Run(0.3f, Frame);
