@@ -4,17 +4,6 @@ using UnityEngine;
 
 static class PickupScene
 {
-	/// <summary>
-	/// Stands in for the player's input: walks the player along +x.
-	/// </summary>
-	class Walk : MonoBehaviour
-	{
-		void Update()
-		{
-			transform.position += new Vector3(2.0f * Time.deltaTime, 0.0f, 0.0f);
-		}
-	}
-
 	static CylinderColliderBehavior Body(string name, Vector3 position)
 	{
 		GameObject go = new GameObject(name);
@@ -30,7 +19,7 @@ static class PickupScene
 		CylinderColliderBehavior player = Body("Player", new Vector3(-3.0f, 0.0f, 20.0f));
 		player.gameObject.tag = "Player";
 		player.gameObject.AddComponent<Player>();
-		player.gameObject.AddComponent<Walk>();
+		player.gameObject.AddComponent<Walk>().distance = 3.0f;
 		player.gameObject.SetActive(true);
 
 		GameObject healthPack = new GameObject("HealthPack");

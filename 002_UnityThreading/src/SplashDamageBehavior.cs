@@ -181,7 +181,7 @@ public class SplashDamageBehavior : AttackBehaviorInterface
              
                 if (otherEntity != null)
                 {
-					// fallOff is evaluated at the raw distance, not a fraction. For hitAmount 100
+					// fallOff is evaluated at the raw distance, not a fraction. For a payload of 100
 					// with the curve at 0.5 for distance 3, the target takes 50.
 					float adjustedDamage = damage.damage * fallOff.Evaluate( currentRadius );
 

@@ -42,9 +42,6 @@ public class StateMachine : MonoBehaviour
 	private float stateStartTime = Time.time;
 
 	/// <summary>
-	/// The variable in slot index, or the default of type when the slot was never set.
-	/// </summary>
-	/// <summary>
 	/// The name of the state the machine is in; empty until it enters one.
 	/// </summary>
 	public string CurrentAIStateMachineStateName = "";
@@ -80,6 +77,9 @@ public class StateMachine : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// The variable in slot index, or the default of type when the slot was never set.
+	/// </summary>
 	public object GetStateVariable(int index, Type type)
 	{
 		object value;

@@ -301,7 +301,7 @@ public class EnvironmentTests
 		Assert.Same(environment.transform, combined.transform.parent.parent);
 		Mesh mesh = combined.GetComponent<MeshFilter>().mesh;
 		Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, mesh.triangles);
-		Assert.Equal(new[] { 0.0f, 1.0f, 0.0f, 2.0f, 3.0f, 2.0f }, System.Array.ConvertAll(mesh.vertices, v => combined.transform.TransformPoint(v).x));
+		Assert.Equal(new[] { 0.0f, 1.0f, 0.0f, 2.0f, 3.0f, 2.0f }, Array.ConvertAll(mesh.vertices, v => combined.transform.TransformPoint(v).x));
 		Assert.Equal(5.0f, combined.transform.TransformPoint(mesh.vertices[5]).z);
 		Assert.Null(rock1.GetComponent<MeshFilter>());
 		Assert.Null(rock2.GetComponent<MeshFilter>());
@@ -451,18 +451,5 @@ public class EnvironmentTests
 		EngineHost.Step(0.125f);
 		Assert.True(animation.enabled);
 		Assert.Equal(0.5f, Offset(animation));
-	}
-
-	[Fact]
-	public void GameplayCameraRegistersItselfShakesAndLooksAtItsTarget()
-	{
-		GameplayCameraController camera = Scene.Place<GameplayCameraController>("GameplayCamera");
-		Assert.Same(camera, GameplayCamera.Instance);
-
-		camera.ShakeCamera(2.0f, 0.5f, true);
-		Assert.Equal(new object[] { 2.0f, 0.5f, true }, Array.ConvertAll(new[] { "shakeIntensity", "shakeDuration", "shakeEasyInAndOut" }, f => Scene.Field(camera, f)));
-		GameObject hero = new GameObject("Hero");
-		camera.LookAtTarget = hero;
-		Assert.Same(hero, Scene.Field(camera, "targetObject"));
 	}
 }

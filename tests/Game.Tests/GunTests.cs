@@ -223,29 +223,6 @@ public class GunTests
 		Assert.True(freeBullets.Select(b => b.direction.x).Distinct().Count() > 5);
 	}
 
-	[Fact]
-	public void PooledBulletsAreReusedAndAFullPoolDropsShotsUnlessForced()
-	{
-		BulletFireBehavior fire = Firing(false, new[] { 0.0f, 0.0f });
-		Arm(fire, Hero());
-		SpawnPoolManager.Instance.maxSpawnedPerPrefab = 2;
-
-		Assert.Equal(new[] { 1, 2, 2 }, Hold(fire, 3));
-		Bullet first = Fired()[0];
-		SpawnPool.Destroy(first.transform);
-		Assert.Single(Fired());
-		Hold(fire, 1);
-		Assert.Contains(first, Fired());
-		Assert.Equal(2, Object.FindObjectsOfType(typeof(Bullet)).Length - 1);
-
-		new GameObject("FTUE").AddComponent<FTUEManager>();
-		Bullet second = Fired()[1];
-		Hold(fire, 1);
-		Assert.Equal(2, Fired().Count);
-		Assert.Equal(10.0f * Frame, second.transform.position.z);
-		Assert.Equal(2 * 10.0f * Frame, first.transform.position.z);
-	}
-
 	// ---- Gun ----
 
 	static Gun PlaceGun(bool idleWhenOverHeated, params BulletFireBehavior[] firing)

@@ -97,6 +97,7 @@ public class LoggingTests
 		Assert.Contains("Log: +++ Running BitSet +++", logged);
 		Assert.Contains("Log: Test: Flip Range PASSED", logged);
 		Assert.Contains("Log: --- BitSet Complete: 6/6 Tests Passed", logged);
+		Assert.Contains("Log: --- Inventory Item Testing Complete: 2/2 Tests Passed", logged);
 		Assert.DoesNotContain(logged, line => line.StartsWith("Error"));
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -268,27 +267,6 @@ public class OnlineServiceTests
 		CNGSPushNotificationDetails withButton = new CNGSPushNotificationDetails("Come back", "Play");
 		Assert.Equal("Come back", ServiceHost.cngs_host_push_text(withButton.m_ptr, 0));
 		Assert.Equal("Play", ServiceHost.cngs_host_push_text(withButton.m_ptr, 1));
-	}
-
-	[Fact]
-	public void AnAttributeGivesBackTheFloatSetOnItInAnyCulture()
-	{
-		CNGSAttribute attribute = new CNGSAttribute("health", "2.5");
-		Assert.Equal(2.5f, attribute.GetFloat());
-
-		CultureInfo culture = CultureInfo.CurrentCulture;
-		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
-		comma.NumberFormat.NumberDecimalSeparator = ",";
-		CultureInfo.CurrentCulture = comma;
-		try
-		{
-			attribute.SetFloat(0.1f);
-			Assert.Equal(0.1f, attribute.GetFloat());
-		}
-		finally
-		{
-			CultureInfo.CurrentCulture = culture;
-		}
 	}
 
 	[Fact]

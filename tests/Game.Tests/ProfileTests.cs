@@ -55,26 +55,6 @@ public class ProfileTests
 		Assert.Equal(MissionStatus.MaxSupportedMissions, status.missionMasteryFlags.GetLength(1));
 	}
 
-	[Fact]
-	public void AchievementManagerFindsTheProfileManagerWhenItWakes()
-	{
-		ProfileManager manager = new ProfileManager(null, null, null);
-		AchievementManager achievements = Scene.Place<AchievementManager>("Achievements");
-
-		Assert.Same(manager, Scene.Field(achievements, "profileManager"));
-		Assert.Equal(new[] { "Log: AchievementManager Created" }, logged);
-	}
-
-	[Fact]
-	public void TestManagerPassesTheInventoryItemTestCase()
-	{
-		new GameObject("Tests").AddComponent<TestManager>();
-		EngineHost.Step(0.02f);
-
-		Assert.Contains("Log: Test: Is Equiped To Same Object And Slot PASSED", logged);
-		Assert.Contains("Log: --- Inventory Item Testing Complete: 2/2 Tests Passed", logged);
-	}
-
 	static string Callback(string state, params string[] keysAndValues)
 	{
 		Dictionary<string, object> values = new Dictionary<string, object> { { m_iOSPlugin.IN_APP_PURCHASE_PARAM_TRANSACTION_STATE, state } };

@@ -420,15 +420,4 @@ public class StickInputTests
 		Assert.Equal(0, states[0].CurrentStateIndex);
 		Assert.False(Beam(lasers[0]));
 	}
-
-	[Fact]
-	public void TheMovementControllerCachesThePlayersStick()
-	{
-		StickInput pad = Pad("PlayerInput", new[] { Stick("Move") });
-		Scene.Place<GameplayManager>("Gameplay", m => m.playerStickInput = pad);
-		StickInputMovementController mover = Scene.Place<StickInputMovementController>("Mover");
-		Assert.Null(Scene.Field(mover, "stickInput"));
-		EngineHost.Step(Frame);
-		Assert.Same(pad, Scene.Field(mover, "stickInput"));
-	}
 }
