@@ -29,19 +29,19 @@ public class MultiplayerTests
 		void ReceivePacket(byte[] packet) { received.Add(packet); }
 	}
 
-	static Peer Seek()
+	static Peer Seek(string playerId = "peer")
 	{
 		Peer peer = new GameObject("Peer").AddComponent<Peer>();
-		GameCenterMatch.FindMatch("peer", peer, 1);
+		GameCenterMatch.FindMatch(playerId, peer, 1);
 		return peer;
 	}
 
 	/// <summary>
 	/// The local player looks for a match and finds the peer, who is its slot 1.
 	/// </summary>
-	static Multiplayer Match(out Peer peer)
+	static Multiplayer Match(out Peer peer, string peerId = "peer")
 	{
-		peer = Seek();
+		peer = Seek(peerId);
 		Multiplayer multiplayer = Multiplayer.Instance;
 		multiplayer.FindMultiplayerMatch(null, 0u, false);
 		return multiplayer;
@@ -102,10 +102,8 @@ public class MultiplayerTests
 	{
 		EngineHost.Reset();
 		GameCenterMatch.LocalPlayerId = local;
-		Peer peer = new GameObject("Peer").AddComponent<Peer>();
-		GameCenterMatch.FindMatch(other, peer, 1);
-		multiplayer = Multiplayer.Instance;
-		multiplayer.FindMultiplayerMatch(null, 0u, false);
+		Peer peer;
+		multiplayer = Match(out peer, other);
 		multiplayer.Loading();
 		multiplayer.FinishedLoading();
 		return peer;
