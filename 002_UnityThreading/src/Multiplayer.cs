@@ -341,8 +341,8 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 	}
 
 	public void SendPacket(uint channel, uint type, float time, byte[] data, bool reliable) {
-		// The 12-byte header: type at 0, channel at 1, the local player's hashId at 4..7 and time
-		// at 8..11. The data follows from 12.
+		// The 12-byte header: type at 0, channel at 1, the local player's match-wide hashId at 4..7
+		// (each receiver finds its slot by it) and time at 8..11. The data follows from 12.
 		byte[] packet = new byte[12 + (data != null ? data.Length : 0)];
 		packet[0] = (byte)type;
 		packet[1] = (byte)channel;
@@ -368,6 +368,7 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 		playerInfo = new MultiplayerPlayerInfo[count];
 		for (int i = 0; i < count; i++) {
 			playerInfo[i] = new MultiplayerPlayerInfo();
+			playerInfo[i].hashIndex = i;
 		}
 		playerInfo[0].playerId = localPlayerId;
 	}
@@ -399,13 +400,20 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 	}
 
 	private void RoutePackets() {
-		// Packets wait until the player info exists. Those on channel 0, where the admin packets
-		// are sent, are processed here first; every packet then goes to PacketEvent.
+		// Packets wait until the player info exists. The header's bytes 4..7 carry the sender's
+		// match-wide hashId; they are replaced by its hashIndex, its slot on this device, and packets
+		// from players not in the match are dropped. Those on channel 0, where the admin packets are
+		// sent, are processed here first; every packet then goes to PacketEvent.
 		if (playerInfo == null) {
 			return;
 		}
 		foreach (byte[] packet in receivedPackets.ToArray()) {
 			receivedPackets.Remove(packet);
+			int slot = packet.Length < 12 ? -1 : System.Array.FindIndex(playerInfo, info => info.playerId != null && info.hashId == System.BitConverter.ToInt32(packet, 4));
+			if (slot < 0) {
+				continue;
+			}
+			System.BitConverter.GetBytes(playerInfo[slot].hashIndex).CopyTo(packet, 4);
 			if (packet[1] == (byte)PacketChannel.NONE) {
 				ProcessAdminPacket(packet);
 			}
@@ -417,12 +425,8 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 
 	// admin packets
 	private void ProcessAdminPacket(byte[] packet) {
-		// The header's hashId (bytes 4..7) names the sender. Packets from unknown players are dropped.
-		int hashId = System.BitConverter.ToInt32(packet, 4);
-		int slot = System.Array.FindIndex(playerInfo, info => info.playerId != null && info.hashId == hashId);
-		if (slot < 0) {
-			return;
-		}
+		// Bytes 4..7 hold the sender's slot on this device, as RoutePackets left them.
+		int slot = System.BitConverter.ToInt32(packet, 4);
 		switch ((PacketType)packet[0]) {
 			case PacketType.LOAD_COMPLETE:
 				playerInfo[slot].loaded = true;

@@ -142,7 +142,8 @@ public class MultiplayerPacketManager : SingletonMonoBehavior<MultiplayerPacketM
 	}
 
 	void Awake() {
-		// remotePlayer is indexed by hashId; slot 0 is the local player's and stays unused.
+		// remotePlayer is indexed by the sender's slot on this device (the multiplayerHashId of its
+		// actor); slot 0 is the local player's and stays unused.
 		localPlayer = new LocalPlayerInfo();
 		remotePlayer = new RemotePlayerInfo[Multiplayer.maximumPlayers];
 		for (int i = 0; i < remotePlayer.Length; i++) {
@@ -180,7 +181,8 @@ public class MultiplayerPacketManager : SingletonMonoBehavior<MultiplayerPacketM
 	}
 
 	protected void OnReceivedPacket(byte[] bytes) {
-		// The header is 12 bytes: type at 0, channel at 1, hashId at 4..7 and time at 8..11.
+		// The header is 12 bytes: type at 0, channel at 1, hashId at 4..7 and time at 8..11. Multiplayer
+		// has put the sender's slot on this device in place of its match-wide hashId.
 		if (bytes == null || bytes.Length < 12) {
 			return;
 		}

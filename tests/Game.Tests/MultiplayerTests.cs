@@ -48,7 +48,8 @@ public class MultiplayerTests
 	}
 
 	/// <summary>
-	/// The peer sends a packet: the 12-byte header naming the sender's slot, then the payload.
+	/// The peer sends a packet: the 12-byte header naming the sender's hashId (the peer's is 1),
+	/// then the payload.
 	/// </summary>
 	static void Send(int type, int channel, byte[] payload, int hashId = 1)
 	{
@@ -110,7 +111,7 @@ public class MultiplayerTests
 	}
 
 	[Fact]
-	public void EachDevicesLoadCompleteAndHeartBeatsReachItsPlayerOnTheOtherAndTheGameStopsWhenTheBeatsCease()
+	public void EachDevicesLoadCompleteHeartBeatsAndStunReachItsPlayerOnTheOtherAndTheGameStopsWhenTheBeatsCease()
 	{
 		Multiplayer multiplayer;
 		byte[] secondLoaded = Device("G:2", "G:1", out multiplayer).received.Last();
@@ -118,13 +119,17 @@ public class MultiplayerTests
 		GameCenterMatch.Callback(multiplayer, "ReceivePacket", secondLoaded);
 		EngineHost.Run(2.0f, Frame);
 		Assert.True(Multiplayer.IsMultiplayerGame());
+		multiplayer.SendPacket(PlayerChannel, KnockbackStun, Floats(2.5f, 0.75f, 3.0f, 0.0f, 2.0f), true);
 
 		Device("G:2", "G:1", out multiplayer);
+		MultiplayerPacketManager manager;
+		AIPlayer remote = Remote(out manager);
 		foreach (byte[] packet in second.received)
 		{
 			GameCenterMatch.Callback(multiplayer, "ReceivePacket", packet);
 			EngineHost.Step(Frame);
 		}
+		Assert.True(remote.stunned && remote.stunTimer == 0.75f && remote.knockBackSpeed == 2.5f);
 		Assert.True(Multiplayer.IsMultiplayerGame() && Running(multiplayer));
 		EngineHost.Run(1.1f, Frame);
 		Assert.True(Running(multiplayer));
