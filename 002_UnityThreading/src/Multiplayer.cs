@@ -368,7 +368,6 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 		playerInfo = new MultiplayerPlayerInfo[count];
 		for (int i = 0; i < count; i++) {
 			playerInfo[i] = new MultiplayerPlayerInfo();
-			playerInfo[i].hashIndex = i;
 		}
 		playerInfo[0].playerId = localPlayerId;
 	}
@@ -401,19 +400,23 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 
 	private void RoutePackets() {
 		// Packets wait until the player info exists. The header's bytes 4..7 carry the sender's
-		// match-wide hashId; they are replaced by its hashIndex, its slot on this device, and packets
-		// from players not in the match are dropped. Those on channel 0, where the admin packets are
-		// sent, are processed here first; every packet then goes to PacketEvent.
+		// match-wide hashId; they are replaced by its slot on this device (its index in playerInfo),
+		// and packets from players not in the match are dropped. Those on channel 0, where the admin
+		// packets are sent, are processed here first; every packet then goes to PacketEvent.
 		if (playerInfo == null) {
 			return;
 		}
 		foreach (byte[] packet in receivedPackets.ToArray()) {
 			receivedPackets.Remove(packet);
-			int slot = packet.Length < 12 ? -1 : System.Array.FindIndex(playerInfo, info => info.playerId != null && info.hashId == System.BitConverter.ToInt32(packet, 4));
+			if (packet.Length < 12) {
+				continue;
+			}
+			int hashId = System.BitConverter.ToInt32(packet, 4);
+			int slot = System.Array.FindIndex(playerInfo, info => info.playerId != null && info.hashId == hashId);
 			if (slot < 0) {
 				continue;
 			}
-			System.BitConverter.GetBytes(playerInfo[slot].hashIndex).CopyTo(packet, 4);
+			System.BitConverter.GetBytes(slot).CopyTo(packet, 4);
 			if (packet[1] == (byte)PacketChannel.NONE) {
 				ProcessAdminPacket(packet);
 			}
