@@ -201,6 +201,11 @@ public partial class AirDropManager : EntitySpawnManager
 				error("SpawnPoints.Length (" + SpawnPoints.Length + ") < numberOfEntitiesToSpawn (" + numberOfEntitiesToSpawn + ".");
 			}
 
+			// Once every spawn point lies within 0.5 units of a point already used in this
+			// cluster, the cluster ends with the drops placed so far.
+			if (System.Array.TrueForAll(SpawnPoints, point => System.Array.FindIndex(mySpawnPoints, 0, i, used => Vector3.Distance(used, point.position) < 0.5f) >= 0))
+				break;
+
 			Vector3 spawnLoc;
 
 			bool bFoundSpawnPoint = false;

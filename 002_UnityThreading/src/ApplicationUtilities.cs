@@ -37,15 +37,15 @@ public class ApplicationUtilities : MonoBehaviour
         {
             if (value != ConnectionAlertIsShown)
             {
-                if (value == true)
+                if (value == false)
                 {
                     if (APIHelper.IsEditor())
-                        ConnectionAlertIsShown = true;
+                        ConnectionAlertIsShown = false;
                     else
                         Debug.LogError("Disabling connection failsafe alerts is not allowed.");
                 }
                 else
-                    ConnectionAlertIsShown = false;
+                    ConnectionAlertIsShown = true;
             }
         }
     }
@@ -145,9 +145,9 @@ public class ApplicationUtilities : MonoBehaviour
 
                         windowStyleChanged = true;
                     }
-
-                    bs.CloseFileStream();
                 }
+
+                bs.CloseFileStream();
             }
         }
     }

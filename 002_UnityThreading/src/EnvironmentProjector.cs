@@ -215,7 +215,7 @@ public partial class EnvironmentProjector : MonoBehaviour
 		
 		// A LayerMask cast to int is its bit field; a mask of 0 skips the shadow map and leaves
 		// m_fullShadows false.
-		if ((int)shadowCasterLayer > 0)
+		if ((int)shadowCasterLayer != 0)
 		{		
 			m_Shadowmap = UpdateRenderTexture(m_Shadowmap, textureHQSize);
 			m_fullShadows = true;

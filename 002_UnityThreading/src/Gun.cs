@@ -114,9 +114,9 @@ public class Gun : AttackBehaviorInterface
         // This runs before attackInterfaces is built, so here the setter only stores the value.
         ShieldRingLayer = ShieldRingLayerType.None;
 
-        if (multiGunList == null)
+        if (multiGunList == null || multiGunList.Length == 0)
         {
-            // With no list, the gun's own object is its only firing object.
+            // With no list, or an empty one, the gun's own object is its only firing object.
             multiGunList = new GameObject[1] { this.gameObject };
         }
         
@@ -249,6 +249,9 @@ public class Gun : AttackBehaviorInterface
     {
         foreach(BulletFireBehavior bulletFire in attackInterfaces)
         {
+            // A firing object already destroyed, or one without the behavior, has nothing to detach.
+            if (bulletFire == null)
+                continue;
             Debug.Log("detaching Gun");
             GameObject firingObject = bulletFire.gameObject;
             firingObject.transform.parent = null;

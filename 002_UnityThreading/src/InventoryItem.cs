@@ -79,19 +79,22 @@ public class InventoryItem : InventoryItemKey
 	public InventoryItemKey remote;
 
 	/// <summary>
-	/// An item of an inventory, equipped into its slot.
+	/// An item of an inventory, equipped onto the inventory's owner into its slot; an item of no
+	/// inventory is equipped onto no object.
 	/// </summary>
 	public InventoryItem(Inventory inventory, int slot, string itemId, int quantity)
 	{
 		this.itemId = itemId;
 		this.quantity = quantity;
+		if (inventory != null)
+			equippedToUniqueId = inventory.owner.GetInstanceID();
 		equippedIndex = slot;
 		remote = new InventoryItemKey();
 		remote.name = itemId;
 	}
 
 	/// <summary>
-	/// True when both items are equipped onto the same item and into the same slot.
+	/// True when both items are equipped onto the same item or object and into the same slot.
 	/// </summary>
 	public bool IsEquippedToSameObjectAndSlot(InventoryItem other)
 	{

@@ -41,9 +41,8 @@ public class TestInventoryItem : TestCase
 
         var item1a = new InventoryItem(inventory1, 0, "Item 1A", 1);
         var item2a = new InventoryItem(inventory2, 0, "Item 2A", 1);
-        // Expected true even though the two inventories belong to different GameObjects, since
-        // both items use slot 0.
-        this.AssertIsTrue(item1a.IsEquippedToSameObjectAndSlot(item2a));
+        // The two inventories belong to different GameObjects, so slot 0 of each is no match.
+        this.AssertIsFalse(item1a.IsEquippedToSameObjectAndSlot(item2a));
 
         var item1c = new InventoryItem(inventory1, 1, "Item 1C", 1);
         // The same inventory with slots 0 and 1 must compare false.

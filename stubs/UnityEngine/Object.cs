@@ -24,6 +24,17 @@ namespace UnityEngine
 
 		public HideFlags hideFlags { get; set; }
 
+		static int lastInstanceID;
+		readonly int instanceID = ++lastInstanceID;
+
+		/// <summary>
+		/// A number that no other object made in this run has.
+		/// </summary>
+		public int GetInstanceID()
+		{
+			return instanceID;
+		}
+
 		public override string ToString()
 		{
 			return name + " (" + GetType().FullName + ")";

@@ -75,7 +75,9 @@ public class DebugHudTests
 		Assert.False(Assert.Single(alert.buttons).transform.parent.gameObject.activeSelf);
 
 		ApplicationUtilities.ShowConnectionErrors = true;
-		Assert.False(ApplicationUtilities.ConnectionAlertIsShown);
+		Assert.True(ApplicationUtilities.ConnectionAlertIsShown);
+		ApplicationUtilities.ShowConnectionErrors = false;
+		Assert.True(ApplicationUtilities.ConnectionAlertIsShown);
 	}
 
 	// ---- DebugMenu ----

@@ -88,11 +88,11 @@ public class EnvironmentTests
 	}
 
 	[Fact]
-	public void AirDropClusterKeepsItsPointsApartAndDropsTheFirstItemWithinTheRoll()
+	public void AirDropClusterKeepsItsPointsApartEndsWhenNoneIsLeftAndDropsTheFirstItemWithinTheRoll()
 	{
 		AirDrop glider = Parachute("Glider", null);
 		AirDrop parachute = Parachute("Parachute", null);
-		PlaceAirDrops(2, 0.0f, new[] { Item(glider, 0.0f, true), Item(parachute, 100.0f, true) },
+		PlaceAirDrops(3, 0.0f, new[] { Item(glider, 0.0f, true), Item(parachute, 100.0f, true) },
 			Vector3.zero, new Vector3(5.0f, 0.0f, 0.0f), new Vector3(5.2f, 0.0f, 0.0f));
 
 		EngineHost.Step(0.1f);
@@ -238,7 +238,8 @@ public class EnvironmentTests
 	{
 		GameObject rig = new GameObject("ProjectorRig");
 		GameObject casters = new GameObject("Casters");
-		EnvironmentProjector projector = PlaceProjector(rig, casters, 1 << 8);
+		// Shadows cast from every layer, the last one included.
+		EnvironmentProjector projector = PlaceProjector(rig, casters, ~0);
 
 		EngineHost.Step(0.1f);
 		Assert.True(new Vector3(0.0f, -5.0f, 25.0f) == rig.transform.position);

@@ -295,7 +295,11 @@ public class GunTests
 	public void GunShowsHidesDisarmsAndLayersItsFiringObjects()
 	{
 		BulletFireBehavior fire = Firing(false, new[] { 0.0f, 0.0f }, f => f.bulletManager = Scene.Place<EntitySpawnManager>("Bullets"));
+		// A scene's gun with no multi-gun list has it empty.
+		fire.gameObject.SetActive(false);
 		Gun gun = fire.gameObject.AddComponent<Gun>();
+		gun.multiGunList = new GameObject[0];
+		fire.gameObject.SetActive(true);
 		GameObject barrel = fire.muzzleController.muzzles[0].muzzleNode.gameObject;
 
 		gun.SetGunVisibility(false);
