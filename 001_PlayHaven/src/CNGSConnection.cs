@@ -80,7 +80,8 @@ public class CNGSConnection : CNGSServerObject
 		CNGSErrorCode errorCode = CNGSGetObjectPtrForDelegate(NullPtr, DelegateObjects.SERVER_CONNECTION_STATUS, ref objPtr);
 		if ((errorCode == CNGSErrorCode.CNGS_NO_ERROR) && (objPtr != NullPtr))
 		{
-			serverConnectionDelegates.Add(objPtr);
+			if (!serverConnectionDelegates.Contains(objPtr))
+				serverConnectionDelegates.Add(objPtr);
 			if (connectionDelegates.ContainsKey(objPtr))
 				connectionDelegates.Remove(objPtr);
 			connectionDelegates.Add(objPtr, handler);
@@ -97,17 +98,17 @@ public class CNGSConnection : CNGSServerObject
 	/// Returns true if instance delegate removal is successful.
 	public static bool RemoveConnectionDelegate()
 	{
+		pendingUnregisterConnectionDelegate.Clear();
 		foreach(IntPtr delegateObjectPtr in serverConnectionDelegates)
 		{
-			CNGSConnection_UnregisterDelegate(delegateObjectPtr, "connect");
-			pendingUnregisterConnectionDelegate.Add(delegateObjectPtr);
+			if (CNGSConnection_UnregisterDelegate(delegateObjectPtr, "connect") == DelegateErrorCode.NO_ERROR)
+				pendingUnregisterConnectionDelegate.Add(delegateObjectPtr);
 		}
 		
 		if(serverConnectionDelegates.Count != pendingUnregisterConnectionDelegate.Count)
 			return false;
 		serverConnectionDelegates.Clear();
 		connectionDelegates.Clear();
-		pendingUnregisterConnectionDelegate.Clear();
 		return true;
 	}
 
