@@ -24,9 +24,15 @@ public class BundleAssetInfo
         // Writes Resources/<language>/bundle_asset_info.bytes under the data path and overwrites
         // any existing file.
         StreamWriter stream = new StreamWriter(Application.dataPath + "/Resources/" + language + "/bundle_asset_info.bytes");
-        DataContractSerializer sr = new DataContractSerializer(typeof(BundleAssetInfo));
-        sr.WriteObject(stream.BaseStream, this);
-        stream.Close();
+        try
+        {
+            DataContractSerializer sr = new DataContractSerializer(typeof(BundleAssetInfo));
+            sr.WriteObject(stream.BaseStream, this);
+        }
+        finally
+        {
+            stream.Close();
+        }
     }
 
     public void DeserializeBundleAssetInfo()
@@ -34,10 +40,16 @@ public class BundleAssetInfo
         // Always reads the posix file, whatever the language. The result goes into the static
         // instance, not into this object.
         StreamReader readStream = new StreamReader(Application.dataPath + "/Resources/posix/bundle_asset_info.bytes");
-        DataContractSerializer sr = new DataContractSerializer(typeof(BundleAssetInfo));
-        // XmlResolver is null, so no external entities or DTDs are resolved while reading.
-        XmlReader reader = XmlReader.Create(readStream, new XmlReaderSettings { XmlResolver = null });
-        instance = (BundleAssetInfo)sr.ReadObject(reader);
-        readStream.Close();
+        try
+        {
+            DataContractSerializer sr = new DataContractSerializer(typeof(BundleAssetInfo));
+            // XmlResolver is null, so no external entities or DTDs are resolved while reading.
+            XmlReader reader = XmlReader.Create(readStream, new XmlReaderSettings { XmlResolver = null });
+            instance = (BundleAssetInfo)sr.ReadObject(reader);
+        }
+        finally
+        {
+            readStream.Close();
+        }
     }
 }

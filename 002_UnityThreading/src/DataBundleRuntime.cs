@@ -46,7 +46,9 @@ public class DataBundleRuntime
     {
         set
         {
-            cachedFieldData.Clear();
+            tableCacheDirty = value;
+            if (value)
+                cachedFieldData.Clear();
         }
     }
 

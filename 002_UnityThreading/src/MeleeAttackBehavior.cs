@@ -139,7 +139,7 @@ public class MeleeAttackBehavior : AttackBehaviorInterface
         }
 
 		// If attack has satisified a dependency, transition states.
-		if ( owner.gameObject.layer == Layers.PlayerOne && GetBool((int)MeleeAttackStateVariables.AttackSucceeded) ) {
+		if ( owner != null && owner.gameObject.layer == Layers.PlayerOne && GetBool((int)MeleeAttackStateVariables.AttackSucceeded) ) {
 			gunStatsComponent.DamageStat.IncrementAttackSucceeded();
 
             WhoaController controller = owner.transform.root.GetComponentInChildren<WhoaController>();

@@ -115,6 +115,18 @@ public class OffscreenObjectIndicator : MonoBehaviour {
     }
 
     void OnDestroy() {
+        // The arrows and icons sit under the shared root, so they go with their indicator.
+        if (arrowInstance != null) {
+            foreach (GameObject arrow in arrowInstance) {
+                Destroy(arrow);
+            }
+        }
+
+        if (iconInstance != null) {
+            foreach (GameObject icon in iconInstance) {
+                Destroy(icon);
+            }
+        }
     }
 
     void OnDisable() {

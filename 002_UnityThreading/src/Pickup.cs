@@ -315,12 +315,11 @@ public class Pickup : Entity
 	/// </summary>
 	protected void OnCollectionOrExpiration()
 	{
-		// colliderBehaviour must have been found in Start, because its mask is written here
-		// without a null check.
 		if (collectedHandler != null)
 		    collectedHandler(this.gameObject);
 
 		// disable further collisions
-		colliderBehaviour.collisionLayerObject = 0;
+		if (colliderBehaviour != null)
+			colliderBehaviour.collisionLayerObject = 0;
 	}
 }

@@ -75,6 +75,14 @@ public class CollisionTests
 		EngineHost.Run(1.0f, 0.1f);
 		Assert.False(pickup);
 		Assert.Equal(1, expired);
+
+		// One without a collider goes too when destroyed.
+		Pickup bare = Scene.Place<Pickup>("Bare");
+		bare.CollectedEvent += owner => expired++;
+		bare.DestroyEntity();
+		EngineHost.Run(1.0f, 0.1f);
+		Assert.False(bare);
+		Assert.Equal(2, expired);
 	}
 
 	[Fact]

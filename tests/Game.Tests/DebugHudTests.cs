@@ -245,5 +245,7 @@ public class DebugHudTests
 		EngineHost.Step(0.1f);
 		Assert.False(crateIndicator);
 		Assert.True(crate);
+		EngineHost.Step(0.1f);
+		Assert.Equal(4, GameObject.Find(OffscreenObjectIndicator.OffscreenIndicatorRootName).transform.childCount);
 	}
 }
