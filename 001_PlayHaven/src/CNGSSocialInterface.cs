@@ -22,8 +22,8 @@ public class CNGSSocialInterface
 	}
 
 	[DllImport(m_ExternalFileName)]
-	private static extern void NGSSocialInterface_setAppID(IntPtr ptr, string key, string secrete);
-	public void SetAppID(string key, string secrete)
+	private static extern void NGSSocialInterface_setAppID(IntPtr ptr, string key, string secret);
+	public void SetAppID(string key, string secret)
 	{
 	}
 
