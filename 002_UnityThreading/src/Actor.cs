@@ -325,8 +325,6 @@ public class Actor:Entity
 	{
 	}
 
-	// ---- Members the game's other classes use ----
-
 	/// <summary>
 	/// What kind of unit this actor is.
 	/// </summary>

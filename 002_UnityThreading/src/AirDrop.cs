@@ -57,9 +57,9 @@ public class AirDrop : Entity
 		/// These indices share one state variable table with StateMachineStateVaribles, so their
 		/// values must not collide with that enum's entries.
 		/// </summary>
-		DistanceToDropZone = 5, // float
-		ReachedDropZone = 6, // bool
-		VariableCount = 7 // keep as last item in enum
+		DistanceToDropZone = Entity.StateVariables.VariableCount, // float
+		ReachedDropZone, // bool
+		VariableCount // keep as last item in enum
 	}
 	
 	/// <summary>

@@ -73,8 +73,8 @@ public class InteractiveProp : Prop
 		/// Shares one state variable table with the base class's variables; DamageReceived holds
 		/// the last DamagePayload.
 		/// </summary>
-		DamageReceived = 5,
-		VariableCount = 6 // keep as last item in enum
+		DamageReceived = Entity.StateVariables.VariableCount,
+		VariableCount // keep as last item in enum
 	}
 	
 	/// <summary>

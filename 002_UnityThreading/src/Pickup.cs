@@ -20,8 +20,8 @@ public class Pickup : Entity
 	/// </summary>
 	protected enum PickupStateVariables
 	{
-		Collected = 5, // bool - "was the item collected?"
-		VariableCount = 6 // keep as last item in enum
+		Collected = Entity.StateVariables.VariableCount, // bool - "was the item collected?"
+		VariableCount // keep as last item in enum
 	}
 	
 	/// <summary>
