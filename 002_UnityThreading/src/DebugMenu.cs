@@ -167,12 +167,12 @@ public partial class DebugMenu : SingletonMonoBehavior<DebugMenu>
                     
                     menu.executeAfterLoadComplete = false;
                     
-                    string prevorGUI = null;
+                    string previousGUI = null;
                     string returnGUI = "Main-Menu_RedesignJT";
 
                     DataCollectionManager.partialClear = false;
 
-                    PopupsQueueManager.DisplayPopup(new GenericPopupItemData("Are you sure you want to erase?",GenericPopupTemplate.PopUpType.NormalYN,new GenericPopupCallback.CallbackItem(GenericPopupCallbacks.ResetProfileCallback,-1)),prevorGUI,returnGUI);
+                    PopupsQueueManager.DisplayPopup(new GenericPopupItemData("Are you sure you want to erase?",GenericPopupTemplate.PopUpType.NormalYN,new GenericPopupCallback.CallbackItem(GenericPopupCallbacks.ResetProfileCallback,-1)),previousGUI,returnGUI);
 
                     SpawnPoolManager.Instance.WipeAll();
 
@@ -192,19 +192,19 @@ public partial class DebugMenu : SingletonMonoBehavior<DebugMenu>
         // show wave time remaining
         if (displayWaveTime)
         {
-            WaveManager wk = WaveManager.Instance;
+            WaveManager waveManager = WaveManager.Instance;
 
             // Falls back to a scene search on every GUI call while the instance is null.
-            if (wk == null)
-                wk = GameObject.FindObjectOfType(typeof(WaveManager)) as WaveManager;
+            if (waveManager == null)
+                waveManager = GameObject.FindObjectOfType(typeof(WaveManager)) as WaveManager;
 
-            if (wk != null)
+            if (waveManager != null)
             {
                 // 3725 s gives 1 h, 2 min, 5 s. f0 on an int adds no zero padding, so it shows
                 // 1:2:5.
-                int waveHours = (int)wk.WaveTimeRemaining() / 3600;
-                int waveMins = ((int)wk.WaveTimeRemaining() - waveHours * 3600) / 60;
-                int waveSecs = ((int)wk.WaveTimeRemaining() - waveHours * 3600 - waveMins * 60);
+                int waveHours = (int)waveManager.WaveTimeRemaining() / 3600;
+                int waveMins = ((int)waveManager.WaveTimeRemaining() - waveHours * 3600) / 60;
+                int waveSecs = ((int)waveManager.WaveTimeRemaining() - waveHours * 3600 - waveMins * 60);
 
                 GUILayout.BeginArea(new Rect(waveTimeRect.x, waveTimeRect.y, waveTimeRect.width, waveTimeRect.height), GUI.skin.box);
                 GUILayout.BeginHorizontal();

@@ -21,14 +21,14 @@ public class GameObjectPool
 
 	public void Release(GameObject obj)
 	{
-		TypedWeakReference<GameObject> n = new TypedWeakReference<GameObject>(obj);
+		TypedWeakReference<GameObject> weakReference = new TypedWeakReference<GameObject>(obj);
 		
 		Stack<TypedWeakReference<GameObject>> list;
 		// A null obj throws here, because its name is read through the new reference.
-		if(! releasedObjects.TryGetValue(n.ptr.name, out list))
+		if(! releasedObjects.TryGetValue(weakReference.ptr.name, out list))
 		{
 			list = new Stack<TypedWeakReference<GameObject>>();
-			releasedObjects[n.ptr.name] = list;
+			releasedObjects[weakReference.ptr.name] = list;
 		}
 		
 		// The test is >, so a stack grows to maxReleasedCount + 1 entries (201 with the default)
@@ -39,7 +39,7 @@ public class GameObjectPool
 		}
 		else
 		{
-			list.Push(n);
+			list.Push(weakReference);
 		}
 	}
 }

@@ -225,19 +225,19 @@ public class GunManager : AttackBehaviorInterface
     void LoadComplete(GameObject gunObject, object assetInfo)
     {
         Loader.LoadAssetInfo info = (Loader.LoadAssetInfo)assetInfo;
-        Gun irregularity = gunObject.GetComponent<Gun>();
+        Gun loadedGun = gunObject.GetComponent<Gun>();
         // MULTI_GUN items go to slot 1; every other type goes to slot 0.
         int index = ((InventoryItemKey)info.key).type == ItemType.MULTI_GUN ? 1 : 0;
 
-        gun[index] = irregularity;
+        gun[index] = loadedGun;
         gunInventoryItem[index] = (InventoryItem)info.key;
 		gunInventoryItem[index].key = null;
 
-        irregularity.AttachGuns(EquipSettings.WeaponNodes, owner);
-		irregularity.owner = owner;
-        irregularity.TargetingInterface = targetingInterface;
-        irregularity.gunStatsComponent = gunStatsComponent;
-		irregularity.SetHarmless(harmless);
+        loadedGun.AttachGuns(EquipSettings.WeaponNodes, owner);
+		loadedGun.owner = owner;
+        loadedGun.TargetingInterface = targetingInterface;
+        loadedGun.gunStatsComponent = gunStatsComponent;
+		loadedGun.SetHarmless(harmless);
 		
 		LevelSelectionData data;
 		// Attachment levels come from stored data under the active "GUN" or "MULTI_GUN" tag.
@@ -260,7 +260,7 @@ public class GunManager : AttackBehaviorInterface
             if( attachmentState.attachmentTransform == null )
                 continue;
             
-            InventoryDefinition inventoryDef = ShopInventoryCommon.Instance.GetDefinitionationFromCategory(((InventoryItemKey)info.key).name
+            InventoryDefinition inventoryDef = ShopInventoryCommon.Instance.GetDefinitionFromCategory(((InventoryItemKey)info.key).name
 							, attachmentState.attachmentTransform.name
 							, attachmentLevel[index][i] );
 

@@ -202,12 +202,12 @@ public class LaserDamageBehavior : AttackBehaviorInterface
 	                SoundManager.Instance.Play(effectAudioController.audio, spawnedObject);
 	            }
 
-	            AdjustEffectOrientation audioPlay = spawnedObject.GetComponentInChildren<AdjustEffectOrientation>();
+	            AdjustEffectOrientation effectOrientation = spawnedObject.GetComponentInChildren<AdjustEffectOrientation>();
 
-	            if (audioPlay != null)
+	            if (effectOrientation != null)
 	            {
-	                audioPlay.surfaceHit = laserRaycast.point;
-	                audioPlay.impactDirection = -direction;
+	                effectOrientation.surfaceHit = laserRaycast.point;
+	                effectOrientation.impactDirection = -direction;
 
 	                if (otherEntity != null)
 	                    otherEntity.Recolorer.ApplyColorization(spawnedObject);

@@ -25,15 +25,15 @@ public class LevelController : MonoBehaviour {
 
 	public LevelItem[] levelItem;
 
-	int level0 = -1;
+	int appliedLevel = -1;
 	void Awake () {
 		Update();
 	}
 	void Update () {
-		if (level != level0) {
-			// Clamped to 0..2. level0 starts at -1 so that the first Awake always applies, and
+		if (level != appliedLevel) {
+			// Clamped to 0..2. appliedLevel starts at -1 so that the first Awake always applies, and
 			// later changes to level reapply on the next Update.
-			level0 = level = Mathf.Clamp(level, 0, 2);
+			appliedLevel = level = Mathf.Clamp(level, 0, 2);
 			ApplyLevel();
 		}
 	}

@@ -113,9 +113,9 @@ public class MeleeAttackBehavior : AttackBehaviorInterface
         // ShieldRingBehavior, and any other layer always counts.
         if (gameObject.layer == Layers.MeleeRing)
         {
-            LayerMask allButRings = (1 << Layers.BuildingRing) | (1 << Layers.BaseRing) | (1 << Layers.PowerupRing) | (1 << Layers.AreaDamageRing) | (1 << Layers.BarrierRing);
+            LayerMask ringLayers = (1 << Layers.BuildingRing) | (1 << Layers.BaseRing) | (1 << Layers.PowerupRing) | (1 << Layers.AreaDamageRing) | (1 << Layers.BarrierRing);
             
-            if ((allButRings & (1 << info.gameObject.layer)) > 0)
+            if ((ringLayers & (1 << info.gameObject.layer)) > 0)
             {
                 ShieldRingBehavior srb = info.gameObject.GetComponent<ShieldRingBehavior>();
                 if (srb != null)
@@ -123,7 +123,7 @@ public class MeleeAttackBehavior : AttackBehaviorInterface
                     SimulateDamage();
                 }
             }
-            else if ((allButRings & (1 << info.gameObject.layer)) == 0)
+            else if ((ringLayers & (1 << info.gameObject.layer)) == 0)
             {
                 SimulateDamage();
             }

@@ -24,7 +24,7 @@ public class ShopInventoryCommon : SingletonClass<ShopInventoryCommon>
 	/// <summary>
 	/// The definition of the item of the category for the named item at a level.
 	/// </summary>
-	public InventoryDefinition GetDefinitionationFromCategory(string itemName, string category, int level)
+	public InventoryDefinition GetDefinitionFromCategory(string itemName, string category, int level)
 	{
 		InventoryDefinition definition = new InventoryDefinition();
 		definition.bundleName = itemName;

@@ -27,17 +27,17 @@ public class WeakGlobalMonoBehavior<T> : MonoBehaviour
 
 public class Weakable : IWeakable
 {
-	private WeakReference fw;
+	private WeakReference weakSelf;
 	
     public WeakReference weakSelfReference
     {
         get
         {
-            return fw;
+            return weakSelf;
         }
         set
         {
-            fw = value;
+            weakSelf = value;
         }
     }
 	
@@ -45,7 +45,7 @@ public class Weakable : IWeakable
 	public void BreakWeakLinks()
 	{
 		// weakSelfReference must have been set before this call.
-		fw.Target = null;
+		weakSelf.Target = null;
 	}
 }
 
