@@ -130,7 +130,7 @@ public partial class AirDropManager : EntitySpawnManager
 		{
 			// Iterating backwards keeps the remaining indices valid while RemoveAt deletes
 			// entries.
-			RecentAirDrop drop = (RecentAirDrop)recentAirDrops[index];
+			RecentAirDrop drop = recentAirDrops[index];
 			// if state machine timer is greater than max life time, then drop is finished
 			float maxLifeTime = (float)drop.stateMachine.GetStateVariable(
 				(int)AirDrop.StateMachineStateVaribles.MaxLifeTime, typeof(float));
@@ -291,7 +291,7 @@ public partial class AirDropManager : EntitySpawnManager
 							// register handler for when dropped item is destroyed
 							if ( entityToDrop.gameObject.HasComponent<StateMachine>() )
 							{
-								StateMachine dropStateMachine = (StateMachine)entityToDrop.gameObject.GetComponent<StateMachine>();
+								StateMachine dropStateMachine = entityToDrop.gameObject.GetComponent<StateMachine>();
 								dropStateMachine.RegisterEvent(StateMachine.Event.EntityDestroyed, OnDropItemEntityRemoved);
 							}
 						}
@@ -364,7 +364,7 @@ public partial class AirDropManager : EntitySpawnManager
 				// register handler for when dropped item is destroyed
 				if ( entity.gameObject.HasComponent<StateMachine>() )
 				{
-					StateMachine dropStateMachine = (StateMachine)entity.gameObject.GetComponent<StateMachine>();
+					StateMachine dropStateMachine = entity.gameObject.GetComponent<StateMachine>();
 					dropStateMachine.RegisterEvent(StateMachine.Event.EntityDestroyed, OnDropItemEntityRemoved);
 				}
 			}
@@ -418,7 +418,7 @@ public partial class AirDropManager : EntitySpawnManager
 		// Removes this handler from each destroyed item's state machine, so it runs once per item.
 		if ( entityOwner != null )
 		{
-			StateMachine dropItemStateMachine = (StateMachine)entityOwner.GetComponent<StateMachine>();
+			StateMachine dropItemStateMachine = entityOwner.GetComponent<StateMachine>();
 			dropItemStateMachine.UnregisterEvent(StateMachine.Event.EntityDestroyed, OnDropItemEntityRemoved);
 		}
 	}

@@ -30,7 +30,7 @@ public class Collectable : MonoBehaviour
 	private void Awake()
 	{
 		// get reference to profile manager
-		profileManager = (ProfileManager)ProfileManager.Instance;
+		profileManager = ProfileManager.Instance;
 	}
 	
 	public void OnCollect(Actor actor)

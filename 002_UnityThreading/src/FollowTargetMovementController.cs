@@ -45,7 +45,7 @@ public class FollowTargetMovementController : StateBehavior {
 
     void Start() {
         // Picked once per instance, anywhere in [distanceMin, distanceMax].
-        distanceThreshold = (float)UnityEngine.Random.Range(distanceMin, distanceMax);
+        distanceThreshold = UnityEngine.Random.Range(distanceMin, distanceMax);
 
         agent = GetComponent<NavMeshAgent>();
         if (agent == null) {

@@ -95,7 +95,7 @@ public class InteractiveProp : Prop
 	/// </summary>
 	private void Start()
 	{
-		attackBehaviors = (AttackBehaviorInterface[])gameObject.GetComponents<AttackBehaviorInterface>();
+		attackBehaviors = gameObject.GetComponents<AttackBehaviorInterface>();
 
 		rendererManager = new RendererManager();
 		rendererManager.AddRendererObject(gameObject, true, false);
@@ -150,7 +150,7 @@ public class InteractiveProp : Prop
 	public override void OnSimpleCollision(SimpleCollision.CollisionInfo info)
 	{
 		// get contact actor
-		Actor contactActor = (Actor)info.gameObject.GetComponent<Actor>();
+		Actor contactActor = info.gameObject.GetComponent<Actor>();
 		
 		// pause attacks
 		if (attackBehaviors != null)

@@ -43,7 +43,7 @@ public class LaserDamageBehavior : AttackBehaviorInterface
 
         // The persistent impact effect is spawned once here and released in OnDestroy.
         if (impactEffect)
-            impactEffectInstance = (GameObject)SpawnPoolManager.Instance.AttemptSpawn(impactEffect, transform.position, Quaternion.identity);
+            impactEffectInstance = SpawnPoolManager.Instance.AttemptSpawn(impactEffect, transform.position, Quaternion.identity);
     }
 
     void Start()

@@ -164,7 +164,7 @@ public class MeteorManager : MonoBehaviour
 			meteorTimer = Random.Range(meteorFrequencyMin, meteorFrequencyMax);
 				
 			// spawn location
-			Vector3 spawnLoc, spawnRot;
+			Vector3 spawnLoc;
 			
 			spawnLoc = transform.position;
 			// x and z are offset by up to ±spawnAreaSize, while y keeps this object's height.
@@ -173,7 +173,6 @@ public class MeteorManager : MonoBehaviour
 			
 			// target location
 			Vector3 targetLoc;
-			float lodValue;
 			
 			targetLoc = transform.position;
 			
@@ -193,23 +192,19 @@ public class MeteorManager : MonoBehaviour
 				targetLoc.z = spawnLoc.z + Random.Range(-targetAreaSize, targetAreaSize);
 			}
 			
-			// get lod value from terrain height
-			lodValue = Terrain.activeTerrain.SampleHeight(targetLoc);
-			
 			// set position in terms of terrain height
-			targetLoc.y = lodValue;
+			targetLoc.y = Terrain.activeTerrain.SampleHeight(targetLoc);
 			
 			// update spawn position based on distance to target
 			Vector3 dir = (targetLoc - spawnLoc).normalized;
 			// Example: a target 100 units straight below the spawn point gives dir (0, -1, 0), and
 			// spawnLoc becomes the point 100 units above the target.
-			spawnRot = dir;
 			
 			// spawn offfset
 			spawnLoc = targetLoc + (dir * -100.0f);
 			
 			// spawn the meteor, facing the target
-			spawnManager.CreateEntityAtLocationDirection(spawnLoc, Quaternion.LookRotation(spawnRot).eulerAngles);
+			spawnManager.CreateEntityAtLocationDirection(spawnLoc, Quaternion.LookRotation(dir).eulerAngles);
 		}
 	}
 }

@@ -17,11 +17,10 @@ public class MissionStatus
 		/// </summary>
 		public StatusData()
 		{
-			int maxSupportedMissions = MaxSupportedMissions;
 			int count = Enum.GetValues(typeof(PlanetGameMode)).Length;
 			numMissionsUnlocked = new int[count];
 			numMissionsComplete = new int[count];
-			missionMasteryFlags = new BitArray[count, maxSupportedMissions];
+			missionMasteryFlags = new BitArray[count, MaxSupportedMissions];
 			Init();
 		}
 

@@ -164,7 +164,7 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 				}
 			}
 			for (int i = 0; i < playerInfo.Length; i++) {
-				playerInfo[i].lastReceivedHeartBeat = (float)RealTime.time;
+				playerInfo[i].lastReceivedHeartBeat = RealTime.time;
 			}
 			isGameRunning = true;
 			++state;
@@ -180,7 +180,7 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 		// beats with it.
 		if (heartBeatTimer >= heartBeatPeriod) {
 			heartBeatTimer = 0f;
-			playerInfo[0].lastReceivedHeartBeat = (float)RealTime.time;
+			playerInfo[0].lastReceivedHeartBeat = RealTime.time;
 			SendPacket(0, (uint)PacketType.HEART_BEAT, null, false);
 		}
 
@@ -188,7 +188,7 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
             return;
         }
 
-		timeStamp = (float)RealTime.time;
+		timeStamp = RealTime.time;
 		oldestHeartBeat = timeStamp;
 		for (int i = 0; i < playerInfo.Length; i++) {
 			// Disconnected players are left out of the oldest heart beat search.
@@ -355,7 +355,7 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 	}
 
 	public void SendPacket(uint channel, uint type, byte[] data, bool reliable) {
-		SendPacket(channel, type, (float)RealTime.time, data, reliable);
+		SendPacket(channel, type, RealTime.time, data, reliable);
 	}
 
 	public void enableVoiceChat(bool isEnabled) {
@@ -435,7 +435,7 @@ public class Multiplayer : SingletonMonoBehavior<Multiplayer> {
 				playerInfo[slot].loaded = true;
 				break;
 			case PacketType.HEART_BEAT:
-				playerInfo[slot].lastReceivedHeartBeat = (float)RealTime.time;
+				playerInfo[slot].lastReceivedHeartBeat = RealTime.time;
 				break;
 		}
 	}

@@ -28,7 +28,7 @@ public class OffscreenObjectIndicator : MonoBehaviour {
     /// Every indicator looks up the same named root before creating it, so indicators share it.
     /// </summary>
     void Awake() {
-        var root = GameObject.Find(OffscreenIndicatorRootName) as GameObject;
+        var root = GameObject.Find(OffscreenIndicatorRootName);
         if (root == null) {
             root = new GameObject(OffscreenIndicatorRootName);
         }

@@ -168,7 +168,7 @@ public class Pickup : Entity
 	/// </summary>
 	private void Start()
 	{
-		colliderBehaviour = (SimpleColliderBehavior)gameObject.GetComponent<SimpleColliderBehavior>();
+		colliderBehaviour = gameObject.GetComponent<SimpleColliderBehavior>();
 		rendererManager = new RendererManager();
 		rendererManager.AddRendererObject(gameObject, true, false);
 		

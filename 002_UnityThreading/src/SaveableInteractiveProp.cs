@@ -23,7 +23,7 @@ public class SaveableInteractiveProp : SaveableEntityBehavior
 
 	protected void Awake()
 	{
-		target = (InteractiveProp)GetComponent<InteractiveProp>();
+		target = GetComponent<InteractiveProp>();
 	}
 	
 	public override int Id()

@@ -246,11 +246,11 @@ public class TurretController : Entity
 		destroyedStateIndex = stateController.StateIndex(destroyedStateName);
 		explodingStateIndex = stateController.StateIndex(explodingStateName);
 
-        gameplayCamera = (GameplayCamera)GameplayCamera.Instance;
+        gameplayCamera = GameplayCamera.Instance;
 
         // A child named ref_turret_camera with a TurretCamera component must exist, or this line
         // throws.
-        turretCameraScript = (TurretCamera)transform.Find("ref_turret_camera").GetComponent<TurretCamera>();
+        turretCameraScript = transform.Find("ref_turret_camera").GetComponent<TurretCamera>();
 	}
 	
 	/// <summary>
@@ -399,7 +399,7 @@ public class TurretController : Entity
 		{
 			// Only an IDLE turret takes an owner; the use event carries this turret's GameObject
 			// through piTurretUse.
-			owner = (Actor)triggerObject.GetComponent<Actor>();
+			owner = triggerObject.GetComponent<Actor>();
 			
 			// dispatch event
 			piTurretUse.SetItem(this.gameObject);
