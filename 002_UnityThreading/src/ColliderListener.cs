@@ -59,8 +59,7 @@ public class ColliderListener : MonoBehaviour {
     private void SetActiveOnObjects(bool active, GameObject[] objects) {
         // A null list is skipped, but every entry inside a list must be non-null.
         if (objects != null) {
-            int count = objects.Length;
-            for (int i = 0; i < count; i++) {
+            for (int i = 0; i < objects.Length; i++) {
                 objects[i].SetActive(active);
             }
         }
